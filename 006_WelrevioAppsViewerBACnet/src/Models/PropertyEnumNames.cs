@@ -1,0 +1,9 @@
+using System.Web;
+
+namespace Welrevio.Apps.Viewer.BACnet.Models
+{
+    class PropertyEnumNames
+    {
+        public string[] enumNames { get;set;}
+    }
+}

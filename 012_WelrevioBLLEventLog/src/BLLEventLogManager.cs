@@ -1,0 +1,91 @@
+using System;
+using System.Configuration;
+using System.Collections.Generic;
+using NLog;
+
+using Welrevio.BO;
+using Welrevio.BO.ArchiveDatabaseConfig;
+using Welrevio.BO.Objects;
+
+using Welrevio.DALEventLog;
+
+
+
+namespace Welrevio.BLLEventLog
+{
+    /// <summary>
+    /// Process-wide single instance; every caller shares the one data layer set up by the first
+    /// GetManager call.
+    /// </summary>
+    public sealed class BLLEventLogManager
+    {
+        #region variables
+        private static Logger logger = LogManager.GetCurrentClassLogger();
+        private static BLLEventLogManager _instance = null;
+        #endregion
+
+
+        #region constructors
+        private BLLEventLogManager()
+        {
+            ObjectDAO = DaoFactory.GetObjectDao();
+            ResultInfo resInfo = ObjectDAO.InitializeDatabases(_archiveDatabaseConfigs);
+            if (resInfo.IsFailure) throw new ConfigurationErrorsException(resInfo.Message);
+        }
+
+        private BLLEventLogManager(ArchiveDatabaseConfig[] myConfigs)
+        {
+            string myConnectionString = null;  
+            ObjectDAO = DaoFactory.GetObjectDao(myConnectionString);
+            // Stored in a static, so it outlives this instance and is what the parameterless
+            // constructor passes to InitializeDatabases.
+            _archiveDatabaseConfigs = myConfigs;
+            // The result of InitializeDatabases is not checked here, so a failed setup does not
+            // throw.
+            ObjectDAO.InitializeDatabases(myConfigs);
+        }
+        #endregion
+
+
+        #region tools
+        public static BLLEventLogManager GetManager(ArchiveDatabaseConfig[] myConfigs)
+        {            
+            // Not locked, so two threads arriving together can each build an instance and
+            // initialize the databases twice. Later calls ignore their configs and return the
+            // first instance.
+            if (_instance == null) 
+                _instance = new BLLEventLogManager(myConfigs);            
+            return _instance;
+        }
+
+        IObjectEventLogDao ObjectDAO { get; set; }
+
+        private static ArchiveDatabaseConfig[] _archiveDatabaseConfigs
+        { get; set; }
+        #endregion
+
+
+        #region EntryEvent
+
+        public ObjectEventLogEntry[] GetEntries(DateTime? startDate, DateTime? endDate, int TimeZoneID , int[] userIDs , int? versionID)
+        {
+            return ObjectDAO.GetEntries(startDate , endDate, TimeZoneID ,  userIDs , versionID);
+        }
+        #endregion
+
+        public ObjectEventLogEntry GetLatestEventLogEntry(int objectInstanceID , DateTime? startDate , DateTime? endDate , int TimeZoneID , string actName)
+        {
+            return ObjectDAO.GetLatestEventLogEntry(objectInstanceID , startDate , endDate , TimeZoneID , actName);
+        }
+
+
+        /// <summary>
+        /// Returns whatever count the data layer reports for the saved entries.
+        /// </summary>
+        public int SetEntries(List<ObjectEventLogEntry> values)
+        {
+            return ObjectDAO.SetEntries(values);
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace Welrevio.BO.CMDefinitions
+{
+    public class CMTod
+    {
+        public const string CMTodTagName = "CMTODTAGNAME";
+    }
+}

@@ -1,0 +1,15 @@
+using Spider.Solution.CM;
+using System.Runtime.Serialization;
+using Spider.Solution;
+
+namespace Welrevio.BO.CMDefinitions {
+    [DataContract]
+    public class MatchAlert {
+
+        // By default
+
+        public int AlertId { get; set; }
+        public int GroupsCount { get; set; }
+        public int UsersCount { get; set; }
+    }
+}

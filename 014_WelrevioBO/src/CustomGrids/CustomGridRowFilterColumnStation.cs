@@ -1,0 +1,40 @@
+using Welrevio.BO.Objects;
+using Welrevio.BO.Property;
+using Welrevio.BO.SystemTypes;
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Welrevio.BO.CustomGrids
+{
+    [Serializable]
+    [DataContract]
+    public class CustomGridRowFilterColumnStation : CustomGridRowFilterColumn
+    {
+        /// <summary>
+        /// Gets the object type id.
+        /// </summary>
+        /// <value>
+        /// The object type id.
+        /// </value>
+        [DataMember]
+        public override int ObjectTypeID
+        {
+            get
+            {
+                return -825;
+            }
+        }
+        #region System Properties
+        /// <summary>
+        /// Gets or sets the value.
+        /// </summary>
+        /// <value>
+        /// The value.
+        /// </value>
+        [DataMember]
+        [SystemPropertyMapping(GridPropertyDefinitionsID.ColumnFilterStringListValue)]
+        public List<string> Value { get; set; }
+        #endregion
+    }
+}

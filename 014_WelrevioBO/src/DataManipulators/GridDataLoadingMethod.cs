@@ -1,0 +1,8 @@
+namespace Welrevio.BO.DataManipulators
+{
+    public enum GridDataLoadingMethod
+    {
+        UNDEFINED = -1,
+        STANDARD = 0
+    }
+}

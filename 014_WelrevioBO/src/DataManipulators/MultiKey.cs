@@ -1,0 +1,9 @@
+namespace Welrevio.BO.DataManipulators
+{
+    public enum MultiKey
+    {
+        altKey,
+        ctrlKey,
+        shiftKey
+    }
+}

@@ -1,0 +1,11 @@
+namespace Welrevio.BO.DataManipulators
+{
+    public enum Operation
+    {
+        Addition,
+        Substraction,
+        Multiplication,
+        Division,
+        Exponent
+    }
+}

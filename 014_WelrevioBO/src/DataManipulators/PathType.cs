@@ -1,0 +1,8 @@
+namespace Welrevio.BO.DataManipulators
+{
+    public enum PathType
+    {
+        relative,
+        absolute
+    }
+}

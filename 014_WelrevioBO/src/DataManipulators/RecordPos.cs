@@ -1,0 +1,9 @@
+namespace Welrevio.BO.DataManipulators
+{
+    public enum RecordPos
+    {
+        center,
+        left,
+        right
+    }
+}

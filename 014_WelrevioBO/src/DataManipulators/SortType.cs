@@ -1,0 +1,10 @@
+namespace Welrevio.BO.DataManipulators
+{
+    public enum SortType
+    {
+        INT,
+        FLOAT,
+        DATE,
+        TEXT
+    }
+}

@@ -1,0 +1,11 @@
+namespace Welrevio.BO.DataManipulators
+{
+    public enum TimeOffsetUnit
+    {
+        Hour,
+        Day,
+        Week,
+        Month,
+        Year
+    }
+}

@@ -1,0 +1,12 @@
+namespace Welrevio.BO.DataManipulators
+{
+    public enum jqGridSummaryType
+    {
+        NONE,
+        SUM,
+        COUNT,
+        AVG,
+        MIN,
+        MAX
+    }
+}

@@ -1,0 +1,27 @@
+using Spider.Solution;
+using Spider.Solutions.Collector.Defines;
+using Spider.Solutions.Events.CMEvent;
+using Spider.Solutions.Events.DeviceEvent;
+using System;
+
+namespace Welrevio.BO.Drivers {
+    public class CMDriver {
+
+        private string _driverName = string.Empty;
+
+        #region Public Properties
+
+        public Int32 Id { get; set; }
+        public String DriverName {
+            get {
+                return _driverName;
+            }
+            set {
+                _driverName = value.ToUpper();
+            }
+        }
+        public String LogicName { get; set; }
+
+        #endregion Public Properties
+    }
+}

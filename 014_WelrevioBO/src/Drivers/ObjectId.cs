@@ -1,0 +1,17 @@
+using Spider.Solution;
+using Spider.Solutions.Collector.Defines;
+using Spider.Solutions.Events.CMEvent;
+using Spider.Solutions.Events.DeviceEvent;
+using System;
+
+namespace Welrevio.BO.Drivers {
+    public class ObjectId {
+
+        #region Public Properties
+
+        public Int32 Type { get; set; }
+        public Int32 Instance { get; set; }
+
+        #endregion Public Properties
+    }
+}

@@ -1,0 +1,26 @@
+using Spider.Solution.CM;
+using System.Runtime.Serialization;
+
+namespace Welrevio.BO.EOP {
+    [DataContract]
+    public class EOPLanguage : Welrevio.BO.Objects.ObjectInstanceBase {
+
+        public EOPLanguage() {
+            // By default
+        }
+
+        // By default
+
+        public override int ObjectTypeID {
+            get { return -1709; }
+        }
+
+        [SystemPropertyMapping(BO.Property.ContactSystemPropertyDefinitionsID.LanguageID, "", true)]
+        [DataMember]
+        public int LanguageID { get; set; }
+
+        [DataMember]
+        [SystemObjectTypeMapping((Welrevio.BO.SystemTypes.CommonSystemTypesID.ObjectGroup), (Welrevio.BO.SystemTypes.SystemObjectTypeReferenceID.ObjectGroupInObjectInstance), false, true, false)]
+        public int ObjectGroupID { get; set; }
+    }
+}

@@ -1,0 +1,41 @@
+namespace Welrevio.BO
+{
+    /// <summary>
+    /// Defines event type.
+    /// </summary>
+    public enum EventType
+    {
+        /// <summary>
+        /// Undefined type.
+        /// </summary>
+        Undefined = -1,
+        /// <summary>
+        /// Inserted type.
+        /// </summary>
+        Inserted = 0,
+        /// <summary>
+        /// Updated type.
+        /// </summary>
+        Updated = 1,
+        /// <summary>
+        /// Deleted type.
+        /// </summary>
+        Deleted = 2,
+        /// <summary>
+        /// DataInserted type.
+        /// </summary>
+        DataInserted = 3,
+        /// <summary>
+        /// DataUpdated type.
+        /// </summary>
+        DataUpdated = 4,
+        /// <summary>
+        /// DataDeleted type.
+        /// </summary>
+        DataDeleted = 5,
+        /// <summary>
+        /// Message type.
+        /// </summary>
+        Message = 6
+    }
+}

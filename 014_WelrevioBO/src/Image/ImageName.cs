@@ -1,0 +1,10 @@
+using Spider.Solution;
+using System;
+
+namespace Welrevio.BO.Image {
+    public class ImageName {
+
+        public int Id { get; set; }
+        public String Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Welrevio.BO.Interfaces
+{
+    public interface IServiceWelrevio
+    {
+        int Order { get; }
+    }
+}

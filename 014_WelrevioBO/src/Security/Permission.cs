@@ -1,0 +1,32 @@
+namespace Welrevio.BO.Security
+{
+    public enum Permission
+    {
+        NONE = 0,
+        ALL = 1,
+
+        STANDARD_ADVANCED_OPTIONS = 2,
+
+        /** Generic permission to enable print from technical HMIs */
+        GENERIC_PRINT = 3,
+
+        /** Generic permission to enable export from technical HMIs */
+        GENERIC_EXPORT = 4,
+
+        VIEWER_EVENT_CONFIGURE = 5,
+        VIEWER_EVENT_DISPLAY = 6,
+        VIEWER_EVENT_FILTERS = 7,
+        VIEWER_EVENT_CUSTOM_ACTIONS = 8,
+        VIEWER_EVENT_GOTO_ZONE = 9,
+        VIEWER_EVENT_ACK_ALL = 10,
+        VIEWER_EVENT_ACK_SELECTED = 11,
+        VIEWER_EVENT_FORCE_END = 12,
+        VIEWER_EVENT_MESSAGES = 13,
+        VIEWER_EVENT_HANDLER_NAME = 14,
+        VIEWER_EVENT_ASSIST_HELP = 15,
+        VIEWER_EVENT_COMMENTS = 16,
+        VIEWER_EVENT_ALARM_LEVEL_INHIBITION = 17,
+        VIEWER_EVENT_INHIBIT_SELECTED = 18,
+        VIEWER_EVENT_ACK_AND_ASSIST = 19
+    }
+}

@@ -1,0 +1,26 @@
+using Welrevio.BO.Objects;
+using Welrevio.BO.Property;
+using Welrevio.BO.SystemTypes;
+using Spider.Solution.CM;
+using System;
+using System.Runtime.Serialization;
+
+namespace Welrevio.BO.Services {
+    [DataContract]
+    public class DorreLio : ObjectInstanceBase {
+
+        // By default
+
+        public override int ObjectTypeID {
+            get { return -100; }
+        }
+
+        [SystemPropertyMapping(SecuritySystemPropertyDefinitionsID.Guid, "", true)]
+        [DataMember]
+        public Guid Guid { get; set; }
+
+        [SystemPropertyMapping(CommonSystemPropertyDefinitionsID.DorreLioType, "", true)]
+        [DataMember]
+        public DorreLioType Type { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Welrevio.BO.Tags.TagSource
+{
+    /// <summary>
+    /// Describes a dummy tag
+    /// </summary>
+    public class TagSourceDummy : TagSource
+    {
+    }
+}

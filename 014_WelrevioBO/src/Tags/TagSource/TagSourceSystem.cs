@@ -1,0 +1,9 @@
+namespace Welrevio.BO.Tags.TagSource
+{
+    /// <summary>
+    /// Describes a system tag
+    /// </summary>
+    public class TagSourceSystem : TagSource
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Welrevio.Addon
+{
+    public class CMTod
+    {
+        public const string CMTodTagName = "CMTODTAGNAME";
+    }
+}

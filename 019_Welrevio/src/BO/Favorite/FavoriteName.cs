@@ -1,0 +1,7 @@
+namespace Welrevio.BO.Favorite
+{
+	public class FavoriteName
+	{
+		public string Name { get; set; }
+	}
+}

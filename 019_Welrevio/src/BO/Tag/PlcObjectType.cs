@@ -1,0 +1,11 @@
+namespace Welrevio.BO.Tag
+{
+    public enum PlcObjectType
+    {
+        None,
+        Measure,
+        AnalogValue,
+        ControlPoint,
+        Setpoint
+    }
+}

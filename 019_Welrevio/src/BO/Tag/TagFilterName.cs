@@ -1,0 +1,11 @@
+namespace Welrevio.BO.Tag
+{
+	public class TagFilterName
+	{
+		public string Name
+		{
+			get;
+			set;
+		}
+	}
+}

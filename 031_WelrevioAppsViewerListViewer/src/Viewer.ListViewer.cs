@@ -1,0 +1,6 @@
+using Welrevio.Apps.Core.Configuration;
+
+namespace Welrevio.Apps.Viewer.ListViewer {
+    public class ListViewerSettings : ISettings {
+    }
+}
