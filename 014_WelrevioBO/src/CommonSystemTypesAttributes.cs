@@ -288,6 +288,12 @@ namespace Welrevio.BO
             this.KeyEnums = keyEnumName == "" ? null : Assembly.GetExecutingAssembly().GetType(keyEnumName);
         }
 
+        public SystemPropertyMappingAttribute(long id, string keyEnumName = "", bool createIfNotExists = true)
+        {
+            this.Id = (int)id;
+            this.KeyEnums = keyEnumName == "" ? null : Assembly.GetExecutingAssembly().GetType(keyEnumName);
+        }
+
     }   
 
     /// <summary>
@@ -326,6 +332,10 @@ namespace Welrevio.BO
         /// Set true to trigger the removal of value when the property is removed. Default = false.
         /// </summary>
         public bool OnDeleteCascade { get; set; }
+
+        public bool IsParentChildRelationship { get; private set; }
+
+        public bool IsReverseChildSideEntityReferenceAllowed { get; private set; }
         #endregion Properties
         #region Constructors
         /// <summary>
@@ -344,6 +354,26 @@ namespace Welrevio.BO
             this.InvertedRelation = invertedRelation;            
             this.CreateIfNotExists = createIfNotExists;
             this.OnDeleteCascade = onDeleteCascade;
+        }
+
+        /// <summary>
+        /// Constructor taking the values of a CommonSystemTypesID and a SystemObjectTypeReferenceID.
+        /// </summary>
+        public SystemObjectTypeMappingAttribute(int enumValue, int referenceID, bool invertedRelation = false, bool createIfNotExists = true, bool onDeleteCascade = false)
+            : this((CommonSystemTypesID)enumValue, (SystemObjectTypeReferenceID)referenceID, invertedRelation, createIfNotExists, onDeleteCascade)
+        {
+        }
+
+        /// <summary>
+        /// Constructor for a parent-child relation.
+        /// </summary>
+        /// <param name="isParentChildRelationship">True if the property holds a child of the class.</param>
+        /// <param name="isReverseChildSideEntityReferenceAllowed">True if the child may refer back to its parent.</param>
+        public SystemObjectTypeMappingAttribute(CommonSystemTypesID enumValue, SystemObjectTypeReferenceID referenceID, bool isParentChildRelationship, bool isReverseChildSideEntityReferenceAllowed)
+            : this(enumValue, referenceID)
+        {
+            this.IsParentChildRelationship = isParentChildRelationship;
+            this.IsReverseChildSideEntityReferenceAllowed = isReverseChildSideEntityReferenceAllowed;
         }
         #endregion Constructors
     }

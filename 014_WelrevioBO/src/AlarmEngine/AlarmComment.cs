@@ -12,6 +12,8 @@ namespace Welrevio.BO.AlarmEngine
     [DataContract]
     class AlarmComment : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.AlarmEngine.AlarmComment";
+
         public override int ObjectTypeID
         {
             get { return (int)SystemTypes.CommonSystemTypesID.AlarmComment; }

@@ -12,6 +12,8 @@ namespace Welrevio.BO.AlarmEngine
     [DataContract]
     class AlarmCondition : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.AlarmEngine.AlarmCondition";
+
         public override int ObjectTypeID
         {
             get { return (int)SystemTypes.CommonSystemTypesID.AlarmCondition; }

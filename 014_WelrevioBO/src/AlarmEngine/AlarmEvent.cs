@@ -12,6 +12,8 @@ namespace Welrevio.BO.AlarmEngine
     [DataContract]
     class AlarmEvent : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.AlarmEngine.AlarmEvent";
+
         public override int ObjectTypeID
         {
             get { return (int)SystemTypes.CommonSystemTypesID.AlarmEvent; }

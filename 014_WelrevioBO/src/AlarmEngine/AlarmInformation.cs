@@ -12,6 +12,8 @@ namespace Welrevio.BO.AlarmEngine
     [DataContract]
     public class AlarmInformation : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.AlarmEngine.AlarmInformation";
+
         public override int ObjectTypeID
         {
             get { return (int)SystemTypes.CommonSystemTypesID.AlarmInformation; }

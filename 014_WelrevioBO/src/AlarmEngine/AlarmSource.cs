@@ -12,6 +12,8 @@ namespace Welrevio.BO.AlarmEngine
     [DataContract]
     class AlarmSource : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.AlarmEngine.AlarmSource";
+
         public override int ObjectTypeID
         {
             get { return (int)SystemTypes.CommonSystemTypesID.AlarmSource; }

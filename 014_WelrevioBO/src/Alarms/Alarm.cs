@@ -13,6 +13,8 @@ namespace Welrevio.BO.Alarms
     [DataContract]
     public class Alarm : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Alarms.Alarm";
+
         public override int ObjectTypeID
         {
             get { return (int)SystemTypes.CommonSystemTypesID.Alarm; }

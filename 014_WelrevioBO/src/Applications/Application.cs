@@ -9,6 +9,8 @@ namespace Welrevio.BO.Applications
     [Export(typeof(IApplication))]
     public class Application : EntityBase, IApplication
     {
+        public const string ClassName = "Welrevio.BO.Applications.Application";
+
         public const string SITESETTINGS_APPLICATIONNAME = "SITESETTINGS_APPLICATIONNAME";
 
         public Application() : this(-1, string.Empty, DateTime.UtcNow, 29, false) { }

@@ -10,6 +10,8 @@ namespace Welrevio.BO.Archiving
     [DataContract]
     public class ArchiveDatabase : EntityBase
     {
+        public const string ClassName = "Welrevio.BO.Archiving.ArchiveDatabase";
+
         #region Enums
 
         /// <summary>

@@ -6,6 +6,8 @@ namespace Welrevio.BO.Archiving
     [DataContract]
     public class ArchivedObjectProperty : EntityBase
     {
+        public const string ClassName = "Welrevio.BO.Archiving.ArchivedObjectProperty";
+
         #region Constructors
 
         /// <summary>

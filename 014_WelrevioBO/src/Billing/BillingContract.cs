@@ -12,6 +12,8 @@ namespace Welrevio.BO.Billing
     [KnownType(typeof(BillingContractParameter))]
     public class BillingContract : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Billing.BillingContract";
+
         public override int ObjectTypeID
         {
             get { return -1400; }

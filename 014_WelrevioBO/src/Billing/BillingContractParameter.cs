@@ -10,6 +10,8 @@ namespace Welrevio.BO.Billing
     [DataContract]
     public class BillingContractParameter : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Billing.BillingContractParameter";
+
         public override int ObjectTypeID
         {
             get { return -1401; } 

@@ -14,6 +14,8 @@ namespace Welrevio.BO.Billing
     [KnownType(typeof(TariffSpecialPeriod))]
     public class Tariff : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Billing.Tariff";
+
         public override int ObjectTypeID
         {
             get { return -1410; }

@@ -9,6 +9,8 @@ namespace Welrevio.BO.Billing
     [DataContract]
     public class TariffCalendar : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Billing.TariffCalendar";
+
         public override int ObjectTypeID
         {
             get

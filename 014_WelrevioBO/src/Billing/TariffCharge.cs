@@ -14,6 +14,8 @@ namespace Welrevio.BO.Billing
     [DataContract]
     public class TariffCharge : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Billing.TariffCharge";
+
         public override int ObjectTypeID
         {
             get

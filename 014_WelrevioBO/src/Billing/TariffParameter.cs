@@ -11,6 +11,8 @@ namespace Welrevio.BO.Billing
     [DataContract]
     public class TariffParameter : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Billing.TariffParameter";
+
         public override int ObjectTypeID
         {
             get { return -1414; }

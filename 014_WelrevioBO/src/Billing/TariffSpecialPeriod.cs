@@ -12,6 +12,8 @@ namespace Welrevio.BO.Billing
     [DataContract]
     public class TariffSpecialPeriod : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Billing.TariffSpecialPeriod";
+
         public override int ObjectTypeID
         {
             get { return -1413; }

@@ -11,6 +11,8 @@ namespace Welrevio.BO.Budgets
     [DataContract]
     public class Budget : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Budgets.Budget";
+
         public Budget()
         {
             ContextObjects = (ContextObjects == null) ? new ObjectSets.ObjectSet() : ContextObjects;

@@ -10,6 +10,8 @@ namespace Welrevio.BO.Budgets
     [KnownType(typeof(BudgetCommodity.CommodityType))]
     public class BudgetCommodity : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Budgets.BudgetCommodity";
+
         public BudgetCommodity()
         {
             Periods = ((Periods == null) ? new List<BudgetPeriod>() : Periods);

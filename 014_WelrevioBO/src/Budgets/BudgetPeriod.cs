@@ -11,6 +11,8 @@ namespace Welrevio.BO.Budgets
     [KnownType(typeof(BudgetPeriod.BudgetPeriodType))]
     public class BudgetPeriod : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Budgets.BudgetPeriod";
+
         public BudgetPeriod()
         {
             PeriodBlocks = ((PeriodBlocks == null) ? new List<BudgetPeriodBlock>() : PeriodBlocks);

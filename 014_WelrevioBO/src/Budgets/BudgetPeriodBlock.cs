@@ -9,6 +9,8 @@ namespace Welrevio.BO.Budgets
     [DataContract]
     public class BudgetPeriodBlock : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Budgets.BudgetPeriodBlock";
+
         public BudgetPeriodBlock()
         {
             

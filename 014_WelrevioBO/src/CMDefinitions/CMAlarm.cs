@@ -10,11 +10,13 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMAlarm : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMAlarm";
+
         public override int ObjectTypeID
         {
             get
             {
-                return (int)CMTypeDefinitions.CMAlarm;
+                return (int)SystemTypes.CommonSystemTypesID.CMAlarm;
             }
         }
 

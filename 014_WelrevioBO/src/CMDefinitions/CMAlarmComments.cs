@@ -10,11 +10,13 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMAlarmComments : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMAlarmComments";
+
         public override int ObjectTypeID
         {
             get
             {
-                return (int)CMTypeDefinitions.CMAlarmComments;
+                return (int)SystemTypes.CommonSystemTypesID.CMAlarmComments;
             }
         }
 

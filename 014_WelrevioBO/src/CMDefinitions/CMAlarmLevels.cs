@@ -1,16 +1,15 @@
 using System.Linq;
 using Welrevio.BO.Util;
-using Welrevio.BO.Criteria;
-using Welrevio.BO.Exceptions;
 using Welrevio.BO.Objects;
 using Welrevio.BO.Property;
-using Welrevio.BO.Type;
 
 namespace Welrevio.BO.CMDefinitions
 {
     [System.Runtime.Serialization.DataContractAttribute()]
     public class CMAlarmLevels : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMAlarmLevels";
+
         public override int ObjectTypeID
         {
             get

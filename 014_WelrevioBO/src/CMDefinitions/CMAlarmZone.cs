@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMAlarmZone : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMAlarmZone; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMAlarmZone";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMAlarmZone; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

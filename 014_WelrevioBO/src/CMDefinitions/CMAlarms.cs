@@ -7,13 +7,14 @@ using System.ComponentModel.DataAnnotations;
 using Welrevio.BO.Objects;
 using Welrevio.BO.Util;
 using Welrevio.BO.Property;
-using Welrevio.BO.Constant;
 
 namespace Welrevio.BO.CMDefinitions
 {
     [DataContract]
 	public class CMAlarms : ObjectInstance
 	{
+		public const string ClassName = "Welrevio.BO.CMDefinitions.CMAlarms";
+
 		#region ObjectTypeID
 
 		/// <summary>

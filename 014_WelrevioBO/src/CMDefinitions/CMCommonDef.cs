@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMCommonDef : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMCommonDef; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMCommonDef";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMCommonDef; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

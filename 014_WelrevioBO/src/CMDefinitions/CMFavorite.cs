@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMFavorite : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMFavorite; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMFavorite";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMFavorite; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

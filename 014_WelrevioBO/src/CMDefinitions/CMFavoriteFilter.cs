@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMFavoriteFilter : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMFavoriteFilter; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMFavoriteFilter";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMFavoriteFilter; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMImage : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMImage; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMImage";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMImage; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMImageCache : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMImageCache; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMImageCache";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMImageCache; } }
 
         /// <summary>
         /// Gets or sets the image cache id

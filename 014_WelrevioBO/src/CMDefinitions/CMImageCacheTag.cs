@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMImageCacheTag : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMImageCacheTag; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMImageCacheTag";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMImageCacheTag; } }
 
         /// <summary>
         /// Gets or sets the image cache id

@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMMultiState : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMMultiState; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMMultiState";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMMultiState; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

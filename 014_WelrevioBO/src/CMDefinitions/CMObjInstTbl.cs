@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMObjInstTbl : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMObjInstTbl; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMObjInstTbl";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMObjInstTbl; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

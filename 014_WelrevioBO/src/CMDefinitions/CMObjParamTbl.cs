@@ -12,7 +12,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMObjParamTbl : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMObjParamTbl; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMObjParamTbl";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMObjParamTbl; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

@@ -15,7 +15,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMObjPropTbl : ObjectInstance
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMObjPropTbl; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMObjPropTbl";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMObjPropTbl; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

@@ -83,7 +83,9 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMObjPropValBoolTbl : CMObjPropValTbl
     {
-        public override int ObjectTypeID { get { return (int)CMSystemObjectDefinitionsID.CMObjPropValBoolTbl; } }
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMObjPropValBoolTbl";
+
+        public override int ObjectTypeID { get { return (int)SystemTypes.CommonSystemTypesID.CMObjPropValBoolTbl; } }
 
         /// <summary>
         ///This indicates whether the Name must be unique or not

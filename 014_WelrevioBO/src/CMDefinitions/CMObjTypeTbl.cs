@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using Welrevio.BO.Property;
 using System.ServiceModel;
 using System.Configuration.Provider;
-using Welrevio.HelpingClasses;
 
 
 namespace Welrevio.BO.CMDefinitions
@@ -16,6 +15,8 @@ namespace Welrevio.BO.CMDefinitions
 	[DataContract]
 	public  class CMObjTypeTbl :Welrevio.BO.Objects.ObjectInstance
 	{
+		public const string ClassName = "Welrevio.BO.CMDefinitions.CMObjTypeTbl";
+
 		
     
     /// <summary>

@@ -18,6 +18,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMTag : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMTag";
+
         /// <summary>
         /// Returns the objects type id to find all the instances of type.
         /// </summary>

@@ -7,6 +7,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract()]
     public class CMUM_Access_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_Access_T";
+
         public override int ObjectTypeID
         {
             get

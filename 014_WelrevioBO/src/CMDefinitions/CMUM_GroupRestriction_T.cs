@@ -7,6 +7,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract()]
     public class CMUM_GroupRestriction_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_GroupRestriction_T";
+
         public override int ObjectTypeID
         {
             get

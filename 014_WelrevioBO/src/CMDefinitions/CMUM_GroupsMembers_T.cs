@@ -7,6 +7,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract()]
     public class CMUM_GroupsMembers_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_GroupsMembers_T";
+
         public override int ObjectTypeID
         {
             get

@@ -8,6 +8,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMUM_LastChange_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_LastChange_T";
+
         public override int ObjectTypeID { get { return -100031; } }
 
         [SystemTypeSetting("", "", "1.0", true)]

@@ -7,6 +7,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMUM_PasswordHistory_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_PasswordHistory_T";
+
         public override int ObjectTypeID { get { return -100032; } }
 
         [DataMember][SystemPropertyMapping(CMSystemPropertyDefinitionsID.UserID, "", true)]

@@ -7,6 +7,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMUM_Properties_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_Properties_T";
+
         public override int ObjectTypeID { get { return -100024; } }
 
         [SystemTypeSetting("", "", "1.0", true)]

@@ -8,6 +8,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMUM_SysAuthorizationMembers_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_SysAuthorizationMembers_T";
+
         public override int ObjectTypeID { get { return -100034; } }
 
         [DataMember][SystemPropertyMapping(CMSystemPropertyDefinitionsID.SysAuthorizationID, "", true)]

@@ -7,6 +7,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMUM_TeamsMembers_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_TeamsMembers_T";
+
         public override int ObjectTypeID { get { return -100036; } }
 
         [SystemTypeSetting("", "", "1.0", true)]

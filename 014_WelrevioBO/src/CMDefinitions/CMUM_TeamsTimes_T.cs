@@ -7,6 +7,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMUM_TeamsTimes_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_TeamsTimes_T";
+
         public override int ObjectTypeID { get { return -100038; } }
 
         [DataMember][SystemPropertyMapping(CMSystemPropertyDefinitionsID.TeamID, "", true)]

@@ -7,6 +7,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMUM_Teams_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_Teams_T";
+
         public override int ObjectTypeID { get { return -100035; } }
 
         [SystemTypeSetting("", "", "1.0", true)]

@@ -7,6 +7,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMUM_TimetableGroupsProfils_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_TimetableGroupsProfils_T";
+
         public override int ObjectTypeID { get { return -100040; } }
 
         [SystemTypeSetting("", "", "1.0", true)]

@@ -8,6 +8,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract]
     public class CMUM_TimetableOvertimes_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_TimetableOvertimes_T";
+
         public override int ObjectTypeID { get { return -100041; } }
 
         [DataMember][SystemPropertyMapping(CMSystemPropertyDefinitionsID.GroupID, "", true)]

@@ -16,6 +16,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContractAttribute]
     public class CMUM_TimetableProfil_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_TimetableProfil_T";
+
         public override int ObjectTypeID
         {
             get

@@ -10,6 +10,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContractAttribute]
     public class CMUM_UserRestriction_T : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_UserRestriction_T";
+
         public override int ObjectTypeID
         {
             get {

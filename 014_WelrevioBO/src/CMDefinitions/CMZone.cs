@@ -9,6 +9,8 @@ namespace Welrevio.BO.CMDefinitions
     [DataContract()]
     public class CMZone : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CMDefinitions.CMZone";
+
         /// <summary>  
         /// Gets the object type identifier of zones.  
         /// </summary>  

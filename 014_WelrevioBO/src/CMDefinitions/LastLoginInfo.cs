@@ -1,5 +1,4 @@
 using Welrevio.BO.SystemTypes;
-using Spider.Solution.CM;
 using System;
 using System.Runtime.Serialization;
 

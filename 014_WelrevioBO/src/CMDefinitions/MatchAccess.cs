@@ -1,4 +1,3 @@
-using Spider.Solution.CM;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.CMDefinitions {

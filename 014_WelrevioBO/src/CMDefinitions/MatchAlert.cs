@@ -1,6 +1,4 @@
-using Spider.Solution.CM;
 using System.Runtime.Serialization;
-using Spider.Solution;
 
 namespace Welrevio.BO.CMDefinitions {
     [DataContract]

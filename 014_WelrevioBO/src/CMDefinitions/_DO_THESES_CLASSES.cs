@@ -14,6 +14,8 @@ namespace Welrevio.BO.CMDefinitions
 	[DataContract]
 	public	class CMUM_Users_T : ObjectInstance
 	{
+		public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_Users_T";
+
 		public	override int ObjectTypeID { get { return -100025; } }
 
         [SystemTypeSetting("", "", "1.0", true)]
@@ -218,6 +220,8 @@ namespace Welrevio.BO.CMDefinitions
 	[DataContract]
 	public	class CMUM_UsersMessenger_T : ObjectInstance
 	{
+		public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_UsersMessenger_T";
+
 		public	override int ObjectTypeID { get { return -100044; } }
 
         [SystemTypeSetting("", "", "1.0", true)]
@@ -247,6 +251,8 @@ namespace Welrevio.BO.CMDefinitions
 	[DataContract]
 	public	class CMUM_Version_T : ObjectInstance
 	{
+		public const string ClassName = "Welrevio.BO.CMDefinitions.CMUM_Version_T";
+
 		public	override int ObjectTypeID { get { return -100045; } }
 
         [SystemTypeSetting("", "", "1.0", true)]

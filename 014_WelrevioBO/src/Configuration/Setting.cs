@@ -7,6 +7,8 @@ namespace Welrevio.BO.Configuration
     [System.Runtime.Serialization.DataContract]
     public class Setting : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Configuration.Setting";
+
         [System.Runtime.Serialization.DataMember]
         [SystemPropertyMapping(CommonSystemPropertyDefinitionsID.SettingKey, "", true)]
         public virtual string SettingKey { get; set; }
@@ -27,7 +29,7 @@ namespace Welrevio.BO.Configuration
         {
             get
             {
-                return (int)SystemObjectTypesID.Setting;
+                return (int)SystemTypes.CommonSystemTypesID.Setting;
             }
         }        
                 

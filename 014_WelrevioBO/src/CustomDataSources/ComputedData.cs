@@ -10,6 +10,8 @@ namespace Welrevio.BO.CustomDataSources
     [System.Runtime.Serialization.DataContract]
     public class ComputedData : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomDataSources.ComputedData";
+
         public const string NUMBER_OF_DAYS = "NUMBER_OF_DAYS";
 
         public ComputedData()
@@ -30,7 +32,7 @@ namespace Welrevio.BO.CustomDataSources
         {
             get
             {
-                return (int)SystemObjectTypesID.ComputedData;
+                return (int)SystemTypes.CommonSystemTypesID.ComputedData;
             }
         }
 

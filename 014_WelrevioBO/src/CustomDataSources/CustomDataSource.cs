@@ -2,13 +2,14 @@ using System.Collections.Generic;
 using Welrevio.BO.SystemTypes;
 using Welrevio.BO.Property;
 using Welrevio.BO.Objects;
-using Welrevio.BO.Configuration.SettingBO;
 
 namespace Welrevio.BO.CustomDataSources
 {
     [System.Runtime.Serialization.DataContract]
     public class CustomDataSource : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CustomDataSources.CustomDataSource";
+
         public CustomDataSource()
         {
             SetDefaults();
@@ -30,7 +31,7 @@ namespace Welrevio.BO.CustomDataSources
         {
             get
             {
-                return (int)SystemObjectTypesID.CustomDataSource;
+                return (int)SystemTypes.CommonSystemTypesID.CustomDataSource;
             }
         }
 

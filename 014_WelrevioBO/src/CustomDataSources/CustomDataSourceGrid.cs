@@ -1,4 +1,3 @@
-using Welrevio.BO.Paging;
 using Welrevio.BO.SystemTypes;
 using Welrevio.BO.Property;
 using Welrevio.BO.Objects;

@@ -8,6 +8,8 @@ namespace Welrevio.BO.CustomDataSources
     [System.Runtime.Serialization.DataContract]
     public class SourceData : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomDataSources.SourceData";
+
         public SourceData() { }
 #region Properties
 
@@ -16,7 +18,7 @@ namespace Welrevio.BO.CustomDataSources
         {
             get
             {
-                return (int)SystemObjectTypesID.SourceData;
+                return (int)SystemTypes.CommonSystemTypesID.SourceData;
             }
         }
 

@@ -20,6 +20,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGrid : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGrid";
+
         /// <summary>
         /// Initializes a new instance of the <see cref="CustomGrid"/> class.
         /// </summary>

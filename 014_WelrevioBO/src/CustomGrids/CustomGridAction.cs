@@ -16,6 +16,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridAction : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridAction";
+
         /// <summary>
         /// Gets the object type id.
         /// </summary>

@@ -12,6 +12,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridAutoRefresh : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridAutoRefresh";
+
         /// <summary>
         /// Gets the object type id.
         /// </summary>

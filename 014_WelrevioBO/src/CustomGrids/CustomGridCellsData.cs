@@ -10,6 +10,8 @@ namespace Welrevio.BO.CustomGrids
     [System.Runtime.Serialization.DataContract]
     public class CustomGridCellsData : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridCellsData";
+
         /// <summary>
         /// Gets the object type id.
         /// </summary>

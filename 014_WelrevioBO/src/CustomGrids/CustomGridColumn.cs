@@ -14,6 +14,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridColumn : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridColumn";
+
         #region Constructor
         public CustomGridColumn()
         {

@@ -13,6 +13,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridConditionalCellStyle : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridConditionalCellStyle";
+
         /// <summary>
         /// Initializes a new instance of the <see cref="CustomGridConditionalCellStyle"/> class.
         /// </summary>

@@ -13,6 +13,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridCustomizableParameters : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridCustomizableParameters";
+
         #region Constructor
 
         public CustomGridCustomizableParameters()

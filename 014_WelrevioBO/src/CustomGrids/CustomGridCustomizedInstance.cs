@@ -9,6 +9,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridCustomizedInstance : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridCustomizedInstance";
+
         /// <summary>
         /// Initializes a new instance of the <see cref="CustomGridCustomizedInstance"/> class.
         /// </summary>

@@ -10,6 +10,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridRowFilter : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridRowFilter";
+
         /// <summary>
         /// Initializes a new instance of the <see cref="CustomGridRowFilter"/> class.
         /// </summary>

@@ -10,6 +10,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridRowFilterColumn : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridRowFilterColumn";
+
         /// <summary>
         /// Gets the object type id.
         /// </summary>

@@ -10,6 +10,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridRowFilterColumnBoolean : CustomGridRowFilterColumn
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridRowFilterColumnBoolean";
+
         /// <summary>
         /// Gets the object type id.
         /// </summary>

@@ -10,6 +10,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridRowFilterColumnFloatRange : CustomGridRowFilterColumn
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridRowFilterColumnFloatRange";
+
         /// <summary>
         /// Gets the object type id.
         /// </summary>

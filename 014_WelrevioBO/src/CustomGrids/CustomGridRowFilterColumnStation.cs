@@ -11,6 +11,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridRowFilterColumnStation : CustomGridRowFilterColumn
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridRowFilterColumnStation";
+
         /// <summary>
         /// Gets the object type id.
         /// </summary>

@@ -10,6 +10,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridRowFilterColumnText : CustomGridRowFilterColumn
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridRowFilterColumnText";
+
         [DataMember]
         public override int ObjectTypeID
         {

@@ -10,6 +10,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridRowFilterColumnTextRange : CustomGridRowFilterColumn
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridRowFilterColumnTextRange";
+
         /// <summary>
         /// Gets the object type id.
         /// </summary>

@@ -12,6 +12,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridRowsModel : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridRowsModel";
+
         #region Constructor
         public CustomGridRowsModel()
         {

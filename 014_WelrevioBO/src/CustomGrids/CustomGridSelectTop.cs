@@ -11,6 +11,8 @@ namespace Welrevio.BO.CustomGrids
     [DataContract]
     public class CustomGridSelectTop : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomGrids.CustomGridSelectTop";
+
         #region Constructor
         public CustomGridSelectTop()
         {

@@ -10,6 +10,8 @@ namespace Welrevio.BO.CustomPeriods
     [DataContract]
     public class CustomPeriod : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomPeriods.CustomPeriod";
+
         #region Constructor
         public CustomPeriod()
         {

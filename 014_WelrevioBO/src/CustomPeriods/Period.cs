@@ -13,6 +13,8 @@ namespace Welrevio.BO.CustomPeriods
     [DataContract]
     public class Period : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.CustomPeriods.Period";
+
         #region Constructor
         public Period() 
         {

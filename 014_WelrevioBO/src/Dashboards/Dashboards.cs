@@ -13,6 +13,8 @@ namespace Welrevio.BO.Dashboards
     [DataContract]
     public class Dashboard : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Dashboards.Dashboard";
+
         /// <summary>
         /// Dashboard constructor.
         /// </summary>
@@ -34,7 +36,7 @@ namespace Welrevio.BO.Dashboards
         /// <summary>
         /// Gets or sets the gadget textual description.
         /// </summary>
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Description)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Description)]
         [DataMember]
         public String Description { get; set; }
 
@@ -42,7 +44,7 @@ namespace Welrevio.BO.Dashboards
         /// Gets or sets the IsDefault flag to mark this gadget as a default one (that is the one that will be automatically loaded when accessing the view).
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.IsDefault)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.IsDefault)]
         public Boolean IsDefault { get; set; }
         
         /// <summary>
@@ -56,7 +58,7 @@ namespace Welrevio.BO.Dashboards
         /// Gets or sets the gadget settings string.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
         public String Settings { get; set; }
 
         /// <summary>
@@ -86,6 +88,8 @@ namespace Welrevio.BO.Dashboards
     [KnownType(typeof(ContextType))]
     public class DashboardGadget : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Dashboards.DashboardGadget";
+
         /// <summary>
         /// Gadget constructor.
         /// </summary>
@@ -216,14 +220,14 @@ namespace Welrevio.BO.Dashboards
         public Int32 ContainerID { get; set; }
 
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.GadgetContextType, "", true)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.GadgetContextType, "", true)]
         public int ContextToUse { get; set; }
 
         /// <summary>
         /// Gets or sets the gadget settings string.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
         public String Settings { get; set; }
         
         /// <summary>
@@ -240,6 +244,8 @@ namespace Welrevio.BO.Dashboards
     [DataContract]
     public class DashboardGadgetGroup : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Dashboards.DashboardGadgetGroup";
+
         /// <summary>
         /// Gadget constructor.
         /// </summary>
@@ -254,7 +260,7 @@ namespace Welrevio.BO.Dashboards
         /// </summary>
         public override Int32 ObjectTypeID { get { return -1303; } }
 
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Color)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Color)]
         [DataMember]
         public String Color { get; set; }
 
@@ -333,14 +339,14 @@ namespace Welrevio.BO.Dashboards
         /// Gets or sets the gadget type view (supposedly an html file).
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.ViewName)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.ViewName)]
         public String ViewName { get; set; }
 
         /// <summary>
         /// Gets or sets the JQuery Widget class name (for instance ui-welrevio-chart).
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.ClassName)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.ClassName)]
         public String ClassName { get; set; }
 
         /// <summary>
@@ -354,7 +360,7 @@ namespace Welrevio.BO.Dashboards
         /// Gets or sets the gadget type display mode.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.GadgetDisplayMode)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.GadgetDisplayMode)]
         public Int32 DisplayMode { get; set; }
 
         /// <summary>
@@ -370,14 +376,14 @@ namespace Welrevio.BO.Dashboards
         /// series types that the gadget is compatible with so they can be dinamycally customized.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
         public String SeriesTypes { get; set; }
 
         /// <summary>
         /// Gets or sets the has advanced settings boolean. If so a dialog box will set available for this gadget type configurations (javascript based).
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.HasSettings)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.HasSettings)]
         public Boolean HasAdvancedSettings { get; set; }
     }
 
@@ -387,6 +393,8 @@ namespace Welrevio.BO.Dashboards
     [DataContract]
     public class DashboardLayoutContainer : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Dashboards.DashboardLayoutContainer";
+
         /// <summary>
         /// Dashboard container constructor.
         /// </summary>
@@ -404,7 +412,7 @@ namespace Welrevio.BO.Dashboards
         /// Gets or sets the grid option settings for this container, including its x and y position, width and height, as a string.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
         public String Attributes { get; set; }
     }
 
@@ -415,6 +423,8 @@ namespace Welrevio.BO.Dashboards
     [KnownType(typeof(LayoutType))]
     public class DashboardLayout : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Dashboards.DashboardLayout";
+
         /// <summary>
         /// Dashboard container constructor.
         /// </summary>
@@ -456,7 +466,7 @@ namespace Welrevio.BO.Dashboards
         /// Gets or sets the layout arrangement type.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.DashboardLayoutType)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.DashboardLayoutType)]
         public LayoutType Type { get; set; }
         /// <summary>
         /// Gets or sets the containers = cels (defined in a 12x12 grid way).
@@ -475,6 +485,8 @@ namespace Welrevio.BO.Dashboards
     [DataContract]
     public class DashboardGadgetAction : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Dashboards.DashboardGadgetAction";
+
         /// <summary>
         /// Gadget constructor.
         /// </summary>
@@ -488,7 +500,7 @@ namespace Welrevio.BO.Dashboards
         /// </summary>
         public override Int32 ObjectTypeID { get { return -1305; } }
 
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Order)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Order)]
         [DataMember]
         public Int32 Order { get; set; }
     }
@@ -503,6 +515,8 @@ namespace Welrevio.BO.Dashboards
     [DataContract]
     public class DashboardGadgetLink : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Dashboards.DashboardGadgetLink";
+
         /// <summary>
         /// Gadget constructor.
         /// </summary>

@@ -14,6 +14,8 @@ namespace Welrevio.BO.DataAnalysis
     [KnownType(typeof(DataAnalysisSeriesConfiguration.SeriesType))]
     public class DataAnalysis : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.DataAnalysis.DataAnalysis";
+
         /// <summary>
         /// Mapper constructor.
         /// </summary>
@@ -30,20 +32,20 @@ namespace Welrevio.BO.DataAnalysis
         /// Gets or sets the textual description.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Description)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Description)]
         public String Description { get; set; }
 
         /// <summary>
         /// Gets or sets the is default flag.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.IsDefault)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.IsDefault)]
         public Boolean IsDefault { get; set; }
 
         /// <summary>
         /// Gets or sets the default series type for this chart (can be either overriden per series).
         /// </summary>
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.SeriesType)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.SeriesType)]
         [DataMember]
         public DataAnalysisSeriesConfiguration.SeriesType DefaultSeriesType { get; set; }
 
@@ -63,7 +65,7 @@ namespace Welrevio.BO.DataAnalysis
 
 
 
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.CustomPeriod)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.CustomPeriod)]
         public String CustomPeriod { get; set; }
 
         /// <summary>
@@ -89,6 +91,8 @@ namespace Welrevio.BO.DataAnalysis
     [KnownType(typeof(DataAnalysisAxis.AxisType))]
     public class DataAnalysisAxis : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.DataAnalysis.DataAnalysisAxis";
+
         /// <summary>
         /// Chart series axis type (can be a datetime or a numeric value or text).
         /// </summary>
@@ -129,20 +133,20 @@ namespace Welrevio.BO.DataAnalysis
         /// Constrained axis type.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.AxisType)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.AxisType)]
         public AxisType Type { get; set; }
 
         /// <summary>
         /// Value holder - the axis low bound value.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
         public dynamic ValueLow { get; set; }
         /// <summary>
         /// Value holder - the axis high bound value.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
         public dynamic ValueHigh { get; set; }
 
         [OnDeserialized]
@@ -160,6 +164,8 @@ namespace Welrevio.BO.DataAnalysis
     [DataContract]
     public class DataAnalysisSeries : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.DataAnalysis.DataAnalysisSeries";
+
         public DataAnalysisSeries()
         {    
         }
@@ -206,7 +212,7 @@ namespace Welrevio.BO.DataAnalysis
         /// Gets or sets the series color.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Color)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Color)]
         public String Color { get; set; }
 
         [OnDeserialized]
@@ -224,6 +230,8 @@ namespace Welrevio.BO.DataAnalysis
     [KnownType(typeof(DataAnalysisSeriesConfiguration.SeriesType))]
     public class DataAnalysisSeriesConfiguration : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.DataAnalysis.DataAnalysisSeriesConfiguration";
+
         public DataAnalysisSeriesConfiguration()
         {
             
@@ -320,27 +328,27 @@ namespace Welrevio.BO.DataAnalysis
         /// Series type.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.SeriesType)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.SeriesType)]
         public SeriesType Type { get; set; }
 
         /// <summary>
         /// Gets or sets a value indicating whether this serie is to be agregated (normally when plotted agains time) - [ ].
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.AggregationMethod)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.AggregationMethod)]
         public BO.DataManipulators.AggregationMethods AggregationMethod { get; set; } // DM is dependency free. It can be accessed by BO without any problems.
 
         /// <summary>
         /// Gets or sets the low bound to exclude values.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.LowThreshold)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.LowThreshold)]
         public Double? ExcludeValuesBelow { get; set; }
         /// <summary>
         /// Gets or sets the high bound to exclude values.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.HighThreshold)]
+        [SystemPropertyMappingAttribute(Property.DataTreatmentSystemPropertyDefinitionsID.HighThreshold)]
         public Double? ExcludeValuesAbove { get; set; }
 
         [OnDeserialized]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using Welrevio.BO.Authentication;
 using Welrevio.BO.Objects;
 
 namespace Welrevio.BO.DataSources
@@ -16,6 +15,8 @@ namespace Welrevio.BO.DataSources
     [KnownType(typeof(IntegrationSource))]
     public abstract class DataSource : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.DataSources.DataSource";
+
         /// <summary>
         /// Gets this class correspondent system object type ID.
         /// </summary>
@@ -25,7 +26,7 @@ namespace Welrevio.BO.DataSources
         /// Gets or sets the data source type.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.SamplingSystemPropertyDefinitionsID.DataSourceType)]
+        [SystemPropertyMappingAttribute(Property.SamplingSystemPropertyDefinitionsID.DataSourceType)]
         public DataSourceTypes Type { get; set; }
 
         /// <summary>
@@ -35,7 +36,7 @@ namespace Welrevio.BO.DataSources
         /// <c>true</c> if enabled; otherwise, <c>false</c>.
         /// </value>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Enabled)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Enabled)]
         public Boolean Enabled { get; set; }
 
         /// <summary>
@@ -45,7 +46,7 @@ namespace Welrevio.BO.DataSources
         /// The last log download.
         /// </value>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.SamplingSystemPropertyDefinitionsID.LastLogRetrieval)]
+        [SystemPropertyMappingAttribute(Property.SamplingSystemPropertyDefinitionsID.LastLogRetrieval)]
         public DateTime LastLogRetrieval { get; set; }
 
         protected DataSource()
@@ -59,6 +60,8 @@ namespace Welrevio.BO.DataSources
     [KnownType(typeof(DataSource))]
     public class IntegrationSource : DataSource
     {
+        public const string ClassName = "Welrevio.BO.DataSources.IntegrationSource";
+
         /// <summary>
         /// Gets this class correspondent system object type ID.
         /// </summary>
@@ -80,7 +83,7 @@ namespace Welrevio.BO.DataSources
         /// Gets or sets the integration source GUID.
         /// </summary>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.SecuritySystemPropertyDefinitionsID.Guid)]
+        [SystemPropertyMappingAttribute(Property.SecuritySystemPropertyDefinitionsID.Guid)]
         public String Guid { get; set; }
 
         /// <summary>
@@ -112,6 +115,8 @@ namespace Welrevio.BO.DataSources
     [DataContract]
     public class DeviceAddressData : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.DataSources.DeviceAddressData";
+
         /// <summary>
         /// Gets this class correspondent system object type ID.
         /// </summary>
@@ -141,7 +146,7 @@ namespace Welrevio.BO.DataSources
         /// The implementation info.
         /// </value>
         [DataMember]
-        [Property.SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
+        [SystemPropertyMappingAttribute(Property.CommonSystemPropertyDefinitionsID.Value)]
         public String Value { get; set; }
 
         /// <summary>

@@ -11,6 +11,8 @@ namespace Welrevio.BO.DataSources
     [KnownType(typeof(DeviceAddressData))]
     public class Device: DataSource
     {
+        public const string ClassName = "Welrevio.BO.DataSources.Device";
+
         #region Ctor
 
         public Device():base()

@@ -33,6 +33,8 @@ namespace Welrevio.BO.DeviceTypes
     [DataContract]
     public class AddressFormat : AddressFormatGrid
     {
+        public const string ClassName = "Welrevio.BO.DeviceTypes.AddressFormat";
+
         #region Ctor
         public AddressFormat()
         {

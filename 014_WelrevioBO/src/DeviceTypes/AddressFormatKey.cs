@@ -8,6 +8,8 @@ namespace Welrevio.BO.DeviceTypes
     [DataContract]
     public class AddressFormatKey : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.DeviceTypes.AddressFormatKey";
+
         #region Ctor
         public AddressFormatKey()
         {

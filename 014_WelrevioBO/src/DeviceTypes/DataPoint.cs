@@ -9,6 +9,8 @@ namespace Welrevio.BO.DeviceTypes
     [DataContract]
     public class DataPoint : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.DeviceTypes.DataPoint";
+
         #region Ctor
         public DataPoint()
         {

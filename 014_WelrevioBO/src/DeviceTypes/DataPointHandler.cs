@@ -43,6 +43,8 @@ namespace Welrevio.BO.DeviceTypes
     [DataContract]
     public class DataPointHandler : DataPointHandlerGrid
     {
+        public const string ClassName = "Welrevio.BO.DeviceTypes.DataPointHandler";
+
         #region Ctor
         public DataPointHandler()
         {

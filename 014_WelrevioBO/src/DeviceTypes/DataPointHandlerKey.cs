@@ -8,6 +8,8 @@ namespace Welrevio.BO.DeviceTypes
     [DataContract]
     public class DataPointHandlerKey : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.DeviceTypes.DataPointHandlerKey";
+
         public override int ObjectTypeID
         {
             get

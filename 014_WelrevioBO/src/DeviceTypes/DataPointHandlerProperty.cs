@@ -10,6 +10,8 @@ namespace Welrevio.BO.DeviceTypes
     [DataContract()]
     public class DataPointHandlerProperty : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.DeviceTypes.DataPointHandlerProperty";
+
         public override int ObjectTypeID
         {
             get { return -626; }

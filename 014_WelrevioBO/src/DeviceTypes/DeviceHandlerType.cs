@@ -8,6 +8,8 @@ namespace Welrevio.BO.DeviceTypes
     [DataContract]
     public class DeviceHandlerType : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.DeviceTypes.DeviceHandlerType";
+
         #region Ctor
         public DeviceHandlerType()
         {

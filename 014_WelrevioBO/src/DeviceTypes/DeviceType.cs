@@ -38,6 +38,8 @@ namespace Welrevio.BO.DeviceTypes
     [DataContract]
     public class DeviceType : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.DeviceTypes.DeviceType";
+
         #region Ctor
         public DeviceType()
         {

@@ -1,6 +1,3 @@
-using Spider.Solution;
-using Spider.Solutions.Events.CMEvent;
-using Spider.Solutions.Events.DeviceEvent;
 
 namespace Welrevio.BO.Drivers {
     public class DeviceObjectStatus {

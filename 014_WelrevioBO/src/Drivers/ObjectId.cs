@@ -1,7 +1,3 @@
-using Spider.Solution;
-using Spider.Solutions.Collector.Defines;
-using Spider.Solutions.Events.CMEvent;
-using Spider.Solutions.Events.DeviceEvent;
 using System;
 
 namespace Welrevio.BO.Drivers {

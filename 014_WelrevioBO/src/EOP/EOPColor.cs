@@ -1,10 +1,11 @@
-using Spider.Solution.CM;
 using System;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.EOP {
     [DataContract]
     public class EOPColor : Welrevio.BO.Objects.ObjectInstanceBase {
+        public const string ClassName = "Welrevio.BO.EOP.EOPColor";
+
 
         public EOPColor() {            
         }

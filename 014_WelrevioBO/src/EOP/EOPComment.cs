@@ -1,7 +1,6 @@
 using Welrevio.BO.Objects;
 using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
-using Spider.Solution.CM;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -9,6 +8,8 @@ using System.Runtime.Serialization;
 namespace Welrevio.BO.EOP {
     [DataContract]
     public class EOPComment : Welrevio.BO.Objects.ObjectInstanceBase {
+        public const string ClassName = "Welrevio.BO.EOP.EOPComment";
+
 
         public EOPComment() {
             Messages = Messages == null ? new List<EOPMessage>() : Messages;

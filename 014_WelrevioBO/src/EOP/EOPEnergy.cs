@@ -1,11 +1,12 @@
 using Welrevio.BO.Budgets;
-using Spider.Solution.CM;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.EOP {
     [DataContract]
     [KnownType(typeof(Welrevio.BO.Budgets.BudgetCommodity.CommodityType))]
     public class EOPEnergy : Welrevio.BO.Objects.ObjectInstanceBase {
+        public const string ClassName = "Welrevio.BO.EOP.EOPEnergy";
+
 
         public EOPEnergy() {
             // By default

@@ -1,9 +1,10 @@
-using Spider.Solution.CM;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.EOP {
     [DataContract]
     public class EOPEntity : Welrevio.BO.Objects.ObjectInstanceBase {
+        public const string ClassName = "Welrevio.BO.EOP.EOPEntity";
+
 
         public EOPEntity() {
             // By default

@@ -1,13 +1,14 @@
 using Welrevio.BO.Objects;
 using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
-using Spider.Solution.CM;
 using System;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.EOP {
     [DataContract]
     public class EOPHourlyInfo : Welrevio.BO.Objects.ObjectInstanceBase {
+        public const string ClassName = "Welrevio.BO.EOP.EOPHourlyInfo";
+
 
         public EOPHourlyInfo() {
 

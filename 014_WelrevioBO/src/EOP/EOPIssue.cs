@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Welrevio.BO.Objects;
-using Welrevio.Mappings;
 using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
 using std = Welrevio.BO.SystemTypes;
-using ste = Welrevio.BO.SystemTypes.SystemTypesDescriptor;
 
 namespace Welrevio.BO.EOP
 {
@@ -14,6 +12,8 @@ namespace Welrevio.BO.EOP
     [KnownType(typeof(EOPInvestmentType))]
     public class EOPIssue : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.EOP.EOPIssue";
+
         public EOPIssue() : base()
         {
             Actions = this.Actions == null ? new List<EOPMessage>() : this.Actions;

@@ -1,10 +1,8 @@
 using System.Runtime.Serialization;
 using Welrevio.BO.Objects;
-using Welrevio.Mappings;
 using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
 using std = Welrevio.BO.SystemTypes;
-using ste = Welrevio.BO.SystemTypes.SystemTypesDescriptor;
 
 namespace Welrevio.BO.EOP
 {
@@ -12,6 +10,8 @@ namespace Welrevio.BO.EOP
     [KnownType(typeof(EOPRecurrenceType))]
     public class EOPRecurrence: ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.EOP.EOPRecurrence";
+
         public EOPRecurrence() : base()
         {
             this.OffPeak = 0;

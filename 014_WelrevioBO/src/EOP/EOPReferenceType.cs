@@ -1,9 +1,7 @@
 using Welrevio.BO.Objects;
-using Welrevio.Mappings;
 using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
 using std = Welrevio.BO.SystemTypes;
-using ste = Welrevio.BO.SystemTypes.SystemTypesDescriptor;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.EOP
@@ -11,6 +9,8 @@ namespace Welrevio.BO.EOP
     [DataContract]
     public class EOPReferenceType: ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.EOP.EOPReferenceType";
+
         public EOPReferenceType() : base() {}
 
         public override int ObjectTypeID

@@ -1,10 +1,11 @@
-using Spider.Solution.CM;
 using System;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.EOP {
     [DataContract]
     public class EOPSpecialPeriod : Welrevio.BO.Objects.ObjectInstanceBase {
+        public const string ClassName = "Welrevio.BO.EOP.EOPSpecialPeriod";
+
 
         public EOPSpecialPeriod() {
             Name = String.IsNullOrWhiteSpace(Name) ? "EOP SPecial Period" : Name;

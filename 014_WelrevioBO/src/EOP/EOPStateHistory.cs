@@ -1,11 +1,12 @@
 using Welrevio.BO.Objects;
 using Welrevio.BO.SystemTypes;
-using Spider.Solution.CM;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.EOP {
     [DataContract]
     public class EOPStateHistory : ObjectInstanceBase {
+        public const string ClassName = "Welrevio.BO.EOP.EOPStateHistory";
+
 
         public EOPStateHistory() {
             // By default

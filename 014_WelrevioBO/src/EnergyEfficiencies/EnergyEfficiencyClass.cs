@@ -9,6 +9,8 @@ namespace Welrevio.BO.EnergyEfficiencies
     [DataContract]
     public class EnergyEfficiencyClass : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.EnergyEfficiencies.EnergyEfficiencyClass";
+
         /// <summary>
         /// EnergyClass constructor
         /// </summary>

@@ -9,6 +9,8 @@ namespace Welrevio.BO.EnergyEfficiencies
     [DataContract]
     public class EnergyEfficiencyDefinition : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.EnergyEfficiencies.EnergyEfficiencyDefinition";
+
         /// <summary>
         /// EnergyEfficiency constructor
         /// </summary>

@@ -10,6 +10,8 @@ namespace Welrevio.BO.Events
     [DataContract]
     public class Attribute : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Events.Attribute";
+
         public override int ObjectTypeID { get { return -510; } }
 
         [DataMember]
@@ -66,6 +68,8 @@ namespace Welrevio.BO.Events
     [DataContract]
     public class AttributeEx : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Events.AttributeEx";
+
         public override int ObjectTypeID { get { return -520; } }
 
         [DataMember]

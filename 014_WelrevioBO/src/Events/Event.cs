@@ -11,6 +11,8 @@ namespace Welrevio.BO.Events
     [DataContract]
     public class Event : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Events.Event";
+
         public override int ObjectTypeID { get { return -500; } }
 
         public Event() : base()

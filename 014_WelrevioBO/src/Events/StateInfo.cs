@@ -10,6 +10,8 @@ namespace Welrevio.BO.Events
     [DataContract]
     public class StateInfo : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Events.StateInfo";
+
         public override int ObjectTypeID { get { return -530; } }
 
         [DataMember]

@@ -1,4 +1,3 @@
-using Spider.Solution;
 using System;
 
 namespace Welrevio.BO.Image {

@@ -6,6 +6,8 @@ namespace Welrevio.BO.Localization
     [DataContract]
     public class Language : EntityBase
     {
+        public const string ClassName = "Welrevio.BO.Localization.Language";
+
         #region Ctor
         public Language()
             : this(-1, string.Empty, string.Empty, string.Empty, true)

@@ -11,6 +11,8 @@ namespace Welrevio.BO.Localization
     [DataContract]
     public class ObjectLocalization:EntityBase
     {
+        public const string ClassName = "Welrevio.BO.Localization.ObjectLocalization";
+
         /// <summary>
         /// ObjectLocalization Constructor
         /// </summary>

@@ -10,6 +10,8 @@ namespace Welrevio.BO.Localization
     [DataContract]
     public class TextLocalization:EntityBase
     {
+        public const string ClassName = "Welrevio.BO.Localization.TextLocalization";
+
         /// <summary>
         /// TextLocalization Constructor
         /// </summary>

@@ -17,6 +17,8 @@ namespace Welrevio.BO.ObjectSets
     [DataContract()]
     public class ObjectSet : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.ObjectSets.ObjectSet";
+
         #region C'tors
 
         /// <summary>
@@ -93,6 +95,8 @@ namespace Welrevio.BO.ObjectSets
     [DataContract()]
     public class ObjectSetObject : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.ObjectSets.ObjectSetObject";
+
         public ObjectSetObject()
         {
         }

@@ -7,6 +7,8 @@ namespace Welrevio.BO.Objects
     [DataContract]
     public class Classification :ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Objects.Classification";
+
         #region Override Properties
         public override int ObjectTypeID
         {

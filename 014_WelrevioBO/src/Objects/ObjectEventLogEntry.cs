@@ -1,5 +1,3 @@
-using Spider.Solution.CM;
-using Spider.Solutions.CM;
 using System;
 using System.Transactions;
 

@@ -12,6 +12,8 @@ namespace Welrevio.BO.Objects
     [DataContract]
     public class ObjectInstance : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Objects.ObjectInstance";
+
         #region Constructors
 
         public ObjectInstance()

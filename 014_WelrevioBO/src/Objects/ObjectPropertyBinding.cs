@@ -14,6 +14,8 @@ namespace Welrevio.BO.Objects
 	[DataContract()]
 	public class ObjectPropertyBinding : ObjectInstanceBase
 	{
+		public const string ClassName = "Welrevio.BO.Objects.ObjectPropertyBinding";
+
 		public override int ObjectTypeID
 		{
 			get { return -1100; }

@@ -12,6 +12,8 @@ namespace Welrevio.BO.Objects
     [DataContract()]
     public class ObjectType : ObjectTypeGrid
     {
+        public const string ClassName = "Welrevio.BO.Objects.ObjectType";
+
         #region C'tors
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Welrevio.BO.Bootstrap;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.Objects

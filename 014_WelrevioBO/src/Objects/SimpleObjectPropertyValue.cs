@@ -17,6 +17,19 @@ namespace Welrevio.BO.Objects
             this.Value = value;
             this.StringValue = stringValue;
         }
+
+        public SimpleObjectPropertyValue(int objectInstanceID, int propertyDefinitionID, int index, double? value)
+            : this(objectInstanceID, propertyDefinitionID, index, value, null)
+        {
+        }
+
+        /// <summary>
+        /// Takes the property definition as a member of any of the property definition enumerations.
+        /// </summary>
+        public SimpleObjectPropertyValue(int objectInstanceID, System.Enum propertyDefinitionID, int index, double? value, string stringValue)
+            : this(objectInstanceID, System.Convert.ToInt32(propertyDefinitionID), index, value, stringValue)
+        {
+        }
         #endregion
 
         #region proeprties

@@ -11,8 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using Welrevio.BO.SystemSettings;
-using Welrevio.BO.SystemSettings.AttributeHandling;
 
 namespace Welrevio.BO.Property
 {
@@ -22,6 +20,8 @@ namespace Welrevio.BO.Property
     [DataContract, KnownType(typeof(PropertyTypeID))]
     public class PropertyDefinition : EntityBase, IEquatable<PropertyDefinition>
     {
+        public const string ClassName = "Welrevio.BO.Property.PropertyDefinition";
+
         #region constructors
 
         /// <summary>

@@ -7,6 +7,8 @@ namespace Welrevio.BO.Sampling
     [DataContract]
     public class Driver : Objects.ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Sampling.Driver";
+
         public Driver()
         {
 

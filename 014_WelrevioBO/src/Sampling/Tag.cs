@@ -6,6 +6,8 @@ namespace Welrevio.BO.Sampling
     [DataContract]
     public class Tag : Objects.ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Sampling.Tag";
+
 
 
         public Tag()

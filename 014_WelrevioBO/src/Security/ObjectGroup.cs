@@ -11,6 +11,8 @@ namespace Welrevio.BO.Security
     [DataContract]
     public class ObjectGroup : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Security.ObjectGroup";
+
         public ObjectGroup()
         {
             SetDefaults();

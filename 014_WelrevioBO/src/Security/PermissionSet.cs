@@ -11,6 +11,8 @@ namespace Welrevio.BO.Security
     [DataContract]
     public class PermissionSet : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Security.PermissionSet";
+
         public PermissionSet()
         {
             SetDefaults();

@@ -11,6 +11,8 @@ namespace Welrevio.BO.Security
     [DataContract]
     public class Role : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.Security.Role";
+
         public Role()
         {
             ID = -1;

@@ -12,6 +12,8 @@ namespace Welrevio.BO.Security
     [DataContract]
     public class Task : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Security.Task";
+
         [SystemTypeSetting("", "", "1.0", true)]
         public string UNIQUE_NAME { get { return @"true"; } }
 

@@ -9,6 +9,8 @@ namespace Welrevio.BO.Security
     [DataContract]
     public class TaskGroup : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Security.TaskGroup";
+
         public TaskGroup()
         {
             SetDefaults();

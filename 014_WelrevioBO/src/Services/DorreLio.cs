@@ -1,13 +1,14 @@
 using Welrevio.BO.Objects;
 using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
-using Spider.Solution.CM;
 using System;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO.Services {
     [DataContract]
     public class DorreLio : ObjectInstanceBase {
+        public const string ClassName = "Welrevio.BO.Services.DorreLio";
+
 
         // By default
 

@@ -696,7 +696,7 @@ namespace Welrevio.BO.SystemTypes
         /// Typdefinice typu miniaplikace nástěnky (vložená víceřádková komponenta s vlastní prezentací).
         /// </summary>
         [SystemTypeAttribute(Apps.BusinessOrchestration.BOAssemblyNames.BOAssemblyName,
-            Dashboards.DashboardGadgetType.ClassName, TaskGroupEnumeration.Dashboard, "", CommonSystemTypesID.Dashboard)]
+            "Welrevio.BO.Dashboards.DashboardGadgetType", TaskGroupEnumeration.Dashboard, "", CommonSystemTypesID.Dashboard)]
         DashboardGadgetType = -1302,
 
         /// <summary>

@@ -6,6 +6,8 @@ namespace Welrevio.BO.SystemTypes
     [DataContract]
     public class SystemTypeSetting
     {
+        public const string ClassName = "Welrevio.BO.SystemTypes.SystemTypeSetting";
+
         [DataMember]
         public int ID { get; set; }
 

@@ -12,6 +12,8 @@ namespace Welrevio.BO.UI
     [DataContract]
     public class Style : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.UI.Style";
+
         public override int ObjectTypeID
         {
             get { return -61; }

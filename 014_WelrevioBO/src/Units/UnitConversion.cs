@@ -7,6 +7,8 @@ namespace Welrevio.BO.Units
     [DataContract]
     public class UnitConversion : EntityBase
     {
+        public const string ClassName = "Welrevio.BO.Units.UnitConversion";
+
         public UnitConversion()
         {
             ID = -1;
@@ -21,7 +23,7 @@ namespace Welrevio.BO.Units
         {
             get
             {
-                return (int)CommonSystemTypesID.Conversion;
+                return (int)CommonSystemTypesID.UnitConversion;
             }
         }
 

@@ -25,7 +25,7 @@ namespace Welrevio.BO.Units
         {
             get
             {
-                return (int)CommonSystemTypesID.UnitType;
+                return (int)CommonSystemTypesID.Unit;
             }
         }
 
@@ -42,6 +42,8 @@ namespace Welrevio.BO.Units
     [DataContract]
     public class Unit : UnitGrid
     {
+        public const string ClassName = "Welrevio.BO.Units.Unit";
+
         public Unit()
         {
             SetDefaults();
@@ -63,7 +65,7 @@ namespace Welrevio.BO.Units
         {
             get
             {
-                return (int)CommonSystemTypesID.UnitType;
+                return (int)CommonSystemTypesID.Unit;
             }
         }
 

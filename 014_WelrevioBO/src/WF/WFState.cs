@@ -14,6 +14,8 @@ namespace Welrevio.BO.WF
     [DataContract]
     public class WFState: ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.WF.WFState";
+
         /// <summary>
         /// Both constructors start with an empty transition list and Accept false.
         /// DataContractSerializer runs no constructor, so a deserialized state takes its list from

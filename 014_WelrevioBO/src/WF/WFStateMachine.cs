@@ -15,6 +15,8 @@ namespace Welrevio.BO.WF
     [DataContract]
     public class WFStateMachine : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.WF.WFStateMachine";
+
         /// <summary>
         /// Each construction draws a new WFGuid, so two machines built with the same name still get
         /// different identifiers. CurrentStateID starts at -1, and this class never checks it

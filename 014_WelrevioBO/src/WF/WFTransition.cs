@@ -6,6 +6,8 @@ namespace Welrevio.BO.WF
     [DataContract()]
     public class WFTransition : ObjectInstance
     {
+        public const string ClassName = "Welrevio.BO.WF.WFTransition";
+
         public WFTransition()
         {
             this.Name = string.Empty;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
-using Welrevio.BO.CustomGrid;
 using Welrevio.BO.Objects;
 using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
@@ -13,6 +12,8 @@ namespace Welrevio.BO.Apps.EventSummary
     [DataContract]
     public class EventSummaryAlarmClass : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Apps.EventSummary.EventSummaryAlarmClass";
+
         #region Constants
 
         public const string TARGET_POPUP = "POPUP";

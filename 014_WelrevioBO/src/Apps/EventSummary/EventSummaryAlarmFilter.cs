@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Welrevio.BO.CMDefinitions;
-using Welrevio.BO.CustomFields;
-using Welrevio.BO.CustomGrid;
 using Welrevio.BO.CustomPeriods;
-using Welrevio.BO.CustomSortings;
 using Welrevio.BO.Objects;
 using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
@@ -18,6 +15,8 @@ namespace Welrevio.BO.Apps.EventSummary
     [DataContract]
     public class EventSummaryAlarmFilter : ObjectInstanceBase
     {
+        public const string ClassName = "Welrevio.BO.Apps.EventSummary.EventSummaryAlarmFilter";
+
         public EventSummaryAlarmFilter()
         {
             this.AlarmFilters = new List<string>();

@@ -1,4 +1,3 @@
-using Welrevio.BO.CustomGrid;
 using Welrevio.BO.SystemTypes;
 
 namespace Welrevio.BO.Apps.EventSummary

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Welrevio.BO.CustomGrid;
 using Welrevio.BO.SystemTypes;
 
 namespace Welrevio.BO.Apps.EventSummary

@@ -17,6 +17,8 @@ namespace Welrevio.BO.Apps.EventSummary
 	[Serializable]
 	public class EventSummaryAlarmFilterStatus : ObjectInstanceBase
 	{
+		public const string ClassName = "Welrevio.BO.Apps.EventSummary.EventSummaryAlarmFilterStatus";
+
 		[DataMember]
 		public override int ObjectTypeID
 		{

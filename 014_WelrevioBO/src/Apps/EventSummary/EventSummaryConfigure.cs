@@ -14,6 +14,8 @@ namespace Welrevio.BO.Apps.EventSummary
 	[Serializable]
 	public class EventSummaryConfigure : ObjectInstanceBase
 	{
+		public const string ClassName = "Welrevio.BO.Apps.EventSummary.EventSummaryConfigure";
+
         public EventSummaryConfigure()
         {
             ActionOnDoubleClick = CustomGridControllerAction.NONE;

@@ -14,6 +14,8 @@ namespace Welrevio.BO.Apps.EventSummary
 	[Serializable]
 	public class EventSummaryConfigureColor : ObjectInstanceBase
 	{
+		public const string ClassName = "Welrevio.BO.Apps.EventSummary.EventSummaryConfigureColor";
+
 
         public EventSummaryConfigureColor()
         {

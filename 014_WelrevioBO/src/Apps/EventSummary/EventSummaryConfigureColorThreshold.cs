@@ -14,6 +14,8 @@ namespace Welrevio.BO.Apps.EventSummary
 	[Serializable]
 	public class EventSummaryConfigureColorThreshold : ObjectInstanceBase
 	{
+		public const string ClassName = "Welrevio.BO.Apps.EventSummary.EventSummaryConfigureColorThreshold";
+
 		[DataMember]
 		public override int ObjectTypeID
 		{
