@@ -19,7 +19,7 @@ using System.Reflection;
 using Welrevio.BO;
 using Welrevio.BO.Interfaces;
 using Welrevio.BO.Services;
-using Welrevio.BO.Util.SecurityUtil;
+using static Welrevio.BO.Util.SecurityUtil;
 
 using System.IO;
 using System.Security.Principal;

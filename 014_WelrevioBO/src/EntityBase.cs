@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Runtime.Serialization;
 
 namespace Welrevio.BO
@@ -33,20 +32,5 @@ namespace Welrevio.BO
 
         [DataMember]
         public virtual int ObjectTypeID { get; set; }
-
-        /// <summary>
-        /// A deep copy, made by a round trip through the data contract of the entity's own type,
-        /// so a cached entity is never handed out itself.
-        /// </summary>
-        public EntityBase Clone(bool loadGridType)
-        {
-            DataContractSerializer serializer = new DataContractSerializer(GetType());
-            using (MemoryStream stream = new MemoryStream())
-            {
-                serializer.WriteObject(stream, this);
-                stream.Position = 0;
-                return (EntityBase)serializer.ReadObject(stream);
-            }
-        }
     }
 }

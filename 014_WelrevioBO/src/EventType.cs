@@ -36,6 +36,11 @@ namespace Welrevio.BO
         /// <summary>
         /// Message type.
         /// </summary>
-        Message = 6
+        Message = 6,
+        LiveEventsError = 7,
+        UNKNOWN = Undefined,
+        RECORD_INSERT = Inserted,
+        RECORD_UPDATE = Updated,
+        RECORD_DELETE = Deleted
     }
 }

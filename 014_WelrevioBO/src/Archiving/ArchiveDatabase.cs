@@ -30,7 +30,10 @@ namespace Welrevio.BO.Archiving
             /// Archive for events.
             /// </summary>
             [EnumMember]
-            EVENTLOG
+            EVENTLOG,
+
+            Standard = DATA,
+            Events = EVENTLOG
         }
         #endregion Enums
 

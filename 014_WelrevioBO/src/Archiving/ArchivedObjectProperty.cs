@@ -22,7 +22,7 @@ namespace Welrevio.BO.Archiving
             ObjectInstanceID = -1;
             PropertyDefinitionID = -1;
             Overwrite = true;
-            RecordMode = Welrevio.BO.Objects.RecordModes.Always;
+            RecordMode = Welrevio.BO.Archiving.RecordModes.Always;
             RecordRate = 0;
 
             SetDefaults();
@@ -63,7 +63,7 @@ namespace Welrevio.BO.Archiving
 
         [FieldMapping(true)]
         [DataMember]
-        public Welrevio.BO.Objects.RecordModes RecordMode { get; set; }
+        public Welrevio.BO.Archiving.RecordModes RecordMode { get; set; }
 
         [FieldMapping(true)]
         [DataMember]

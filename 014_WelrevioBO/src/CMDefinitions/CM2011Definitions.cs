@@ -21,7 +21,8 @@ namespace Welrevio.BO.CMDefinitions
     {
         VfiOpenRead = 0x00000001,
         VfiOpenWrite = 0x00000002,
-        VfiOpenReadLocal = 0x00000011
+        VfiOpenReadLocal = 0x00000011,
+        Default = VfiOpenRead
     }
 
     /// <summary>
@@ -847,6 +848,30 @@ namespace Welrevio.BO.CMDefinitions
         CM_ALSERV_ALARM_STATE_1_MSG = 133,
         [EnumMember()]
         CM_ALSERV_ALARM_ENDNOACK_MSG = 140,
+        [EnumMember()]
+        ALM_SYNC_START = 200,
+        [EnumMember()]
+        ALM_SYNC_DONE = 201,
+        [EnumMember()]
+        ALM_INSERTED = 202,
+        [EnumMember()]
+        ALM_MODIFIED = 203,
+        [EnumMember()]
+        ALM_DELETED = 204,
+        [EnumMember()]
+        ALM_SUMMARY = 205,
+        [EnumMember()]
+        ALM_ACK = 206,
+        [EnumMember()]
+        ALM_UNACK = 207,
+        [EnumMember()]
+        ALM_STATUS_UPDATE = 208,
+        [EnumMember()]
+        ALM_HIDE_ASSET = 209,
+        [EnumMember()]
+        ALM_UNHIDE = 210,
+        [EnumMember()]
+        ALM_CHANGE_PRIMARY_PARENT = 211,
     }
 
     /// <summary>

@@ -187,58 +187,58 @@ namespace Welrevio.BO.CMDefinitions
             select e).ToArray();
 
             SimpleObjectPropertyValue entry = null;
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.Path select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.Path select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.Path = entry.StringValue;
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.LevelID select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.LevelID select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.LevelID = BOUtil.Convert<int>(entry.Value.Value);
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.Family select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.Family select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.Family = entry.StringValue;
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.Severity select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.Severity select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.Severity = BOUtil.Convert<int>(entry.Value.Value);
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.Class select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.Class select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.Class = BOUtil.Convert<int>(entry.Value.Value);
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.Zone select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.Zone select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.Zone = BOUtil.Convert<int>(entry.Value.Value);
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.Attributes select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.Attributes select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.Attributes = BOUtil.Convert<int>(entry.Value.Value);
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.InfoFile select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.InfoFile select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.InfoFile = entry.StringValue;
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserGroups select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserGroups select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.UserGroups = BOUtil.Convert<int>(entry.Value.Value);
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.DelayTime select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.DelayTime select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.DelayTime = BOUtil.Convert<int>(entry.Value.Value);
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserField1 select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserField1 select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.UserField1 = entry.StringValue;
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserField2 select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserField2 select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.UserField2 = entry.StringValue;
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserField3 select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserField3 select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.UserField3 = entry.StringValue;
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserField4 select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserField4 select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.UserField4 = entry.StringValue;
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserField5 select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserField5 select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.UserField5 = entry.StringValue;
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.InhibitTagID select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.InhibitTagID select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.InhibitTagID = BOUtil.Convert<int>(entry.Value.Value);
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.InhibitTagValue select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.InhibitTagValue select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.InhibitTagValue = entry.Value.Value;
 
-            entry = (from e in entries where e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.InhibitTimeout select e).FirstOrDefault();
+            entry = (from e in entries where e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.InhibitTimeout select e).FirstOrDefault();
             if (entry != null) cmAlarmLevels.InhibitTimeout = BOUtil.Convert<uint>(entry.Value.Value);
         }
 

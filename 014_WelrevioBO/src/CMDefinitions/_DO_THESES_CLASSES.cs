@@ -123,64 +123,64 @@ namespace Welrevio.BO.CMDefinitions
 
             SimpleObjectPropertyValue[] sops = simpleObjectPropertyValues.Where(e => e.ObjectInstanceID == objectInstanceBase.ID).ToArray();
 
-			SimpleObjectPropertyValue sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserID);
+			SimpleObjectPropertyValue sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserID);
 			if (sopv != null) cmUser.UserID =  BOUtil.Convert<Int32>(sopv.Value.Value);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.User);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.User);
 			if (sopv != null) cmUser.UserName =  sopv.StringValue;
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CommonSystemPropertyDefinitionsID.Description);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CommonSystemPropertyDefinitionsID.Description);
 			if (sopv != null) cmUser.Description =  sopv.StringValue;
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.Password);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.Password);
 			if (sopv != null) cmUser.Password =  sopv.StringValue;
 
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.AllowChangePassword);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.AllowChangePassword);
 			if (sopv != null) cmUser.AllowChangePassword =  BOUtil.Convert<Boolean>(sopv.Value.Value);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.AllowChangeInfo);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.AllowChangeInfo);
 			if (sopv != null) cmUser.AllowChangeInfo =  BOUtil.Convert<Boolean>(sopv.Value.Value);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.AllowWebAccess);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.AllowWebAccess);
 			if (sopv != null) cmUser.AllowWebAccess =  BOUtil.Convert<Boolean>(sopv.Value.Value);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.PasswordNeverExpire);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.PasswordNeverExpire);
 			if (sopv != null) cmUser.PasswordNeverExpire =  BOUtil.Convert<Boolean>(sopv.Value.Value);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.PasswordExpirationDate);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.PasswordExpirationDate);
 			if (sopv != null) cmUser.PasswordExpirationDate =  DateTime.Parse(BOUtil.Convert<String>(sopv.StringValue), CultureInfo.InvariantCulture);
 
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserMustEnterPassword);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserMustEnterPassword);
 			if (sopv != null) cmUser.UserMustEnterPassword =  BOUtil.Convert<Boolean>(sopv.Value.Value);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.Layout);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.Layout);
 			if (sopv != null) cmUser.Layout =  sopv.StringValue;
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == ContactSystemPropertyDefinitionsID.Address);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)ContactSystemPropertyDefinitionsID.Address);
 			if (sopv != null) cmUser.Address =  sopv.StringValue;
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.PINCode);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.PINCode);
 			if (sopv != null) cmUser.PINCode =  sopv.StringValue;
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserComment);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserComment);
 			if (sopv != null) cmUser.Comment =  sopv.StringValue;
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.BackupUserID);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.BackupUserID);
 			if (sopv != null) cmUser.BackupUserID =  BOUtil.Convert<Int32>(sopv.Value.Value);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.UserType);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.UserType);
 			if (sopv != null) cmUser.UserType =  BOUtil.Convert<Int32>(sopv.Value.Value);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.DirectoryID);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.DirectoryID);
 			if (sopv != null) cmUser.DirectoryID =  BOUtil.Convert<Int32>(sopv.Value.Value);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.LockEventDate);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.LockEventDate);
 			if (sopv != null) cmUser.LockEventDate =  DateTime.Parse(BOUtil.Convert<String>(sopv.StringValue), CultureInfo.InvariantCulture);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.LastLoginTime);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.LastLoginTime);
 			if (sopv != null) cmUser.LastLoginTime =  DateTime.Parse(BOUtil.Convert<String>(sopv.StringValue), CultureInfo.InvariantCulture);
 			
-			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == CMSystemPropertyDefinitionsID.PasswordDigest);
+			sopv = sops.FirstOrDefault(e => e.PropertyDefinitionID == (int)CMSystemPropertyDefinitionsID.PasswordDigest);
 			if (sopv != null) cmUser.PasswordDigest =  sopv.StringValue;
         }
 

@@ -16,7 +16,8 @@ namespace Welrevio.BO.DataManipulators
         STDEV = 7,
         STDEVP = 8,
         LAST_VALUE = 101,
-        LIST_VALUES = 102
+        LIST_VALUES = 102,
+        Sum = SUM
     }
 
     /// <summary>

@@ -18,6 +18,11 @@ namespace Welrevio.BO.DataManipulators
         SELECT_OBJECT_GROUP = 12,
         SELECT_OBJECT_TYPE = 13,
         SELECT_USER = 14,
-        SELECT_LOG_TYPE = 15
+        SELECT_LOG_TYPE = 15,
+        FLOAT = 16,
+        FLOAT_0 = 17,
+        FLOAT_0_3 = 18,
+        LONG = 19,
+        PLAIN_DATE = 20
     }
 }

@@ -9,6 +9,14 @@ namespace Welrevio.BO.DataManipulators
         WEEK = 3,
         MONTH = 4,
         YEAR = 5,
-        WHOLE_PERIOD = 6
+        WHOLE_PERIOD = 6,
+        Other = UNDEFINED,
+        Raw = NONE,
+        Hour = HOUR,
+        Day = DAY,
+        Week = WEEK,
+        Year = YEAR,
+        Minute = 7,
+        Snapshot = 8
     }
 }

@@ -5,6 +5,8 @@ namespace Welrevio.BO.DataManipulators
         NO,
         NO_CONFIGURABLE,
         YES,
-        YES_CONFIGURABLE
+        YES_CONFIGURABLE,
+        HAS_PARENTS,
+        HAS_PARENTS_AND_CHILDS
     }
 }

@@ -8,5 +8,7 @@ namespace Welrevio.BO.DataManipulators
         SNAPSHOT_PERIOD = 2,
         PERIOD_GRANULARITY = 3,
         SNAPSHOT_PERIOD_GRANULARITY = 4,
+        UNKNOWN = UNDEFINED,
+        RANGE = PERIOD,
     }
 }

@@ -4,6 +4,7 @@ namespace Welrevio.BO.DataManipulators
     {
         PROPERTY,
         CACHE,
-        BUDGET
+        BUDGET,
+        ARCHIVED_VALUE = PROPERTY
     }
 }

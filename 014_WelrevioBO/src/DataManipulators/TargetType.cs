@@ -4,6 +4,9 @@ namespace Welrevio.BO.DataManipulators
     {
         REFERENCE_CHAIN,
         OBJECT_INSTANCE,
-        OBJECT_TYPE
+        OBJECT_TYPE,
+        FROM_ITEM_ANCHOR = OBJECT_INSTANCE,
+        SAME_TYPE_AS_ITEM_ANCHOR = OBJECT_TYPE,
+        MULTIPLE_INSTANCES_AS_HIERARCHY = REFERENCE_CHAIN
     }
 }

@@ -14,6 +14,7 @@ namespace Welrevio.BO.DataSources
         [EnumMember]
         Aggregation =4,
         [EnumMember]
-        Expression = 5
+        Expression = 5,
+        Empty = None
     }
 }

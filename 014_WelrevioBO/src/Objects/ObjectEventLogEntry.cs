@@ -13,7 +13,20 @@ namespace Welrevio.BO.Objects {
             OPERATION_DATA,
             ACTION_DATA,
             OPERATION_ERROR,
-            ACTION_ERROR
+            ACTION_ERROR,
+            Information,
+            Success,
+            Error,
+            ItemLockError,
+            Bug,
+            GRID_REFRESH_START,
+            GRID_REFRESH_END,
+            ACTION_START,
+            ACTION_END,
+            SYSTEM_LOGON,
+            SYSTEM_LOGOFF,
+            APPLICATION_LOGON,
+            APPLICATION_LOGOFF
         }
 
         // By default

@@ -25,5 +25,6 @@ namespace Welrevio.BO.Property
         LanguageCode = -4021,
         CultureCode = -4022,
         FirstName = -4023,
+        DIS_Fee = -4024,
     }
 }

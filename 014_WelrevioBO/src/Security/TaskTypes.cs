@@ -22,5 +22,10 @@ namespace Welrevio.BO.Security
         /// Admin permission includes all the permisssions before
         /// </summary>
         Admin,
+        // Names the business layer reads for the same task kinds.
+        Read = View, ReadOnly = View, Select = View, Get = View, GridAccess = View, C_SEE_DATA = View, VIEW = View,
+        Insert = Create, CREATE = Create, CreateTask = Create,
+        Update = Edit, UPDATE = Edit, WriteTask = Edit,
+        DELETE = Delete,
     }
 }

@@ -192,12 +192,19 @@ namespace Welrevio.BO.SystemTypes
         WFTransitionInWFState = -1500, 
         WFStateInWFStateMachine = -1501,
         WFObjectInstanceInState = -1502,
+        Organization = ObjectInstanceInBillingContract,
+        PropertyInstance = ObjectInstanceInObjectPropertyBinding,
+        PropertyPredecessor = PropertyDefinitionInClassification,
+        CM_AlarmFilter_sEventSummary_04 = EventSummaryFilterInEventSummaryAlarmFilter,
+        EventSummaryAlarmFilter_DefaultGet = EventSummaryFilterInEventSummaryAlarmFilter,
+        CM_Alarm_Configure_sEvent_Summary_03 = EventSummaryConfigureInCustomGridCustomizedInstance,
+        EventSummaryConfigureBO_DefaultGet = EventSummaryConfigureInCustomGridCustomizedInstance,
        
     }
 
 
     public enum SystemTypeTarget
     { 
-        All = 0, CM = 1, Maestro = 2
+        All = 0, CM = 1, Maestro = 2, ALL = All
     }
 }

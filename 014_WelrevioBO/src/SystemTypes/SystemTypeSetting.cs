@@ -34,5 +34,8 @@ namespace Welrevio.BO.SystemTypes
 
         [DataMember]
         public string EntityName { get; set; }
+
+        [DataMember]
+        public bool ApplyFirst { get; set; }
     }
 }

@@ -13,8 +13,13 @@ using Welrevio.BO.SystemTypes;
 
 namespace Welrevio.BO.Util
 {
-    public class BOUtil
+    public static class BOUtil
     {
+        public static GridResultInfo<EntityBase> CreateGridResult<T>(IEnumerable<T> entities, GridSettings gridSettings)
+        {
+            return CreateGridResult<T, EntityBase>(entities, gridSettings);
+        }
+
         public static GridResultInfo<U> CreateGridResult<T, U>(IEnumerable<T> entities, GridSettings gridSettings)
         {
             GridResultInfo<T> gridResult = GridResultInfo<T>.CreateGridResultInfo(entities, gridSettings, null);
@@ -68,7 +73,7 @@ namespace Welrevio.BO.Util
         ///     2.5555 and numberOfSignificantDigit = 2 then  NumberFormat(2.5555, 2, myCulture) =  2.6
         ///     0.0333225 and numberOfSignificantDigit = 2 then  NumberFormat(0.0333225, 2, myCulture) =  0.033
         /// </summary>
-        public static string NumberFormat(double value, int numberOfSignificantDigit, CultureInfo culture)
+        public static string NumberFormat(this double value, int numberOfSignificantDigit, CultureInfo culture)
         {
             if(value < Math.Pow(10, numberOfSignificantDigit))
             {
@@ -101,7 +106,7 @@ namespace Welrevio.BO.Util
             return enc.GetString(dBytes);
         }
 
-        public static T Deserialize<T>(string objectInJSON)
+        public static T Deserialize<T>(this string objectInJSON)
         {
             return JsonConvert.DeserializeObject<T>(objectInJSON);
         }
@@ -111,7 +116,7 @@ namespace Welrevio.BO.Util
             return JsonConvert.DeserializeObject(objectInJSON, type);
         }
 
-        public static string Serialize(object objectInstance)
+        public static string Serialize(this object objectInstance)
         {
             return JsonConvert.SerializeObject(objectInstance);
         }

@@ -7,7 +7,9 @@ namespace Welrevio.BO.Util
 {
     public class FilterBase
     {
-        public enum TypeToReturn { EntityBase, StronglyTyped, Grid, TreeNode }
+        public enum TypeToReturn { EntityBase, StronglyTyped, Grid, TreeNode,
+            Entity = EntityBase, ObjectInstanceBase = EntityBase, ONLY_OBJECTS = EntityBase, ObjectInstance = StronglyTyped, Objects = StronglyTyped,
+            ObjectInstanceGrid = Grid, withGridTypes = Grid, OBJECTS_AND_LAZY = Grid, GIS = TreeNode }
 
         public FilterBase()
         {

@@ -1,5 +1,5 @@
 using Welrevio.BO;
-using Welrevio.BO.Util.SecurityUtil;
+using static Welrevio.BO.Util.SecurityUtil;
 using Welrevio.BO.Interfaces;
 using Welrevio.BO.Utilities;
 using NLog;

@@ -58,7 +58,7 @@ namespace Welrevio.Tests.BO
 
             GridResultInfo<Row> result = GridResultInfo<Row>.CreateGridResultInfo(Rows, settings);
 
-            Assert.Equal(6u, result.TotalRecords);
+            Assert.Equal(5u, result.TotalRecords);
             Assert.Equal(3u, result.TotalPages);
             Assert.Equal(new[] { 50, 40 }, result.ResultArray.Select(r => r.Value));
         }

@@ -21,6 +21,8 @@ namespace Welrevio.BO.Apps.EventSummary
     {
         NONE = 0,
         ONLINE = 1,
-        OFFLINE = 2
+        OFFLINE = 2,
+        Online = ONLINE,
+        Offline = OFFLINE
     }
 }

@@ -40,6 +40,16 @@ namespace Welrevio.BO.Security
 		VIEWER_EVENT_COMMENTS = 16,
 		VIEWER_EVENT_ALARM_LEVEL_INHIBITION = 17,
 		VIEWER_EVENT_INHIBIT_SELECTED = 18,
-		VIEWER_EVENT_ACK_AND_ASSIST = 19
+		VIEWER_EVENT_ACK_AND_ASSIST = 19,
+
+		// Names the CM service layer (020) demands, joined to the list viewer's permissions of the same meaning.
+		ViewObjectInterface = PlcObjectView,
+		ReadOnlyPermission = PlcObjectView,
+		TagBrowser = TagFiltersView,
+		WELREVIO_STUDIO_VIEWS = PlcObjectConfigurationView,
+		WELREVIO_FAVORITEMODULE_VIEWSFAVORITES = PlcObjectConfigurationView,
+		WELREVIO_FILE_SAVE = PlcObjectConfigurationUpdate,
+		WELREVIO_IMAGESTUDIO = ShowImage,
+		WELREVIO_EVENTVIEWSTUDIO_VIEWS = ShowEventViewer
 	}
 }
