@@ -54,6 +54,15 @@ namespace Welrevio.LANTAREL
 			// rispondo alla vista per confermare che il thread è attivo
 			m_timeoutDateTime = DateTime.Now;
 		}
+
+		/// <summary>
+		/// Body of the request's thread: pumps the hook's messages to the callback (see LANTAREL.Pump).
+		/// </summary>
+		public void Run()
+		{
+			LANTAREL.Pump(m_hook, m_callback, m_customsParameters, m_timeout, () => m_shouldStop, () => m_timeoutDateTime,
+				() => Alarm.CMRequestAlarmRemoveHandle(m_requestHandle));
+		}
     #region IDisposable Support
     protected virtual void Dispose(bool disposing) {
       if (disposing) {

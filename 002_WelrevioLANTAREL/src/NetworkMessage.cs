@@ -55,6 +55,15 @@ namespace Welrevio.LANTAREL
 			m_timeoutDateTime = DateTime.Now;
 		}
 
+		/// <summary>
+		/// Body of the request's thread: pumps the hook's messages to the callback (see LANTAREL.Pump).
+		/// </summary>
+		public void Run()
+		{
+			LANTAREL.Pump(m_hook, m_callback, m_customsParameters, m_timeout, () => m_shouldStop, () => m_timeoutDateTime,
+				() => Network.CMRequestNetworkRemoveHandle(m_requestHandle));
+		}
+
 		#region IDisposable Support
 		/// <summary>
 		/// Only the disposing path does any work, and it calls the managed cleanup below.

@@ -1,5 +1,5 @@
 /*
- * Declares a class with only a parameterless constructor.
+ * Checks users against the CM runtime's user management.
  */
 using System.Timers;
 using System.Security.Cryptography;
@@ -11,6 +11,14 @@ namespace Welrevio.LANTAREL
 	{
 		public Security()
 		{
+		}
+
+		/// <summary>
+		/// Checks a user's password, encrypted by the client with the runtime's public key (Config.GetPublicKey).
+		/// </summary>
+		public static ResultInfo VerifyUser(string username, string encryptedPassword)
+		{
+			return native_functions.yo(native_functions.CMVerifyUser(LANTAREL.GetHook(), username, encryptedPassword));
 		}
 	}
 }

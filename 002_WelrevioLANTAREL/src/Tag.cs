@@ -10,6 +10,8 @@ using System.Security.Cryptography;
 using System.Timers;
 using System.Threading;
 using Welrevio.BO;
+using Welrevio.BO.CMDefinitions;
+using Welrevio.BO.Interfaces;
 
 namespace Welrevio.LANTAREL
 {
@@ -31,6 +33,124 @@ namespace Welrevio.LANTAREL
 		public static ResultInfo ChangeContext(UInt16 vpId, UInt32 contextId)
 		{
 			return native_functions.yo(native_functions.CMChangeContext(LANTAREL.GetHook(), vpId, contextId));
+		}
+
+		public static ResultInfo PutGateStr(UInt32 gateId, UInt16 mode, string str, UInt32 seconds, UInt16 mili)
+		{
+			return native_functions.yo(native_functions.CMPutGateStr(LANTAREL.GetHook(), gateId, mode, str, seconds, mili));
+		}
+
+		public static ResultInfo GetGateVal(UInt16 mode, UInt32 gateId, ref double val, ref UInt32 seconds, ref UInt16 mili)
+		{
+			return native_functions.yo(native_functions.CMGetGateVal(LANTAREL.GetHook(), mode, gateId, ref val, ref seconds, ref mili));
+		}
+
+		public static ResultInfo GetGateStr(UInt16 mode, UInt32 gateId, ref string str, ref UInt32 seconds, ref UInt16 mili)
+		{
+			return native_functions.yo(native_functions.CMGetGateStr(LANTAREL.GetHook(), mode, gateId, ref str, ref seconds, ref mili));
+		}
+
+		public static ResultInfo GetGateIdEx(string longGateName, ref UInt32 gateId)
+		{
+			return native_functions.yo(native_functions.CMGetGateIdEx(LANTAREL.GetHook(), longGateName, ref gateId));
+		}
+
+		public static ResultInfo GetGateName(UInt32 gateId, ref string longGateName)
+		{
+			return native_functions.yo(native_functions.CMGetGateName(LANTAREL.GetHook(), gateId, ref longGateName));
+		}
+
+		public static ResultInfo GetGateFormat(UInt32 gateId, ref UInt32 format)
+		{
+			return native_functions.yo(native_functions.CMGetGateFormat(LANTAREL.GetHook(), gateId, ref format));
+		}
+
+		public static ResultInfo GetGateLimits(UInt32 gateId, ref double upper, ref double lower)
+		{
+			return native_functions.yo(native_functions.CMGetGateLimits(LANTAREL.GetHook(), gateId, ref upper, ref lower));
+		}
+
+		public static ResultInfo EvaluateFormula(UInt32 gateId, ref UInt32 leftGateId, string formula, ref CmValue value)
+		{
+			return native_functions.yo(native_functions.CMEvaluateFormula(LANTAREL.GetHook(), gateId, ref leftGateId, formula, ref value));
+		}
+
+		public static ResultInfo ObjectDecodeObjPropPathW(string objPropPath, ref UInt16 stnId, ref CmObjPropRef objPropRef)
+		{
+			return native_functions.yo(native_functions.CMObjectDecodeObjPropPathW(LANTAREL.GetHook(), objPropPath, ref stnId, ref objPropRef));
+		}
+
+		public static ResultInfo ObjectGetPropValW(UInt16 stnId, ref CmObjPropRef objPropRef, ref CmObjPropValW objPropVal)
+		{
+			return native_functions.yo(native_functions.CMObjectGetPropValW(LANTAREL.GetHook(), stnId, ref objPropRef, ref objPropVal));
+		}
+
+		public static ResultInfo ObjectSetPropValW(UInt16 stnId, ref CmObjPropRef objPropRef, ref CmObjPropValW objPropVal)
+		{
+			return native_functions.yo(native_functions.CMObjectSetPropValW(LANTAREL.GetHook(), stnId, ref objPropRef, ref objPropVal));
+		}
+
+		public static ResultInfo GetContext(UInt16 vpId, ref UInt32 contextId)
+		{
+			return native_functions.yo(native_functions.CMGetContext(LANTAREL.GetHook(), vpId, ref contextId));
+		}
+
+		public static bool GetSubLevelByName(string subLevelName, CmSubLevelEx subLevel)
+		{
+			return native_functions.CMGetSubLevelByName(LANTAREL.GetHook(), subLevelName, subLevel);
+		}
+
+		public static bool GetSubLevelById(int subLevelId, CmSubLevelEx subLevel)
+		{
+			return native_functions.CMGetSubLevelById(LANTAREL.GetHook(), subLevelId, subLevel);
+		}
+
+		public static ResultInfo CMGetTagFilterDef(CmTagFilterDef filter)
+		{
+			return native_functions.yo(native_functions.CMGetTagFilterDef(LANTAREL.GetHook(), filter));
+		}
+
+		public static ResultInfo CMRequestTagMessage(ICmCallback callback, List<UInt32> tagIdList, bool bGetCurrentValue, ref UInt32 requestHandle, Dictionary<string, string> customsParameters, UInt32 timeout)
+		{
+			return Request(callback, hook => native_functions.CMRequestGateMsg(hook, tagIdList, bGetCurrentValue), ref requestHandle, customsParameters, timeout);
+		}
+
+		public static ResultInfo CMRequestTagDefMsg(ICmCallback callback, ref UInt32 requestHandle, Dictionary<string, string> customsParameters, UInt32 timeout)
+		{
+			return Request(callback, hook => native_functions.CMRequestGateDefMsg(hook), ref requestHandle, customsParameters, timeout);
+		}
+
+		/// <summary>
+		/// Opens a hook of its own for the request, asks the runtime for the messages, then registers the
+		/// request under a new handle and starts the thread that pumps them to the callback.
+		/// </summary>
+		private static ResultInfo Request(ICmCallback callback, Func<byte, UInt16> request, ref UInt32 requestHandle, Dictionary<string, string> customsParameters, UInt32 timeout)
+		{
+			byte hook = 0;
+			ResultInfo ret = native_functions.yo(native_functions.CMOpenHook(ref hook));
+			if (ret.IsSuccessful)
+			{
+				ret = native_functions.yo(request(hook));
+			}
+			if (!ret.IsSuccessful)
+			{
+				native_functions.CMCloseHook(hook);
+				return ret;
+			}
+			using (Lock @lock = new Lock(m_plock))
+			{
+				requestHandle = ++m_counter;
+				TagMessage message = new TagMessage(hook, callback, customsParameters, requestHandle, timeout);
+				Thread thread = new Thread(message.Run) { IsBackground = true };
+				m_requestTagThreads.Add(requestHandle, Tuple.Create<object, byte, TagMessage>(thread, hook, message));
+				thread.Start();
+			}
+			return ret;
+		}
+
+		public static ResultInfo CMUnrequestTagMessage(UInt32 requestHandle)
+		{
+			return CMUnrequestTagDefMsg(requestHandle);
 		}
 
 		public static ResultInfo CMUnrequestTagDefMsg(UInt32 requestHandle)

@@ -10,8 +10,10 @@ using Welrevio.LANTAREL;
 namespace ZalmeTor{
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, Namespace = "http://services.example/services/", ConcurrencyMode = ConcurrencyMode.Multiple)]
     [Export(typeof(IServiceCM))]
-    public class LantaRelAlarmService : ILantaRelAlarmService
+    public class LantaRelAlarmService : ILantaRelAlarmService, IServiceCM
     {
+        public int Order { get { return 8; } }
+
         #region Logic
 
         public ResultInfo CMAddAlarmDef(UInt16 stationID, CmAlertDef pAlertDef, string alertExpression, out uint pAlertId)

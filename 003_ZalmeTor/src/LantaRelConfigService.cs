@@ -9,8 +9,10 @@ using Welrevio.LANTAREL;
 namespace ZalmeTor{
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, Namespace = "http://services.example/services/", ConcurrencyMode = ConcurrencyMode.Multiple)]
     [Export(typeof(IServiceCM))]
-    public class LantaRelConfigService : ILantaRelConfigService
+    public class LantaRelConfigService : ILantaRelConfigService, IServiceCM
     {
+        public int Order { get { return 13; } }
+
         #region Logic
 
         public ResultInfo CMGetFilePathSufix(CmPathSupport pathSupport, out string path, out string sufix)

@@ -9,8 +9,10 @@ using Welrevio.LANTAREL;
 namespace ZalmeTor{
     [ExportAttribute(typeof(IServiceCM))]
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, Namespace = "http://services.example/services/", ConcurrencyMode = ConcurrencyMode.Reentrant)]
-    public class LantaRelEventService : ILantaRelEventService
+    public class LantaRelEventService : ILantaRelEventService, IServiceCM
     {
+        public int Order { get { return 10; } }
+
         #region Logic
 
         #region Tag

@@ -9,8 +9,10 @@ using Welrevio.LANTAREL;
 namespace ZalmeTor{
     [ServiceBehavior(Namespace = "http://services.example/services/")]
     [Export(typeof(IServiceCM))]
-    public class LantaRelGeneralService : ILantaRelGeneralService
+    public class LantaRelGeneralService : ILantaRelGeneralService, IServiceCM
     {
+        public int Order { get { return 14; } }
+
         #region IServiceCM
         public void LogInCM(string log, bool bInfoMode=false)
         {

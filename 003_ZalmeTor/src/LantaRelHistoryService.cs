@@ -10,7 +10,7 @@ using Welrevio.LANTAREL;
 namespace ZalmeTor{
     [ServiceBehavior(Namespace = "http://services.example/services/")]
     [ExportAttribute(typeof(IServiceCM))]
-    public class LantaRelHistoryService : ILantaRelHistoryService
+    public class LantaRelHistoryService : ILantaRelHistoryService, IServiceCM
     {
 
         #region IServiceCM

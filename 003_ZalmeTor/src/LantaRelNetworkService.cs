@@ -1,5 +1,4 @@
 using Welrevio.BO;
-using Welrevio.BO.Entities.Network;
 using Welrevio.BO.Interfaces;
 using System.ComponentModel.Composition;
 using System.ServiceModel;
@@ -8,8 +7,10 @@ namespace ZalmeTor
 {
     [ServiceBehavior(Namespace = "http://maker.example/services/")]
     [Export(typeof(IServiceCM))]
-    public class LantaRelNetworkService : ILantaRelNetworkService
+    public class LantaRelNetworkService : ILantaRelNetworkService, IServiceCM
     {
+        public int Order { get { return 12; } }
+
         public ResultInfo CMNetworkGetStationNameById(ushort stnId, out string pstnName)
         {
             string local_pstnName = string.Empty;

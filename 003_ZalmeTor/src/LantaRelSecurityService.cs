@@ -5,13 +5,16 @@ using Welrevio.BO.Interfaces;
 using System.ServiceModel;
 using Welrevio.BO.Security.Maestro;
 using System.Data.OleDb;
+using CMDefinitions = Welrevio.BO.CMDefinitions;
 
 namespace ZalmeTor
 {
     [Export(typeof(IServiceCM))]
     [ServiceBehavior(Namespace = "http://maker.example/services/")]
-    public class LantaRelSecurityService: ILantaRelSecurityService
+    public class LantaRelSecurityService: ILantaRelSecurityService, IServiceCM
     {
+        public int Order { get { return 15; } }
+
         public ResultInfo CMVerifyUser(string username, string encryptedPassword)
         {
             var factoryResult = Welrevio.LANTAREL.Security.VerifyUser(username, encryptedPassword); 

@@ -12,8 +12,10 @@ namespace ZalmeTor
         ConcurrencyMode = ConcurrencyMode.Multiple,
         Namespace = "http://maker.example/services/")]
     [Export(typeof(IServiceCM))]
-    public class LantaRelTagService : ILantaRelTagService
+    public class LantaRelTagService : ILantaRelTagService, IServiceCM
     {
+        public int Order { get { return 9; } }
+
         public ResultInfo CMGetGateIdEx(string longGateName, out uint pgateId)
         {
 
