@@ -1,7 +1,5 @@
 using Welrevio.BO.ArchiveDatabaseConfig;
-using Welrevio.BO.Objects.Definition;
 using Welrevio.DALEventLog.AdoNet.SqlServer;
-using Welrevio.Utilities.Common.Generic;
 using NLog;
 using System.Data.Common;
 

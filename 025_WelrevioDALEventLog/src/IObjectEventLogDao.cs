@@ -1,7 +1,6 @@
 using Welrevio.BO;
 using Welrevio.BO.ArchiveDatabaseConfig;
 using Welrevio.BO.Objects;
-using Welrevio.BO.Objects.Definition;
 using Welrevio.DALEventLog.AdoNet.SqlServer;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ namespace Welrevio.DAL.EntityFramework
     using System;
     using System.Data.Objects;
     using System.Linq;
-    using Welrevio.DAL.EntityFramework.Helpers;
     using BO = Welrevio.BO;
     using BOLocalization = Welrevio.BO.Localization;
     using BOSystemTypes = Welrevio.BO.SystemTypes;

@@ -8,23 +8,9 @@ using NLog;
 
 using Welrevio.BO;
 using Welrevio.BO.Archiving;
-using Welrevio.BO.Conditions;
-using Welrevio.BO.Lists;
 using Welrevio.BO.Objects;
-using Welrevio.BO.Objects.Filters;
-using Welrevio.BO.Searching;
-using Welrevio.BO.Sequences;
-using Welrevio.BO.Sites;
 using Welrevio.BO.SystemTypes;
-using Welrevio.BO.Users;
-using Welrevio.BO.Users.Search;
-using Welrevio.DAL.EntityFramework.Archiving;
-using Welrevio.DAL.EntityFramework.Configuration;
-using Welrevio.DAL.EntityFramework.Visitors;
 using Welrevio.Utilities;
-using Welrevio.Utilities.Exceptions;
-using Welrevio.Utilities.Measuring;
-using Welrevio.Utilities.Timers;
 
 namespace Welrevio.DAL.EntityFramework
 {

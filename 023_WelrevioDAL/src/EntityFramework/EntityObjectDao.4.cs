@@ -11,7 +11,6 @@ using Welrevio.BO;
 using Welrevio.Utilities;
 
 using Welrevio.BO.Objects;
-using Welrevio.DAL.Values;
 
 
 

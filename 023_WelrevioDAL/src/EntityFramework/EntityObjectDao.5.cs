@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Welrevio.BO.Mapper;
 using Welrevio.BO.Objects;
 using Welrevio.BO.Archiving;
 

@@ -7,7 +7,6 @@ using System.Linq;
 using Welrevio.BO;
 using Welrevio.BO.Archiving;
 using Welrevio.BO.Objects;
-using Welrevio.DAL.EntityFramework.Functions;
 
 #endregion
 

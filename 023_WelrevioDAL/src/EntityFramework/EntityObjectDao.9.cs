@@ -12,7 +12,6 @@ namespace Welrevio.DAL.EntityFramework
     using Welrevio.BO.Security;     //SessionSetting
     using Welrevio.BO.SystemTypes;  //SystemTypeSetting
     using Welrevio.BO.Units;        //Unit
-    using Welrevio.BO.Users;        //UserAccessFailure
     using Welrevio.BO.Property;   //Properties
     using TimeZone = Welrevio.BO.Localization.TimeZone;
 
@@ -576,7 +575,7 @@ namespace Welrevio.DAL.EntityFramework
                             Version = attribute.Version,
                             EntityID = entityId
                         };
-                        this.SetSystemTypeSetting(systSetting, context);
+                        SetSystemTypeSetting(systSetting, context);
                     }
 
                     else if (entityId.HasValue)

@@ -4,7 +4,6 @@ using Welrevio.BO.Applications;
 using Welrevio.BO.Archiving;
 using Welrevio.BO.Localization;
 using Welrevio.BO.Objects;
-using Welrevio.BO.Permissions;
 using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
 using Welrevio.BO.Units;
@@ -367,6 +366,17 @@ namespace Welrevio.DAL.EntityFramework
             objectInstanceBase.LastChange = objectInstanceEntity.LastChange;
             objectInstanceBase.TimezoneID = objectInstanceEntity.TimeZoneID;
             objectInstanceBase.Deleted = objectInstanceEntity.Deleted;
+        }
+
+        internal static void Map(ObjectInstanceEntity objectInstanceEntity, ref Welrevio.BO.Objects.ObjectInstance objectInstance)
+        {
+            if (objectInstance == null)
+            {
+                objectInstance = new Welrevio.BO.Objects.ObjectInstance();
+            }
+
+            Welrevio.BO.Objects.ObjectInstanceBase objectInstanceBase = objectInstance;
+            Map(objectInstanceEntity, ref objectInstanceBase);
         }
 
         internal static void Map(IQueryable<ObjectInstanceEntity> objectInstanceEntities, ref Welrevio.BO.Objects.ObjectInstanceBase[] objectInstanceBases)

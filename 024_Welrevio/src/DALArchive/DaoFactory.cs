@@ -1,7 +1,5 @@
 using Welrevio.DALArchive.AdoNet.SqlServer;
 using Welrevio.BO;
-using Welrevio.Utilities.Configuration;
-using Welrevio.Utilities.BO;
 using Welrevio.DALHistory;
 
 

@@ -6,7 +6,6 @@ using Welrevio.BO.Objects;
 using Welrevio.BO.Data;
 using Welrevio.BO.DataManipulators;
 using Welrevio.BO.ArchiveDatabaseConfig;
-using Welrevio.BO.ObjectArchiveConfig;
 
 namespace Welrevio.DALArchive
 {

@@ -1,5 +1,4 @@
 using Welrevio.BO;
-using Welrevio.Utilities.Configuration;
 
 namespace Welrevio.DALHistory
 {   
