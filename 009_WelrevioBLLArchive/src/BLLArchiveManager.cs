@@ -5,7 +5,6 @@ using System.Linq;
 using Welrevio.BO;
 using Welrevio.BO.DataManipulators;
 using Welrevio.BO.Objects;
-using Welrevio.BO.ProtocolConfig;
 using Welrevio.DALArchive;
 
 namespace Welrevio.BLLArchive

@@ -1,9 +1,7 @@
 using Welrevio.BO;
-using Welrevio.BO.Exceptions;
 using Welrevio.BO.Objects;
 using Welrevio.BO.SystemTypes;
 using Welrevio.BO.Util;
-using Welrevio.BO.Web;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -43,7 +43,7 @@ namespace Welrevio.BLLCore
                 IDisposable context = null;
                 BO.ResultInfo result = null;
 
-                string unzippedFoldername = Path.GetDirectoryName(filePath) + "\\" + Path.GetFileNameWithoutExtension(filePath);
+                string unzippedFoldername = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileNameWithoutExtension(filePath));
 
                 try
                 {

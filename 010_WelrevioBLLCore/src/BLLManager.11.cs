@@ -8,31 +8,18 @@ using System.Text.RegularExpressions;
 using System.Transactions;
 using Welrevio.BLLArchive;
 using Welrevio.BO;
-using Welrevio.BO.Base;
-using Welrevio.BO.CrmPersons;
 using Welrevio.BO.CustomDataSources;
 using Welrevio.BO.CustomGrids;
-using Welrevio.BO.CustomTreeDataSources;
 using Welrevio.BO.Dashboards;
-using Welrevio.BO.Log;
-using Welrevio.BO.ObjectGroups;
 using Welrevio.BO.Objects;
 using Welrevio.BO.Property;
-using Welrevio.BO.Security.Rights;
 using Welrevio.BO.SystemTypes;
-using Welrevio.BO.Timers;
 using Welrevio.BO.Util;
-using Welrevio.BO.UtilPredefinedValues;
 using Welrevio.BO.WebControls.CheckedListBoxColumn;
-using Welrevio.BLLCore.Resources;
 using Welrevio.BLLEventLog;
-using Welrevio.BLLEventLog.Util;
 using Welrevio.DAL;
-using Welrevio.DAL.Contexts;
 using Welrevio.Utilities;
 using NLog;
-using Welrevio.BLLArchive.Utilities;
-using Welrevio.BO.Security.Serial;
 
 namespace Welrevio.BLLCore
 {
@@ -66,7 +53,7 @@ namespace Welrevio.BLLCore
                                                        new FilterBase
                                                          {
                                                            CommonSystemTypesID =
-                                                             CommonSystemTypesID.ObjectGroupDefinition,
+                                                             CommonSystemTypesID.ObjectGroup,
                                                            ObjectName = customGrid.ObjectGroupName
                                                          }).FirstOrDefault().ID;
 
@@ -77,7 +64,7 @@ namespace Welrevio.BLLCore
                                                                  {
                                                                    CommonSystemTypesID =
                                                                      CommonSystemTypesID
-                                                                     .ObjectGroupDefinition,
+                                                                     .ObjectGroup,
                                                                    ObjectName = customGrid.ObjectGroupName
                                                                  }).FirstOrDefault().ID;
 
@@ -104,13 +91,13 @@ namespace Welrevio.BLLCore
                     cell.SourceData =
                       String.IsNullOrWhiteSpace(cell.SourceDataName)
                         ? default(int?)
-                        : customDataSource.SourceData.Where(x => x.DataName == cell.SourceDataName).Select(x => x.ID).
+                        : customDataSource.SourceData.Where(x => x.Name == cell.SourceDataName).Select(x => x.ID).
                             FirstOrDefault();
 
                     cell.ComputedData =
                       String.IsNullOrWhiteSpace(cell.ComputedDataName)
                         ? default(int?)
-                        : customDataSource.ComputedData.Where(x => x.DisplayName == cell.ComputedDataName).Select(x
+                        : customDataSource.ComputedData.Where(x => x.Name == cell.ComputedDataName).Select(x
                                                                                                                   =>
                                                                                                                   x.ID).
                             FirstOrDefault();
@@ -168,7 +155,7 @@ namespace Welrevio.BLLCore
           // [ColumnModelName1, [groupName, boolColumnName]; [ColumnModelName2, [groupName, boolColumnName]] then,
           //                                                 [ColumnModelName1ID, [groupName, boolColumnName]; [ColumnModelName2ID, [groupName, boolColumnName]]
           customGrid.CustomGridCustomizableParameters.CheckedListBoxColumns.ForEach(columnModelName =>
-            checkedListBoxColumns.Add(new CheckedListBoxColumn { ColumnModelName = columnModelName }));
+            checkedListBoxColumns.Add(new CheckedListBoxColumn { Name = columnModelName }));
 
           // select from each CheckedListBoxColumn in each CustomGrid
           foreach (var checkedListBoxColumn in checkedListBoxColumns)
@@ -176,7 +163,7 @@ namespace Welrevio.BLLCore
             var columns = customGrid.CustomGridColumns;
             // get the value of the column ID of the column which has been named with the column model name
             checkedListBoxColumn.Value =
-              columns.Where(x => x.Name == checkedListBoxColumn.ColumnModelName).Select(
+              columns.Where(x => x.Name == checkedListBoxColumn.Name).Select(
                 x => x.ID).FirstOrDefault();
           }
 

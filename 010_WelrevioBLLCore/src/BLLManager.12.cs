@@ -41,7 +41,7 @@ namespace Welrevio.BLLCore
 
                 foreach (int objectTypeID in childrenObjects.Select((e) => e.ObjectTypeID).Distinct())
                 {
-                    var typeId = objectTypeID > 0 ? (int)CommonSystemTypesID.BusinessObject : objectTypeID;
+                    var typeId = objectTypeID > 0 ? (int)CommonSystemTypesID.ObjectInstance : objectTypeID;
 
                     if (suAccess == false)
                     {
@@ -132,7 +132,7 @@ namespace Welrevio.BLLCore
             {
                 GridSettings settings = GridSettings.CreateSearchByFieldValue(propertyName, propertyValue.ToString());
 
-                list = BOUtil.CreateGridResult(list, settings).ResultArray;
+                list = BOUtil.CreateGridResult<ObjectInstanceBase, ObjectInstanceBase>(list, settings).ResultArray;
             }
 
             return list;
@@ -364,7 +364,7 @@ namespace Welrevio.BLLCore
 
             if (currentObjectTypeID > 0 && hasCurrentObjectTypeIDTreeModelReference == false)
             {
-                hasCurrentObjectTypeIDTreeModelReference = ("O" + (int)CommonSystemTypesID.BusinessObject) == paths[0];
+                hasCurrentObjectTypeIDTreeModelReference = ("O" + (int)CommonSystemTypesID.ObjectInstance) == paths[0];
             }
 
             if (hasCurrentObjectTypeIDTreeModelReference == false && applyReferenceChainToContextObjectChildren == true)

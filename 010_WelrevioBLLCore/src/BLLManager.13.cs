@@ -7,22 +7,16 @@ using System.IO;
 using System.Linq;
 using Welrevio.BLLArchive;
 using Welrevio.BO;
-using Welrevio.BO.Alarm;
-using Welrevio.BO.AlarmDefinition;
 using Welrevio.BO.Archiving;
 using Welrevio.BO.ArchiveDatabaseConfig;
 using Welrevio.BO.CustomPeriods;
 using Welrevio.BO.Data;
 using Welrevio.BO.DataManipulators;
-using Welrevio.BO.DataSource;
 using Welrevio.BO.Event;
-using Welrevio.BO.Module;
 using Welrevio.BO.Objects;
 using Welrevio.BO.Property;
 using Welrevio.BO.Security;
-using Welrevio.BO.Source;
 using Welrevio.BO.Tag;
-using Welrevio.BO.Tasks;
 using Welrevio.BO.UI.Grid;
 using Welrevio.DAL;
 using Welrevio.Utilities;
@@ -193,7 +187,7 @@ namespace Welrevio.BLLCore
             return result;
         }
 
-        public ArchivedValues GetAggregatedValues(System.Guid userGuid, int objectID, int propertyID, int timezoneID, int unitID, DateTime startDate, DateTime endDate, Period dayFilter, int statusID, AggregationMethods aggregationMethod, int? granularity, bool byPassObjectPropertyExistency, double? lowThreshold, double? highThreshold)
+        public ArchivedValues GetAggregatedValues(System.Guid userGuid, int objectID, int propertyID, int timezoneID, int unitID, DateTime startDate, DateTime endDate, Period dayFilter, int statusID, AggregationMethods aggregationMethod, int? granularity, bool byPassObjectPropertyExistency, double? lowThreshold = null, double? highThreshold = null)
         {
             if (!isObjectAuthorizedForUser(userGuid, objectID, TaskTypes.Read))
                 return null;

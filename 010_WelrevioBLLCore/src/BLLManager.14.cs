@@ -4,8 +4,6 @@ using System.Linq;
 using Welrevio.BLLArchive;
 using Welrevio.BLLEventLog;
 using Welrevio.BO;
-using Welrevio.BO.Assets;
-using Welrevio.BO.Components;
 using Welrevio.BO.CustomPeriods;
 using Welrevio.BO.Objects;
 using Welrevio.BO.Security;
@@ -85,7 +83,7 @@ namespace Welrevio.BLLCore {
         /// null if the object property doesn't exist and the check is not bypassed, otherwise the values of the property correnspondent to the in-input parameters
         /// that have been found.
         /// </returns>
-        public ArchivedValues GetArchivedValues(Guid userGuid, int objectID, int propertyID, int timezoneID, int unitID, DateTime startDate, DateTime endDate, Period dayFilter, int statusID, bool byPassObjectPropertyExistency, double? lowThreshold, double? highThreshold) {
+        public ArchivedValues GetArchivedValues(Guid userGuid, int objectID, int propertyID, int timezoneID, int unitID, DateTime startDate, DateTime endDate, Period dayFilter, int statusID, bool byPassObjectPropertyExistency, double? lowThreshold = null, double? highThreshold = null) {
             System.IDisposable dao = null;
             try {
 
@@ -142,7 +140,7 @@ namespace Welrevio.BLLCore {
                 }
             } else {
                 List<EntityBase> usersResult = GetByFilters(userGuid, new FilterBase {
-                    CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.BLLSECURITY_USERMAESTRO
+                    CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.User
                 }).ResultArray;
                 userList = usersResult.Select(ii => ii.ID).Where(
                     uuid => IsAuthorized(uuid, userGuid, TaskTypes.ReadOnly)

@@ -6,33 +6,17 @@ using Welrevio.BO;
 using Welrevio.DAL;
 using Welrevio.BLLArchive;
 using NLog;
-using Welrevio.Utilities.DataAccessHandler;
 using System.Transactions;
-using Welrevio.Utilities.ObjectConversion;
-using Welrevio.Utilities.Converter;
 using Welrevio.Utilities;
 using Welrevio.BO.SystemTypes;
-using Welrevio.Utilities.Communication;
-using Welrevio.DAL.CMDefinitions;
-using Welrevio.DAL.Helpers;
 using Welrevio.BO.Objects;
-using Welrevio.BO.Communication;
-using Welrevio.BO.BlgDataTimeplateAlarmAndMessage;
 using Welrevio.BLLEventLog;
-using Welrevio.BO.ClientInterface;
-using Welrevio.Utilities.Files;
 using Welrevio.BO.Util;
 using Welrevio.BO.CMDefinitions;
-using Zenmenex.IP.SysCtrl.BusinessLayer.Helpers;
-using Welrevio.Utilities.Time;
-using Welrevio.Utilities.Log;
 using System.Net.Sockets;
-using Welrevio.DAL.Util;
 using System.Globalization;
 using System.Xml.Serialization;
 using System.Runtime.Caching;
-using Welrevio.BLLCommunication;
-using PLCCommunication;
 
 
 
@@ -67,46 +51,46 @@ namespace Welrevio.BLLCore
 
       switch ((CommonSystemTypesID)instance.ObjectTypeID)
       {
-        case CommonSystemTypesID.UM_Tag:
+        case CommonSystemTypesID.Tag:
           if (instance.GetType() == typeof(CMTag))
           {
             simplePropValues = CMTag.GetSimpleObjectPropertyValues((CMTag)instance);
             simplePropertiesSet = true;
           }
           break;
-        case CommonSystemTypesID.NormalUser:
+        case CommonSystemTypesID.CMUM_Users_T:
           if (instance.GetType() == typeof(CMUM_Users_T))
           {
             simplePropValues = CMUM_Users_T.GetSimpleObjectPropertyValues((CMUM_Users_T)instance);
             simplePropertiesSet = true;
           }
           break;
-        case CommonSystemTypesID.UM_TimetableProfile:
+        case CommonSystemTypesID.CMUM_TimetableProfil_T:
           if (instance.GetType() == typeof(CMUM_TimetableProfil_T))
           {
             simplePropValues = CMUM_TimetableProfil_T.GetSimpleObjectPropertyValues((CMUM_TimetableProfil_T)instance);
             simplePropertiesSet = true;
           }
           break;
-        case CommonSystemTypesID.ALARM:
+        case CommonSystemTypesID.Alarm:
           if (instance.GetType() == typeof(CMAlarms))
           {
             simplePropValues = CMAlarms.GetSimpleObjectPropertyValues((CMAlarms)instance);
             simplePropertiesSet = true;
           }
           break;
-        case CommonSystemTypesID.ALARM_LEVEL:
+        case CommonSystemTypesID.CMAlarmLevels:
           if (instance.GetType() == typeof(CMAlarmLevels))
           {
             simplePropValues = CMAlarmLevels.GetSimpleObjectPropertyValues((CMAlarmLevels)instance);
             simplePropertiesSet = true;
           }
           break;
-        case CommonSystemTypesID.BlgData:
+        case CommonSystemTypesID.CMMultiState:
           simplePropValues = CMMultiState.GetSimpleObjectPropertyValues((CMMultiState)instance);
           simplePropertiesSet = true;
           break;
-        case CommonSystemTypesID.PropertyTable:
+        case CommonSystemTypesID.CMObjPropTbl:
           if (instance.GetType() == typeof(CMObjPropTbl))
           {
             simplePropValues = CMObjPropTbl.GetSimpleObjectPropertyValues((CMObjPropTbl)instance);

@@ -205,7 +205,7 @@ namespace Welrevio.BLLCore
 
                         // retrieve object instance property value (from the cached array of values)
                         BO.Objects.ObjectPropertyValue objectPropertyValue = null;
-                        if (arrayObjectPropertiesValues.Any()) objectPropertyValue = arrayObjectPropertiesValues.FirstOrDefault(e => e.PropertyDefinitionID == systemPropertyMappingAttribute.ID);
+                        if (arrayObjectPropertiesValues.Any()) objectPropertyValue = arrayObjectPropertiesValues.FirstOrDefault(e => e.PropertyDefinitionID == systemPropertyMappingAttribute.Id);
 
                         if (objectPropertyValue != null)
                         {
@@ -310,7 +310,7 @@ namespace Welrevio.BLLCore
                                         object value = objectPropertyValue.Values[i].Value;
 
                                         // Name and description are taken from the localisation when available
-                                        if (objectPropertyValue.PropertyDefinitionID == (int)BO.SystemTypes.CommonSystemTypesID.Name || objectPropertyValue.PropertyDefinitionID == (int)BO.SystemTypes.CommonSystemTypesID.Description)
+                                        if (objectPropertyValue.PropertyDefinitionID == (int)BO.Property.CommonSystemPropertyDefinitionsID.Name || objectPropertyValue.PropertyDefinitionID == (int)BO.Property.CommonSystemPropertyDefinitionsID.Description)
                                         {
                                             BO.Localization.ObjectLocalization objectLocalization = ObjectDAO.GetObjectLocalization((int)BO.SystemTypes.CommonSystemTypesID.ObjectInstance,
                                                 objectPropertyValue.ObjectInstanceID, objectPropertyValue.PropertyDefinitionID, languageID, objectPropertyValue.Values[i].Index, daoContext);
@@ -366,7 +366,7 @@ namespace Welrevio.BLLCore
 
         }
 
-        private string GetLocalEntityName(IDisposable daoContext, BO.SystemTypes.CommonSystemTypesID systemType, BO.EntityBase entity, int languageID, int propertyDefinitionID = (int)BO.SystemTypes.CommonSystemTypesID.Name, int index = 0)
+        private string GetLocalEntityName(IDisposable daoContext, BO.SystemTypes.CommonSystemTypesID systemType, BO.EntityBase entity, int languageID, int propertyDefinitionID = (int)BO.Property.CommonSystemPropertyDefinitionsID.Name, int index = 0)
         {
             BO.Localization.ObjectLocalization objectLocalization = ObjectDAO.GetObjectLocalization((int)systemType, entity.ID, propertyDefinitionID, languageID, index, daoContext);
             if (objectLocalization == null || string.IsNullOrEmpty(objectLocalization.LocalName))

@@ -128,11 +128,11 @@ namespace Welrevio.BLLCore
             // case.
             if (!string.IsNullOrWhiteSpace(result) && result.Length > 0)
             {
-                resultInfo = new ObjectResultInfo<string>(-1, result, "ENUM_VALUES_DUPLICATED", false, false);
+                resultInfo = new ResultInfo(-1, result, "ENUM_VALUES_DUPLICATED", false, false, false);
             }
             else
             {
-                resultInfo = new ObjectResultInfo<string>(0, string.Empty, string.Empty);
+                resultInfo = new ResultInfo(0, string.Empty, string.Empty, true);
             }
             return resultInfo;
         }

@@ -9,21 +9,14 @@ using Welrevio.BO.Dashboards;
 using Welrevio.DAL;
 using Welrevio.BO.Util;
 using Welrevio.BO.Objects;
-using Welrevio.BO.ScheduledJobs;
-using Welrevio.BO.Workflow;
 using System.Runtime.Caching;
 using Welrevio.BLLEventLog;
-using Os = Welrevio.BO.Objects.ObjectClasses;
 using Welrevio.BO.SystemTypes;
-using Welrevio.BO.Enterprise;
 using Welrevio.Utilities;
 using System.Data;
-using Welrevio.BO.Reporting;
-using Welrevio.BO.Util.Billing;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using System.Security;
-using Welrevio.BO.Reporting.Budgeting;
 using Ionic.Zip;
 
 namespace Welrevio.BLLCore
@@ -42,7 +35,7 @@ namespace Welrevio.BLLCore
         private ResultInfo CreateGadgetTypes(IDisposable daoContext, Guid coreGUID)
         {
             FilterBase gadgetTypeFilter = new FilterBase();
-            gadgetTypeFilter.CommonSystemTypesID = CommonSystemTypesID.GADGET_TYPE;
+            gadgetTypeFilter.CommonSystemTypesID = CommonSystemTypesID.DashboardGadgetType;
             gadgetTypeFilter.ReturnType = FilterBase.TypeToReturn.Objects;
 
             List<DashboardGadgetType> gadgetTypeList = GetByFilters(coreGUID, gadgetTypeFilter).ResultArray.Select(x => (DashboardGadgetType)x).ToList();
@@ -439,7 +432,7 @@ namespace Welrevio.BLLCore
         /// <returns>It returns the operation result and creates the default layout for the dashboards</returns>
         private ResultInfo CreateDefaultLayout(IDisposable daoContext)
         {
-            ObjectInstance[] defaultLayoutArray = ObjectDAO.GetObjectInstances(daoContext, (int)CommonSystemTypesID.DASHBOARD_LAYOUT_CATALOG, -1, null, null, null, true);
+            ObjectInstance[] defaultLayoutArray = ObjectDAO.GetObjectInstances(daoContext, (int)CommonSystemTypesID.DashboardLayout, -1, null, null, null, true);
             if (defaultLayoutArray != null && defaultLayoutArray.Length > 0)
             {
                 return Results.SUCCESS;
@@ -449,7 +442,7 @@ namespace Welrevio.BLLCore
                 DashboardLayout defaultLayout = new DashboardLayout();
                 defaultLayout.ID = -1;
                 defaultLayout.Name = "Layout 1";
-                defaultLayout.Type = DashboardLayout.LayoutType.HORIZONTAL;
+                defaultLayout.Type = DashboardLayout.LayoutType.BASE;
                 defaultLayout.Containers = new List<DashboardLayoutContainer>()
                 {
                     new DashboardLayoutContainer()

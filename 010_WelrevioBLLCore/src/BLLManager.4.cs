@@ -354,7 +354,7 @@ namespace Welrevio.BLLCore
         private ResultInfo CreateTaskGroups(IDisposable daoContext, Type enumType) {
             try {
                 // STEP 1: retrieve from the db existing task groups
-                ObjectInstanceBase[] storedTaskGroupArray = this.ObjectDAO.GetObjectInstances(daoContext, (int)CommonSystemTypesID.TASK_GROUP, null, null, null, null, true);
+                ObjectInstanceBase[] storedTaskGroupArray = this.ObjectDAO.GetObjectInstances(daoContext, (int)CommonSystemTypesID.TaskGroup, null, null, null, null, true);
                 IEnumerable<string> storedTaskGroupNames = storedTaskGroupArray.Select(e => e.Name);
                 // STEP 2: compare expected task groups with the one retrieved from from the db
                 foreach (FieldInfo field in enumType.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.GetField).OrderByDescending(e => (int)e.GetValue(null))) {
@@ -381,9 +381,9 @@ namespace Welrevio.BLLCore
                     if (attribute is TaskGroupAttribute) {
                         TaskGroupAttribute taskGroupAttribute = (TaskGroupAttribute)attribute;
                         foreach (TaskGroupEnumeration child in taskGroupAttribute.ChildrenTaskGroups) {
-                            FilterBase filter = new FilterBase { CommonSystemTypesID = CommonSystemTypesID.TASK_GROUP, ApplicationId = taskGroup.ApplicationID, ObjectName = Enum.GetName(typeof(TaskGroupEnumeration), child) };
+                            FilterBase filter = new FilterBase { CommonSystemTypesID = CommonSystemTypesID.TaskGroup, ApplicationId = taskGroup.ApplicationID, ObjectName = Enum.GetName(typeof(TaskGroupEnumeration), child) };
                             ObjectInstance[] instances = this.ObjectDAO.GetObjectInstances(daoContext, (int?)filter.CommonSystemTypesID, filter.ApplicationId, filter.ObjectName, null, null, true);
-                            SetObjectInstanceReference(daoContext, result.ResultCode, instances[0].ID, (int)CommonSystemTypesID.ATTACH_TASK_GROUP, null, false);
+                            SetObjectInstanceReference(daoContext, result.ResultCode, instances[0].ID, (int)SystemObjectTypeReferenceID.TaskGroupInTaskGroup, null, false);
                         }
                     }
                 }
@@ -396,7 +396,7 @@ namespace Welrevio.BLLCore
         private ResultInfo CreateTasksFromCommonSystemTypes(IDisposable daoContext, List<Welrevio.BO.Security.Task> existingTasks) {
             ResultInfo result = Results.SUCCESS;
             // List of object types already loaded by user
-            Dictionary<string, int> storedObjectTypeDictionary = this.ObjectDAO.GetObjectInstances(daoContext, (int)CommonSystemTypesID.TASK_GROUP, null, null, null, null, true).ToDictionary(e => e.Name, e => e.ID);
+            Dictionary<string, int> storedObjectTypeDictionary = this.ObjectDAO.GetObjectInstances(daoContext, (int)CommonSystemTypesID.TaskGroup, null, null, null, null, true).ToDictionary(e => e.Name, e => e.ID);
             // For each type defined in code, we verify if the type is already defined in the collection. If not we create and add to the collection otherwise we do nothing
             foreach (FieldInfo field in typeof(CommonSystemTypesID).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.GetField).OrderByDescending(e => (int)e.GetValue(null))) {
                 foreach (SystemTypeAttribute systemTypeAttributes in field.GetCustomAttributes(typeof(SystemTypeAttribute), true)) {

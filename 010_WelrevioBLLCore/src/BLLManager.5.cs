@@ -22,7 +22,6 @@ using Welrevio.BO.Property;
 using Welrevio.BO.Archiving;
 using Welrevio.BO.Applications;
 using Welrevio.BO.Localization;
-using Welrevio.BO.EventLog;
 using Welrevio.BO.Dashboards;
 
 using Welrevio.Utilities;
@@ -120,7 +119,7 @@ namespace Welrevio.BLLCore
                 {
                     var groupId = taskGroups[groupName];
 
-                    result = Set(daoContext, task, groupId, (int)CommonSystemTypesID.TaskTask);
+                    result = Set(daoContext, task, groupId, (int)SystemObjectTypeReferenceID.TaskInTaskGroup);
                     if (result.IsFailure) return result;
                 }
             }
@@ -263,7 +262,7 @@ namespace Welrevio.BLLCore
                 filter = new FilterBase()
                 {
                     CommonSystemTypesID = CommonSystemTypesID.User,
-                    PropertyId = (int)SystemProperty.Guid,
+                    PropertyId = (int)BO.Property.SecuritySystemPropertyDefinitionsID.Guid,
                     PropertyValue = userGuid.ToString()
                 };
 
@@ -309,7 +308,7 @@ namespace Welrevio.BLLCore
                         result = ObjectDAO.SetUnitConversion(daoContext, parentEntityID.Value, unitConversion);
                         break;
 
-                    case Welrevio.BO.SystemTypes.CommonSystemTypesID.Property:
+                    case Welrevio.BO.SystemTypes.CommonSystemTypesID.PropertyDefinition:
                         result = Set(daoContext, (PropertyDefinition)entityBase);
                         break;
 
@@ -553,7 +552,7 @@ namespace Welrevio.BLLCore
                     case CommonSystemTypesID.ObjectLocalization:
                         result = ObjectDAO.DeleteObjectLocalization(entityBaseId);
                         break;
-                    case CommonSystemTypesID.Property:
+                    case CommonSystemTypesID.PropertyDefinition:
                         result = ObjectDAO.DeletePropertyDefinition(daoContext, entityBaseId);
                         break;
                     case CommonSystemTypesID.Icon:

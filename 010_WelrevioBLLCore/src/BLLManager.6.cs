@@ -5,38 +5,20 @@ using System.Transactions;
 using Welrevio.BLLArchive;
 using Welrevio.BLLEventLog;
 using Welrevio.BO;
-using Welrevio.BO.Agent;
 using Welrevio.BO.Applications;
-using Welrevio.BO.Attachment;
-using Welrevio.BO.Base;
-using Welrevio.BO.Comment;
-using Welrevio.BO.DataGridDatasource;
 using Welrevio.BO.Event;
 using Welrevio.BO.Localization;
 using Welrevio.BO.Objects;
 using Welrevio.BO.Property;
-using Welrevio.BO.Rules;
 using Welrevio.BO.Security;
 using Welrevio.BO.Security.Maestro;
-using Welrevio.BO.Security.Permissions;
 using Welrevio.BO.SystemTypes;
 using Welrevio.BO.Units;
 using Welrevio.BO.Util;
 using Welrevio.DAL;
-using Welrevio.DAL.Helper;
-using Welrevio.Utilities.Exception;
-using Welrevio.XMLAbstract;
-using Welrevio.XMLAbstract.ArchiveProjectsEngine;
-using Welrevio.XMLAbstract.Agent;
-using Welrevio.XMLAbstract.Objects;
-using Welrevio.XMLAbstract.RulesEngine;
 using Welrevio.Utilities;
-using SessionMngt.Models;
-using SessionMngt;
 using Ionic.Zip;
 using NLog;
-using Welrevio.BO.Email;
-using Welrevio.BO.Localization.Texts;
 using System.Resources;
 
 namespace Welrevio.BLLCore
@@ -55,7 +37,7 @@ namespace Welrevio.BLLCore
             PropertyDefinition property = ObjectDAO.GetPropertyDefinition(daoContext, propertyID);
             sourceUnitID = property.UnitID;
 
-            var unit = (Unit)Get(unitID, 9, CommonSystemTypesID.UNIT);
+            var unit = (Unit)Get(unitID, 9, CommonSystemTypesID.Unit);
             if (sourceUnitID != null && sourceUnitID != unitID)
             {
 
@@ -396,7 +378,7 @@ namespace Welrevio.BLLCore
                             Timestamp = opv == null ? null : (DateTime?)v.TimeStampGMT,
                             StringTimestamp = opv == null ? "" : v.TimeStampGMT.ToString(culture),
                             UnitID = pd.UnitID == null ? -1 : (int)pd.UnitID,
-                            Unit = pd.UnitID == null ? "" : ((UnitGrid)Get((int)pd.UnitID, languageID, CommonSystemTypesID.UNIT)).Abbr,
+                            Unit = pd.UnitID == null ? "" : ((UnitGrid)Get((int)pd.UnitID, languageID, CommonSystemTypesID.Unit)).Abbr,
                         });
                         numOfValues++;
                     }
@@ -505,34 +487,34 @@ namespace Welrevio.BLLCore
             EntityBase retVal = null;
             switch (systemTypeId)
             {
-                case CommonSystemTypesID.ARCHIVE_DATABASE:
+                case CommonSystemTypesID.ArchiveDatabase:
                     retVal = ObjectDAO.GetArchiveDatabase(entityBaseId);
                     break;
-                case CommonSystemTypesID.ARCHIVED_OBJECT_PROPERTY:
+                case CommonSystemTypesID.ArchivedObjectProperty:
                     retVal = ObjectDAO.GetArchivedObjectProperty(entityBaseId);
                     break;
-                case CommonSystemTypesID.ICON:
+                case CommonSystemTypesID.Icon:
                     retVal = ObjectDAO.GetIcon(entityBaseId);
                     break;
-                case CommonSystemTypesID.LANGUAGE:
+                case CommonSystemTypesID.Language:
                     retVal = GetLanguage(entityBaseId, propertyId, (String)propertyValue);
                     break;
-                case CommonSystemTypesID.PROPERTY_DEFINITION:
+                case CommonSystemTypesID.PropertyDefinition:
                     retVal = GetPropertyDefinition(entityBaseId, propertyId, (String)propertyValue);
                     break;
-                case CommonSystemTypesID.OBJECT_LOCALIZATION:
+                case CommonSystemTypesID.ObjectLocalization:
                     retVal = ObjectDAO.GetObjectLocalization(entityBaseId);
                     break;
-                case CommonSystemTypesID.TEXT_LOCALIZATION:
+                case CommonSystemTypesID.TextLocalization:
                     retVal = ObjectDAO.GetTextLocalization((String)propertyValue, languageId);
                     break;
-                case CommonSystemTypesID.APPLICATION:
+                case CommonSystemTypesID.Application:
                     retVal = GetApplication(entityBaseId);
                     break;
-                case CommonSystemTypesID.UNIT_CONVERSION:
+                case CommonSystemTypesID.UnitConversion:
                     retVal = null;
                     break;
-                case CommonSystemTypesID.UNIT:
+                case CommonSystemTypesID.Unit:
                     retVal = GetUnit(entityBaseId, propertyId, (String)propertyValue);
                     break;
                 default:

@@ -4,11 +4,9 @@ using System.Linq;
 using System.Transactions;
 using Welrevio.BLLEventLog;
 using Welrevio.BO.Archiving;
-using Welrevio.BO.Attributes;
 using Welrevio.BO.Billing;
 using Welrevio.BO.Applications;
 using Welrevio.BO.Budgets;
-using Welrevio.BO.ConvertedCompatibleTypes;
 using Welrevio.BO.CustomGrids;
 using Welrevio.BO.CustomPeriods;
 using Welrevio.BO.Dashboards;
@@ -26,14 +24,9 @@ using Welrevio.BO.Util;
 using Welrevio.BO.Property;
 using Welrevio.BO;
 using Welrevio.BO.ObjectSets;
-using Welrevio.BO.UI.Value;
-using Welrevio.BO.Masters;
-using Welrevio.BO.UI.GraphicalRepresentation;
 using Welrevio.BO.UI.Grid;
-using Welrevio.BLLCore.Enums;
 using Welrevio.Utilities;
 using Welrevio.DAL;
-using Welrevio.DAL.Enums;
 using Task = Welrevio.BO.Security.Task;
 using Welrevio.BLLArchive;
 using System.Data;
@@ -87,9 +80,9 @@ namespace Welrevio.BLLCore
 
             switch (filter.CommonSystemTypesID)
             {
-                case CommonSystemTypesID.Archive:
+                case CommonSystemTypesID.ArchiveDatabase:
                     return BOUtil.CreateGridResult(ObjectDAO.GetArchiveDatabases(), filter.GridSettings);
-                case CommonSystemTypesID.ArchivedObject:
+                case CommonSystemTypesID.ArchivedObjectProperty:
 
                     ArchivedObjectProperty[] archivedObjectProperties;
 
@@ -149,7 +142,7 @@ namespace Welrevio.BLLCore
                                 return BOUtil.CreateGridResult(allInstances.Select(e => (Dashboard)e), filter.GridSettings);
                             case CommonSystemTypesID.DataAnalysis:
                                 return BOUtil.CreateGridResult(allInstances.Select(e => (DataAnalysis)e), filter.GridSettings);
-                            case CommonSystemTypesID.DataPointValue:
+                            case CommonSystemTypesID.DataPoint:
                                 if (filter.ReturnType == FilterBase.TypeToReturn.ObjectInstanceGrid)
                                     return BOUtil.CreateGridResult(allInstances.Select(e => (DataPointGrid)e), filter.GridSettings);
                                 else
@@ -178,7 +171,7 @@ namespace Welrevio.BLLCore
                                     return BOUtil.CreateGridResult(allInstances.Select(e => (Role)e), filter.GridSettings);
                             case CommonSystemTypesID.RoleSpecificPermissionSet:
                                 return BOUtil.CreateGridResult(allInstances.Select(e => (RoleSpecificPermissionSet)e), filter.GridSettings);
-                            case CommonSystemTypesID.ObjectSetPermissionSet:
+                            case CommonSystemTypesID.PermissionSet:
                                 if (filter.ReturnType == FilterBase.TypeToReturn.ObjectInstanceGrid)
                                     return BOUtil.CreateGridResult(allInstances.Select(e => (PermissionSetGrid)e), filter.GridSettings);
                                 else
@@ -196,7 +189,7 @@ namespace Welrevio.BLLCore
                                 return BOUtil.CreateGridResult(allInstances.Select(e => (UserSpecificPermissionSet)e), filter.GridSettings);
                             case CommonSystemTypesID.Classification:
                                 return BOUtil.CreateGridResult(allInstances.Select(e => (Classification)e), filter.GridSettings);
-                            case CommonSystemTypesID.CustomerSpace:
+                            case CommonSystemTypesID.CustomGridCustomizedInstance:
                                 if (filter.ReturnType == FilterBase.TypeToReturn.ObjectInstance)
                                     return BOUtil.CreateGridResult(allInstances.Cast<CustomGridCustomizedInstance>(), filter.GridSettings);
                                 else

@@ -6,21 +6,12 @@ namespace Welrevio.BLLCore
     using Welrevio.BO.Archiving;
     using Welrevio.BO.Configuration;
     using Welrevio.BO.Dashboards;
-    using Welrevio.BO.Files;
-    using Welrevio.BO.GlobalFiltering;
     using Welrevio.BO.Localization;
-    using Welrevio.BO.ObjectsAndPropertyInheritance;
     using Welrevio.BO.Objects;
     using Welrevio.BO.Property;
-    using Welrevio.BO.RecurringTasks;
-    using Welrevio.BO.Reporting;
-    using Welrevio.BO.Reportings;
-    using Welrevio.BO.Reportings.ReportParameters;
     using Welrevio.BO.Security;
     using Welrevio.BO.Security.Maestro;
     using Welrevio.BO.SystemTypes;
-    using Welrevio.BO.TaskAudit;
-    using Welrevio.BO.TemplateWebsite;
     using Welrevio.BO.Units;
     using NLog;
     using System;
@@ -56,7 +47,7 @@ namespace Welrevio.BLLCore
                 case CommonSystemTypesID.BackgroundImage:
                 case CommonSystemTypesID.Event:                    
                 case CommonSystemTypesID.EventLog:
-                case CommonSystemTypesID.ArchivedObject:
+                case CommonSystemTypesID.ArchivedObjectProperty:
                 case CommonSystemTypesID.TextLocalization:
                 case CommonSystemTypesID.TimeZone:
                     break;
@@ -114,7 +105,7 @@ namespace Welrevio.BLLCore
                 case CommonSystemTypesID.BackgroundImage:
                 case CommonSystemTypesID.Event:
                 case CommonSystemTypesID.EventLog:
-                case CommonSystemTypesID.ArchivedObject:
+                case CommonSystemTypesID.ArchivedObjectProperty:
                 case CommonSystemTypesID.TextLocalization:
                 case CommonSystemTypesID.TimeZone:
                     cnt = 0;
@@ -316,7 +307,7 @@ namespace Welrevio.BLLCore
 
         public bool IsAuthorized(int objectInstanceId, Guid userGuid, TaskTypes taskType)
         {
-            return IsAuthorized(GetObjectInstanceBase(objectInstanceId), userGuid, taskType);
+            return IsAuthorized(GetObjectInstanceBase(objectInstanceId, -1), userGuid, taskType);
         }
 
         public bool IsAuthorized(ObjectInstanceBase objectInstanceBase, Guid userGuid, TaskTypes taskType)
@@ -342,7 +333,7 @@ namespace Welrevio.BLLCore
             }
             else if (objectInstanceBase.ID != -1 &&  typeof(ObjectInstance).IsAssignableFrom(t))
             {
-                var io = GetObjectInstanceBase(objectInstanceBase.ID);
+                var io = GetObjectInstanceBase(objectInstanceBase.ID, -1);
                 objectGroupID = (io as ObjectInstance).ObjectGroupID;
             }
             return IsAuthorized(userID, taskID, objectGroupID);
@@ -410,7 +401,7 @@ namespace Welrevio.BLLCore
         private bool FindTaskID(Guid taskGuid, out int taskID)
         {
             taskID = -1;
-            var lst = ObjectDAO.GetObjectInstanceIDFromObjectTypeIDAndStringPropertyValue((int)CommonSystemTypesID.Task, -1, (int)CommonPropertyID.Guid, taskGuid.ToString(), true);
+            var lst = ObjectDAO.GetObjectInstanceIDFromObjectTypeIDAndStringPropertyValue((int)CommonSystemTypesID.Task, -1, (int)BO.Property.SecuritySystemPropertyDefinitionsID.Guid, taskGuid.ToString(), true);
             if (lst.Count() == 1)
             {
                 taskID = lst[0];
@@ -432,12 +423,12 @@ namespace Welrevio.BLLCore
         {
             superUser = false;
             userID = -1;
-            var lst = ObjectDAO.GetObjectInstanceIDFromObjectTypeIDAndStringPropertyValue((int)CommonSystemTypesID.User, -1, (int)CommonPropertyID.Guid, userGuid.ToString(), true);
+            var lst = ObjectDAO.GetObjectInstanceIDFromObjectTypeIDAndStringPropertyValue((int)CommonSystemTypesID.User, -1, (int)BO.Property.SecuritySystemPropertyDefinitionsID.Guid, userGuid.ToString(), true);
             if (lst.Count() == 1)
             {
                 userID = lst[0];
                 //Test the super user property
-                var o = ObjectDAO.GetObjectPropertyValue(userID, (int)Welrevio.BO.Security.UserPropertyID.SuperUser);
+                var o = ObjectDAO.GetObjectPropertyValue(userID, (int)BO.Property.ContactSystemPropertyDefinitionsID.SuperUser);
                 superUser = Convert.ToBoolean(o.Values[0].Value);
                 return true;
             }
@@ -481,7 +472,7 @@ namespace Welrevio.BLLCore
             ObjectInstanceBase[] objectInstanceList = null;
             UserMaestro maestro;
             //The cache is no more used here because when the object is modified, the cache is not cleared.
-            objectInstanceList = ObjectDAO.GetObjectInstancesByPropertyValue(daoContext, (int)CommonSystemTypesID.User, applicationID, (int)UserPropertyID.Guid, userGuid.ToString(), null, null, null, true);
+            objectInstanceList = ObjectDAO.GetObjectInstancesByPropertyValue(daoContext, (int)CommonSystemTypesID.User, applicationID, (int)BO.Property.SecuritySystemPropertyDefinitionsID.Guid, userGuid.ToString(), null, null, null, true);
             if (objectInstanceList.Length == 0 || objectInstanceList.Length > 1)
                 return null;
             maestro = new UserMaestro();
@@ -568,14 +559,14 @@ namespace Welrevio.BLLCore
         }
         private void RemoveParentFromCache(IDisposable daoContext, int referenceObjectInstanceID, List<int> parentObjectInstanceIds)
         {
-            var ch = ObjectDAO.GetObjectInstancesByReference(daoContext, referenceObjectInstanceID);
+            var ch = ObjectDAO.GetObjectInstancesByReference(daoContext, referenceObjectInstanceID, null);
             if (ch != null)
             {
                 foreach (var pa in ch)
                 {
                     var refInstanceList = ObjectDAO.GetObjectInstanceReferencesByParentID(pa.ID, -1, false);
                     var objTypeRef = (from e in refInstanceList
-                                      where (e.ReferenceID == referenceObjectInstanceID)
+                                      where (e.ReferenceObjectInstanceID == referenceObjectInstanceID)
                                       select e.ObjectTypeReferenceID).FirstOrDefault<int>();
                     if (BLLCacheManager.Instance.fullReference.ContainsKey((SystemObjectTypeReferenceID)objTypeRef) && BLLCacheManager.Instance.fullReference[(SystemObjectTypeReferenceID)objTypeRef])
                     {

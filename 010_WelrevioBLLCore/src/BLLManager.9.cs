@@ -15,22 +15,16 @@ namespace Welrevio.BLLCore
     using Welrevio.BO.CustomDataSources;
     using Welrevio.BO.CustomGrids;
     using Welrevio.BO.DataSources;
-    using Welrevio.BO.Exceptions;
-    using Welrevio.BO.IndexDefinitions;
     using Welrevio.BO.Objects;
     using Welrevio.BO.Property;
     using Welrevio.BO.SystemTypes;
     using Welrevio.BO.UI;
     using Welrevio.BO.UI.Grid;
-    using Welrevio.BO.UI.TreeView;
     using Welrevio.BO.Util;
-    using Welrevio.BO.Workflows;
     using Welrevio.DAL;
     using Welrevio.BLLArchive;
     using Welrevio.BLLEventLog;
     using Welrevio.Utilities.StringExtension;
-    using Welrevio.BO.GridGroups;
-    using Welrevio.BO.Smart;
 
     using Ionic.Zip;
 
@@ -250,9 +244,7 @@ namespace Welrevio.BLLCore
 
         private void ObjectToFileJsonSerialization(int instanceID, int languageID, string path, ref int index, List<int> objectsSerialized)
         {
-            ObjectInstanceBase instance = Get(
-                id: instanceID, languageID: languageID,
-                commonSystemTypesID: CommonSystemTypesID.SystemObjectTypeInstance);
+            ObjectInstanceBase instance = (ObjectInstanceBase)Get(instanceID, languageID, CommonSystemTypesID.ObjectInstance);
 
             ExportPropertyNameMapping(instance);
             if (instance.ObjectTypeID == Convert.ToInt32(CommonSystemTypesID.Calculation)) return;

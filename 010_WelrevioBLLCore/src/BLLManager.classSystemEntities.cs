@@ -14,7 +14,6 @@ using Welrevio.BO.SystemTypes;
 using Welrevio.BO.Util;
 using Welrevio.BLLArchive;
 using Welrevio.DAL;
-using Welrevio.Utilities.Extensions.Types;
 using Welrevio.BO.Applications;
 using System.Globalization;
 using Welrevio.BO.Localization;
@@ -157,9 +156,9 @@ namespace Welrevio.BLLCore
 
                     LOGGER.Debug("Creation of languages: (ri=" + ri.ResultCode + ", message=" + ri.Message + ")");
 
-                    int languageId = Get(-1, -1, CommonSystemTypesID.objecttype_language, -2, CultureInfo.GetCultureInfo("en").EnglishName).ID;
+                    int languageId = Get(-1, -1, CommonSystemTypesID.Language, -2, CultureInfo.GetCultureInfo("en").EnglishName).ID;
 
-                    EntityBase user = Get(-1, languageId, CommonSystemTypesID.objecttype_user, -2, "SuperUser_3C0CCFE9-844D-4D8C-81CE-CB22FAFDAFDD");
+                    EntityBase user = Get(-1, languageId, CommonSystemTypesID.User, -2, "SuperUser_3C0CCFE9-844D-4D8C-81CE-CB22FAFDAFDD");
 
                     if (user == null)
                     {
@@ -169,7 +168,7 @@ namespace Welrevio.BLLCore
                         LOGGER.Debug("Creation of SuperUser: (ri=" + ri.ResultCode + ", message=" + ri.Message + ")");
                     }
 
-                    EntityBase oGroupMaestroSWA = GetManager().Get(-1, -1, CommonSystemTypesID.objecttype_objectgroup, -2, "System Wide Access");
+                    EntityBase oGroupMaestroSWA = GetManager().Get(-1, -1, CommonSystemTypesID.ObjectGroup, -2, "System Wide Access");
 
                     if (oGroupMaestroSWA == null)
                     {
@@ -217,7 +216,7 @@ namespace Welrevio.BLLCore
 
                             List<Task> ltasks = new List<Task>();
 
-                            ObjectInstance[] atasks = ObjectDAO.GetObjectInstances(idc, (int)CommonSystemTypesID.objecttype_task, null, null, null, null, true);
+                            ObjectInstance[] atasks = ObjectDAO.GetObjectInstances(idc, (int)CommonSystemTypesID.Task, null, null, null, null, true);
 
 
                             foreach (ObjectInstance st in atasks)
@@ -277,13 +276,13 @@ namespace Welrevio.BLLCore
 
             //  Templates
 
-            string folder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Templates";
+            string folder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Templates");
 
             if (Directory.Exists(folder))
             {
                 foreach (string templatePath in Directory.GetFiles(folder, "*.zip", SearchOption.AllDirectories))
                 {
-                    ImportObjectInstances(templatePath, userGUID);
+                    ImportObjectInstances(templatePath, userGUID, null, -1);
                 }
             }
 

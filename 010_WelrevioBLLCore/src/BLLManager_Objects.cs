@@ -9,18 +9,12 @@ using System.Data.Common;
 using Welrevio.Utilities;
 using Welrevio.BO.CMDefinitions;
 using Welrevio.BO.Util;
-using Welrevio.BO.Cache;
 using Welrevio.DAL;
 using Welrevio.BO.Security;
 using Welrevio.BO.Property;
-using Welrevio.Utilities.Reflection;
 using Welrevio.BO;
 using Welrevio.BO.SystemTypes;
 using Welrevio.BLLEventLog;
-using Welrevio.BLLCore.EventLogDefs;
-using Welrevio.Utilities.Logging;
-using Welrevio.Utilities.Security;
-using Welrevio.BO.Messaging;
 
 namespace Welrevio.BLLCore
 {
@@ -39,7 +33,7 @@ namespace Welrevio.BLLCore
                 case CommonSystemTypesID.LibraryType:
                     eb = ObjectDAO.GetObjectLocalization(entityBaseId);
                     break;
-                case CommonSystemTypesID.ArchiveObjectProperty:
+                case CommonSystemTypesID.ArchivedObjectProperty:
                     eb = ObjectDAO.GetArchivedObjectProperty(entityBaseId);
                     break;
                 case CommonSystemTypesID.ArchiveObjectPropertyValue:
@@ -170,7 +164,7 @@ namespace Welrevio.BLLCore
                                 ref alarm);
                             return alarm;
                         }
-                    case (int)CommonSystemTypesID.AlarmLevel:
+                    case (int)CommonSystemTypesID.CMAlarmLevels:
                         {
                             CMAlarmLevels alarmLevel = new CMAlarmLevels();
                             CMAlarmLevels.CastObjectInstanceToCMAlarmLevels(
@@ -179,7 +173,7 @@ namespace Welrevio.BLLCore
                                 ref alarmLevel);
                             return alarmLevel;
                         }
-                    case (int)CommonSystemTypesID.TagProperties:
+                    case (int)CommonSystemTypesID.CMObjPropTbl:
                         {
                             CMObjPropTbl tagProp = new CMObjPropTbl();
                             CMObjPropTbl.CastObjectInstanceToCMObjPropTbl(
@@ -188,7 +182,7 @@ namespace Welrevio.BLLCore
                                 ref tagProp);
                             return tagProp;
                         }
-                    case (int)CommonSystemTypesID.UMUser:
+                    case (int)CommonSystemTypesID.CMUM_Users_T:
                         {
                             CMUM_Users_T userInstance = new CMUM_Users_T();
                             CMUM_Users_T.CastObjectInstanceToCMUM_Users_T(
@@ -197,7 +191,7 @@ namespace Welrevio.BLLCore
                                 ref userInstance);
                             return userInstance;
                         }
-                    case (int)CommonSystemTypesID.UMProfil:
+                    case (int)CommonSystemTypesID.CMUM_TimetableProfil_T:
                         {
                             CMUM_TimetableProfil_T profilInstance = new CMUM_TimetableProfil_T();
                             CMUM_TimetableProfil_T.CastObjectInstanceToCMUM_TimetableProfil_T(
@@ -278,7 +272,7 @@ namespace Welrevio.BLLCore
                     CommonSystemTypesID.ObjectInstance,
                     objInst,
                     languageID,
-                    (int)ObjectPropertyName.Name,
+                    (int)BO.Property.CommonSystemPropertyDefinitionsID.Name,
                     0);
 
             return objInst;
@@ -522,7 +516,7 @@ namespace Welrevio.BLLCore
                     }
 
 
-                    if (!filter.PropertyId.HasValue || filter.PropertyId == (int)ObjectPropertyName.Name)
+                    if (!filter.PropertyId.HasValue || filter.PropertyId == (int)BO.Property.CommonSystemPropertyDefinitionsID.Name)
                     {
                         obj.AddRange(this.CastObjectInstances(
                             daoContext,

@@ -101,7 +101,7 @@ namespace Welrevio.BLLBilling
 				}));
 				return new GridResultInfo<CustomGrid>(null, Results.NOT_AUTHORIZED, 0u, 0u);
 			}
-			int languageID = userMaestro.LanguageID;
+			int languageID = userMaestro.LanguageID ?? -1;
 			// The "Bill" grid is looked up once, and its ID later selects the definition copied
 			// into every contract's grid; if it is missing, the whole call fails with NOT_FOUND.
 			EntityBase entityBase = BLLManager.GetManager().Get(-1, -1, CommonSystemTypesID.CustomGrid, -2, "Bill");
@@ -115,7 +115,7 @@ namespace Welrevio.BLLBilling
 			// Asks for contracts that have the object as a child and an Organization reference.
 			FilterBase filterBase = new FilterBase
 			{
-				CommonSystemTypesID = new CommonSystemTypesID?(CommonSystemTypesID.Contract),
+				CommonSystemTypesID = new CommonSystemTypesID?(CommonSystemTypesID.BillingContract),
 				ChildObjectInstanceId = new int?(objectInstanceId),
 				ReferenceId = new SystemObjectTypeReferenceID?(SystemObjectTypeReferenceID.Organization)
 			};
@@ -247,7 +247,7 @@ namespace Welrevio.BLLBilling
 			}
 			// The object supplies the timezone used by every evaluation below; if it is missing,
 			// nothing is billed.
-			ObjectInstanceBase objectInstanceBase = BLLManager.GetManager().Get(contract.ObjectInstanceID, -1, CommonSystemTypesID.RuleEngine, null, null) as ObjectInstanceBase;
+			ObjectInstanceBase objectInstanceBase = BLLManager.GetManager().Get(contract.ObjectInstanceID, -1, CommonSystemTypesID.ObjectInstance, null, null) as ObjectInstanceBase;
 			if (objectInstanceBase == null)
 			{
 				return Results.OBJECT_INSTANCE_ID_DOES_NOT_EXIST;

@@ -29,7 +29,6 @@ using Welrevio.BO.Util;
 using Welrevio.BO.CustomPeriods;
 using Welrevio.BO.CustomDataSources;
 using Welrevio.BO.WebControls.CheckedListBoxColumn;
-using Welrevio.BO.CategoryStyles;
 
 using Ionic.Zip;
 using Welrevio.BO.UI.Grid;
@@ -60,7 +59,7 @@ namespace Welrevio.BLLCustomGrid
                 AggregateCatalog catalog = new AggregateCatalog(new AssemblyCatalog(Assembly.GetExecutingAssembly()), new DirectoryCatalog(dllPath, "*.dll"));
 
                 // add plugins
-                string pluginPath = dllPath + @"\Plugins";
+                string pluginPath = Path.Combine(dllPath, "Plugins");
                 if (Directory.Exists(pluginPath))
                 {
                     catalog.Catalogs.Add(new AggregateCatalog(new AssemblyCatalog(Assembly.GetExecutingAssembly()), new DirectoryCatalog(pluginPath, "*.dll")));
@@ -131,7 +130,7 @@ namespace Welrevio.BLLCustomGrid
         public virtual System.Collections.Generic.List<Welrevio.BO.CustomGrids.CustomGrid> GetAvailableCustomGrids(Guid userGuid)
         {
             Welrevio.BO.Util.FilterBase fb = new Welrevio.BO.Util.FilterBase();
-            fb.CommonSystemTypesID = Welrevio.BO.SystemTypes.CommonSystemTypesID.TYPE_CUSTOM_GRID;
+            fb.CommonSystemTypesID = Welrevio.BO.SystemTypes.CommonSystemTypesID.CustomGrid;
 
             var l = BLLManager.GetManager().GetAllInstances(userGuid, fb);
             return l.Select(e => (Welrevio.BO.CustomGrids.CustomGrid)e).ToList<Welrevio.BO.CustomGrids.CustomGrid>();
@@ -150,12 +149,12 @@ namespace Welrevio.BLLCustomGrid
             if (Int32.TryParse(filterGrid.CustomGridIdentifier, out reportId))
             {
                 Welrevio.BO.Util.FilterBase fb = new Welrevio.BO.Util.FilterBase();
-                fb.CommonSystemTypesID = Welrevio.BO.SystemTypes.CommonSystemTypesID.TYPE_CUSTOM_GRID;
+                fb.CommonSystemTypesID = Welrevio.BO.SystemTypes.CommonSystemTypesID.CustomGrid;
                 fb.LanguageId = filterGrid.LanguageId;
                 fb.ObjectID = reportId;
 
                 DateTime perfStart = DateTime.UtcNow;
-                if (!BLLCacheManager.Instance.ContainObjectInstance(Welrevio.BO.SystemTypes.CommonSystemTypesID.TYPE_CUSTOM_GRID, Convert.ToInt32(filterGrid.CustomGridIdentifier), filterGrid.LanguageId, false))
+                if (!BLLCacheManager.Instance.ContainObjectInstance(Welrevio.BO.SystemTypes.CommonSystemTypesID.CustomGrid, Convert.ToInt32(filterGrid.CustomGridIdentifier), filterGrid.LanguageId, false))
                 {
                     // Not in the cache, retrieve the report definition from the datastore
                     cgInstance = (Welrevio.BO.CustomGrids.CustomGrid)(BLLManager.GetManager().GetByFilters(filterGrid.UserGuid, fb).ResultArray.SingleOrDefault());
@@ -163,7 +162,7 @@ namespace Welrevio.BLLCustomGrid
                 }
                 else
                 {
-                    cgInstance = (Welrevio.BO.CustomGrids.CustomGrid)BLLCacheManager.Instance.Get(Welrevio.BO.SystemTypes.CommonSystemTypesID.TYPE_CUSTOM_GRID, Convert.ToInt32(filterGrid.CustomGridIdentifier), filterGrid.LanguageId, false);
+                    cgInstance = (Welrevio.BO.CustomGrids.CustomGrid)BLLCacheManager.Instance.Get(Welrevio.BO.SystemTypes.CommonSystemTypesID.CustomGrid, Convert.ToInt32(filterGrid.CustomGridIdentifier), filterGrid.LanguageId, false);
                 }
                 perfStart = DateTime.UtcNow;
             }
@@ -378,7 +377,7 @@ namespace Welrevio.BLLCustomGrid
         {
             noContextTargetedObjectTypeId = null;
 
-            Welrevio.BO.CustomDataSources.CustomDataSource cds = (Welrevio.BO.CustomDataSources.CustomDataSource)BLLManager.GetManager().Get(CustomGrid.CustomDataSource, 9, Welrevio.BO.SystemTypes.CommonSystemTypesID.TYPE_CUSTOM_DATASOURCE);
+            Welrevio.BO.CustomDataSources.CustomDataSource cds = (Welrevio.BO.CustomDataSources.CustomDataSource)BLLManager.GetManager().Get(CustomGrid.CustomDataSource, 9, Welrevio.BO.SystemTypes.CommonSystemTypesID.CustomDataSource);
 
             foreach (Welrevio.BO.CustomDataSources.SourceData sd in cds.SourceData)
             {
@@ -504,7 +503,7 @@ namespace Welrevio.BLLCustomGrid
                 List<string> MultiCaheKeyInputs = new List<string>();
                 MultiCaheKeyInputs.Add(filterCustomGrid.ControlID.ToString());
                 MultiCaheKeyInputs.Add(filterCustomGrid.GridID.ToString());
-                CacheKey customGridCacheId = new CacheKey(Welrevio.BO.SystemTypes.CommonSystemTypesID.TYPE_CUSTOM_GRID, filterCustomGrid.CustomGridInstanceID, filterCustomGrid.LanguageId, false, MultiCaheKeyInputs);
+                CacheKey customGridCacheId = new CacheKey(Welrevio.BO.SystemTypes.CommonSystemTypesID.CustomGrid, filterCustomGrid.CustomGridInstanceID, filterCustomGrid.LanguageId, false, MultiCaheKeyInputs);
 
                 Welrevio.BO.CustomGrids.CustomGrid cacheInstance = (Welrevio.BO.CustomGrids.CustomGrid)CustomGridCache.Current.GetIfExists<Welrevio.BO.CustomGrids.CustomGrid>(customGridCacheId);
 
@@ -626,7 +625,7 @@ namespace Welrevio.BLLCustomGrid
                 List<string> MultiCaheKeyInputs = new List<string>();
                 MultiCaheKeyInputs.Add(filterCustomGrid.ControlID.ToString());
                 MultiCaheKeyInputs.Add(filterCustomGrid.GridID.ToString());
-                CacheKey customGridCacheId = new CacheKey(Welrevio.BO.SystemTypes.CommonSystemTypesID.TYPE_CUSTOM_GRID, filterCustomGrid.CustomGridInstanceID, filterCustomGrid.LanguageId, false, MultiCaheKeyInputs);
+                CacheKey customGridCacheId = new CacheKey(Welrevio.BO.SystemTypes.CommonSystemTypesID.CustomGrid, filterCustomGrid.CustomGridInstanceID, filterCustomGrid.LanguageId, false, MultiCaheKeyInputs);
                 Dictionary<string, string> functionResults = null;
 
                 uint totalResults = 0;
@@ -1163,7 +1162,7 @@ namespace Welrevio.BLLCustomGrid
 
             perfStart = DateTime.UtcNow;
             Welrevio.BO.CustomGrids.CustomGridCustomizableParameters defaultCustomizableParameters = cgInstance.CustomGridCustomizableParameters;
-            Welrevio.BO.CustomGrids.CustomGridCustomizedInstance gridInstanceDefinition = (Welrevio.BO.CustomGrids.CustomGridCustomizedInstance)BLLManager.GetManager().Get(filterCustomGrid.CustomGridInstanceID, filterCustomGrid.LanguageId, Welrevio.BO.SystemTypes.CommonSystemTypesID.CUSTOM_GRID_CUSTOMIZED_INSTANCE);
+            Welrevio.BO.CustomGrids.CustomGridCustomizedInstance gridInstanceDefinition = (Welrevio.BO.CustomGrids.CustomGridCustomizedInstance)BLLManager.GetManager().Get(filterCustomGrid.CustomGridInstanceID, filterCustomGrid.LanguageId, Welrevio.BO.SystemTypes.CommonSystemTypesID.CustomGridCustomizedInstance);
             perfStart = DateTime.UtcNow;
             //
             // merge the configurations parameters
@@ -1623,7 +1622,7 @@ namespace Welrevio.BLLCustomGrid
             // get the values from the normally evaluated grids from the cache
             System.Collections.Generic.List<string> MultiCaheKeyInputs = new System.Collections.Generic.List<string>();
             MultiCaheKeyInputs.Add(filterCustomGrid.ControlID.ToString());
-            CacheKey customGridCacheId = new CacheKey(Welrevio.BO.SystemTypes.CommonSystemTypesID.TYPE_CUSTOM_GRID, filterCustomGrid.CustomGridInstanceID, filterCustomGrid.LanguageId, false, MultiCaheKeyInputs);
+            CacheKey customGridCacheId = new CacheKey(Welrevio.BO.SystemTypes.CommonSystemTypesID.CustomGrid, filterCustomGrid.CustomGridInstanceID, filterCustomGrid.LanguageId, false, MultiCaheKeyInputs);
             System.Collections.Generic.List<Welrevio.BO.CustomGrids.CustomGrid> cacheInstances = (System.Collections.Generic.List<Welrevio.BO.CustomGrids.CustomGrid>)CustomGridCache.Current.GetStartsWith<Welrevio.BO.CustomGrids.CustomGrid>(customGridCacheId);
 
             if (cacheInstances == null || cacheInstances.Count == 0)
@@ -1784,12 +1783,12 @@ namespace Welrevio.BLLCustomGrid
 
         private static iTextSharp.text.Phrase FormatPageHeaderPhrase(string value)
         {
-            return new iTextSharp.text.Phrase(value, FontFactory.GetFont("Times", "Identity-H", 10, iTextSharp.text.Font.BOLD, new iTextSharp.text.Color(255, 0, 0)));
+            return new iTextSharp.text.Phrase(value, FontFactory.GetFont("Times", "Identity-H", 10, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(255, 0, 0)));
         }
 
         private static iTextSharp.text.Phrase FormatHeaderPhrase(string value)
         {
-            return new iTextSharp.text.Phrase(value, FontFactory.GetFont("Times", "Identity-H", 8, iTextSharp.text.Font.UNDERLINE, new iTextSharp.text.Color(0, 0, 255)));
+            return new iTextSharp.text.Phrase(value, FontFactory.GetFont("Times", "Identity-H", 8, iTextSharp.text.Font.UNDERLINE, new iTextSharp.text.BaseColor(0, 0, 255)));
         }
 
         private iTextSharp.text.Phrase FormatPhrase(string value)

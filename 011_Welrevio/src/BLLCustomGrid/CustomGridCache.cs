@@ -64,6 +64,14 @@ namespace Welrevio.BLLCustomGrid
             return exactTypeEntityCollection;
         }
 
+        public T GetIfExists<T>(CacheKey key) where T : BO.EntityBase
+        {
+            lock (_cacheLock)
+            {
+                return _cache.Get(key.Key) as T;
+            }
+        }
+
         public void Set<T>(CacheKey key, T entityBase) where T : BO.EntityBase
         {
             lock (_cacheLock)
