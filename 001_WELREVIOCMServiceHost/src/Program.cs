@@ -7,6 +7,7 @@
 using System;
 using Welrevio;
 using Welrevio.BO.Session;
+using LogFlag = Welrevio.LogFlag;
 using WELREVIO.CMServiceHost.Properties;
 
 namespace WELREVIO.CMServiceHost

@@ -17,7 +17,7 @@ namespace Welrevio
 
         private Log()
         {
-            LogFlag = LogFlag.None;
+            LogFlag = LogFlag.Nothing;
         }
 
         public static ILog GetInstance()

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Net;
 using System.Web.Script.Serialization;
-using Welrevio.Common;
 using Welrevio.BO.Driver;
 using Welrevio.BO.Session;
 using Welrevio.BO.Tag;

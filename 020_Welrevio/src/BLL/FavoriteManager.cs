@@ -8,7 +8,6 @@ using Welrevio.BO.Studio;
 using Welrevio.CMAbstractionLayer;
 using Welrevio.DAL;
 using Welrevio.BO.Tag;
-using Welrevio.PlatformAbstractionLayer;
 using Welrevio.BO.PlcObject;
 
 namespace Welrevio.BLL

@@ -1,6 +1,8 @@
 using System;
 using Welrevio.CMAbstractionLayer;
-using Welrevio.Common;
+using ResultInfo = Welrevio.BO.ResultInfo;
+using Results = Welrevio.BO.Results;
+using User = Welrevio.BO.Session.User;
 using Welrevio.BO.Session;
 using System.Collections.Generic;
 using System.Data.OleDb;

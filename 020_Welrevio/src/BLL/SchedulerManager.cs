@@ -73,7 +73,7 @@ namespace Welrevio.BLL
             }
 
             var enumerableBacNetObjId = from objId in tagStatus.referers
-                                        where (objId.Type == (int)BacNetObjectType.OBJECT_SCHEDULE)
+                                        where (objId.Type == (int)BacstacObjectType.OBJ_SCHEDULE)
                                         select objId;
             if (enumerableBacNetObjId.Count() == 0)
             {

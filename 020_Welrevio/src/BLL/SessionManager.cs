@@ -6,6 +6,7 @@ using System.Reflection;
 using Welrevio.BO.Security;
 using Welrevio.BO.Session;
 using Welrevio.BO.Tag;
+using User = Welrevio.BO.Session.User;
 using Welrevio.CMAbstractionLayer;
 
 namespace Welrevio.BLL
@@ -61,6 +62,24 @@ namespace Welrevio.BLL
                 }
                 RemoveDeadSessions(data.Session);
             }
+        }
+
+        /// <summary>Logs the user on with the runtime and opens a session for it.</summary>
+        public Session Logon(string userName, string encryptedPassword)
+        {
+            Log.GetInstance().LogTrace(Session.Empty, MODULE, MethodInfo.GetCurrentMethod().Name);
+
+            var data = new SessionData();
+            data.User = SecurityAL.Logon(Session.Empty, CMAPI.Instance.Hook, userName, encryptedPassword);
+            data.Session = new Session();
+            data.Session.SessionID = Guid.NewGuid();
+            lock (_lockUserDatabase)
+            {
+                _tokenUserDatabase.Add(data.Session.SessionID, data);
+            }
+            RemoveDeadSessions(data.Session);
+            Log.GetInstance().LogEvent(data.Session, MODULE, "User logged on.");
+            return data.Session;
         }
 
         public void Logoff(Session session)
