@@ -3,8 +3,9 @@
  * The runtime is a host program these machines lack; this plain in-memory replacement keeps what the
  * wrapper gives it (tags, alarm definitions and alarms, stations, history records, users) and hands it
  * back, and queues the runtime messages of each hook. Its behaviour is read from the wrapper's callers.
- * This file: the shared state (public, so other wrappers of the same runtime can use it), hooks with
- * their message queues, and the status-to-ResultInfo conversion of the runtime's entry (yo, ua).
+ * It is compiled into Welrevio.LANTAREL, whose native_functions.cs adds the status-to-ResultInfo
+ * conversion (yo, ua). This file: the shared state (public, so other wrappers of the same runtime can
+ * use it) and hooks with their message queues.
  */
 using System;
 using System.Collections.Concurrent;
@@ -168,29 +169,6 @@ namespace Welrevio.LANTAREL
 			DateTime now = DateTime.UtcNow;
 			seconds = (uint)(now - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
 			mili = (ushort)now.Millisecond;
-		}
-
-		/// <summary>Converts a status of the runtime's gate, network, configuration and history calls.</summary>
-		public static ResultInfo yo(ushort status)
-		{
-			switch (status)
-			{
-				case CM_OK: return Results.SUCCESS;
-				case CM_ERR_NOT_FOUND: return Results.NOT_FOUND;
-				case CM_ERR_INVALID: return Results.INVALID_PARAMETERS;
-				case CM_ERR_OUT_OF_RANGE: return Results.Objects.VALUE_OUT_OF_RANGE;
-				case CM_ERR_BAD_PASSWORD:
-				case CM_ERR_READ_ONLY: return Results.NOT_AUTHORIZED;
-				default: return new ResultInfo(-10000 - status, "CM runtime status " + status, "CM_" + status);
-			}
-		}
-
-		/// <summary>Converts a status of the runtime's alarm server calls.</summary>
-		public static ResultInfo ua(uint status)
-		{
-			if (status == (uint)CmErr.CMERR_LRM_ACK_FAILED_ACCESS_DENIED)
-				return Results.NOT_AUTHORIZED;
-			return yo((ushort)status);
 		}
 	}
 }
