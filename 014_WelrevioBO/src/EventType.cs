@@ -41,6 +41,12 @@ namespace Welrevio.BO
         UNKNOWN = Undefined,
         RECORD_INSERT = Inserted,
         RECORD_UPDATE = Updated,
-        RECORD_DELETE = Deleted
+        RECORD_DELETE = Deleted,
+        Creation = Inserted,
+        Update = Updated,
+        Delete = Deleted,
+        TcpWent = 8,
+        TcpBack = 9,
+        ServiceStopped = 10
     }
 }

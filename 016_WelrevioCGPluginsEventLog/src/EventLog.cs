@@ -9,11 +9,9 @@ namespace Welrevio.CGPlugins.EventLog
     using Welrevio.BO.CustomGrids;
     using Welrevio.BO.DataManipulators;
     using Welrevio.BO.Localization;
-    using Welrevio.BO.Localization.Messages;
     using Welrevio.BO.Objects;
     using Welrevio.BO.UI.Grid;
     using Welrevio.BO.Util;
-    using Welrevio.BO.Util.Dates;
     using BLLCore;
     using BLLCustomGrid;
 
@@ -65,7 +63,7 @@ BO.CustomPeriods.CustomPeriod xx = BO.Util.CustomPeriodHelper.BuildFromJSON(cust
         }
 
         public void StopEvents(Guid controlId)
-        { throw new NotSupportedException(); }
+        { }
 
         public class ObjectEventLogEntryReport : ObjectEventLogEntry
         {

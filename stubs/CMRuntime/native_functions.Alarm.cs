@@ -160,7 +160,8 @@ namespace Welrevio.LANTAREL
 						m_szImageName = start.ImageName,
 						m_szZoneName = start.ZoneName,
 						m_AamData = start.AamData,
-						m_StateInfoList = new List<CmAlarmStateInfo>(),
+						// one entry per alarm state, [0] and [1], stamped by CMStampAlarm
+						m_StateInfoList = new List<CmAlarmStateInfo> { new CmAlarmStateInfo(), new CmAlarmStateInfo() },
 						m_UserFieldList = start.UserFields ?? new List<string>(),
 						m_szWindowName = start.WindowName,
 						m_szContextNameOrId = start.ContextNameOrId,
@@ -206,8 +207,10 @@ namespace Welrevio.LANTAREL
 					}
 					if (cause.HasFlag(CmMsgAlert.AlarmCauseFlags.CM_CANCELED_ALERT))
 						alarm.Alert.Att.Canceled = true;
-					if (cause.HasFlag(CmMsgAlert.AlarmCauseFlags.CM_ALARM_STATE_0) || cause.HasFlag(CmMsgAlert.AlarmCauseFlags.CM_ALARM_STATE_1))
-						alarm.Alert.m_StateInfoList.Add(new CmAlarmStateInfo { m_TimeStamp = time, m_szUserName = ackId });
+					if (cause.HasFlag(CmMsgAlert.AlarmCauseFlags.CM_ALARM_STATE_0))
+						alarm.Alert.m_StateInfoList[0] = new CmAlarmStateInfo { m_TimeStamp = time, m_szUserName = ackId };
+					if (cause.HasFlag(CmMsgAlert.AlarmCauseFlags.CM_ALARM_STATE_1))
+						alarm.Alert.m_StateInfoList[1] = new CmAlarmStateInfo { m_TimeStamp = time, m_szUserName = ackId };
 					if (cause.HasFlag(CmMsgAlert.AlarmCauseFlags.CM_HANDLER_NAME))
 						alarm.Alert.m_szHandlerName = handlerName;
 					alarm.Alert.Att.Deleted = alarm.Alert.Att.Canceled || (alarm.Alert.Att.Acked && alarm.Alert.Att.Ended);

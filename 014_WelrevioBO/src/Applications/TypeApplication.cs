@@ -8,5 +8,13 @@ namespace Welrevio.BO.Applications
         MAESTRO,
         CONTROLMAESTRO,
         CM2011,
+        MaestroApplication,
+        SocialApplication,
+        MaestroWEB,
+        ItemType,
+        SpecificType,
+        Desktop,
+        Standalone,
+        Maestro = MAESTRO,
     }
 }

@@ -3,6 +3,8 @@ namespace Welrevio.BO.DataManipulators
     public enum SortOrder
     {
         ASCENDING,
-        DESCENDING
+        DESCENDING,
+        ASC = ASCENDING,
+        DESC = DESCENDING
     }
 }

@@ -7,6 +7,7 @@ namespace Welrevio.BO.ObjectSets
     {
         [EnumMember]VISIBLE = 1,
         [EnumMember]HIDDEN = 2,
-        [EnumMember]CLIPBOARD = 3
+        [EnumMember]CLIPBOARD = 3,
+        [EnumMember]Context = 4
     }
 }

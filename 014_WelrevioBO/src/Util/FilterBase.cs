@@ -9,7 +9,7 @@ namespace Welrevio.BO.Util
     {
         public enum TypeToReturn { EntityBase, StronglyTyped, Grid, TreeNode,
             Entity = EntityBase, ObjectInstanceBase = EntityBase, ONLY_OBJECTS = EntityBase, ObjectInstance = StronglyTyped, Objects = StronglyTyped,
-            ObjectInstanceGrid = Grid, withGridTypes = Grid, OBJECTS_AND_LAZY = Grid, GIS = TreeNode }
+            ObjectInstanceGrid = Grid, withGridTypes = Grid, OBJECTS_AND_LAZY = Grid, GIS = TreeNode, AllParents = EntityBase }
 
         public FilterBase()
         {

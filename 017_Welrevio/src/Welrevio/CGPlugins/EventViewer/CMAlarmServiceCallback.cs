@@ -3,8 +3,6 @@ using Welrevio.BO;
 using Welrevio.BO.Apps.EventSummary;
 using Welrevio.BO.CMDefinitions;
 using Welrevio.BO.Interfaces;
-using Welrevio.BO.ResultClasses;
-using Welrevio.BO.TaskClasses;
 using Welrevio.BO.Util;
 using EventViewerPlugin.Properties;
 using Welrevio.Utilities.Service;

@@ -13,10 +13,8 @@ using Welrevio.BO.Util;
 using Welrevio.BO.UI.Grid;
 
 using Welrevio.Utilities;
-using Welrevio.Utilities.File;
 using Welrevio.Utilities.Lifetime;
 using Welrevio.Utilities.Service;
-using Welrevio.Utilities.Plugins;
 
 using Welrevio.BO.Interfaces;
 using Welrevio.BO.CustomGrids;
@@ -24,7 +22,6 @@ using Welrevio.BO.CMDefinitions;
 using Welrevio.BO.SystemTypes;
 using Welrevio.BO.Apps.EventSummary;
 
-using Welrevio.BLLCore.GeneratedClasses;
 using Welrevio.BLLCore;
 using Welrevio.BLLCustomGrid;
 
@@ -71,7 +68,7 @@ namespace Welrevio.CGPlugins.EventViewer
             FilterBase f = new FilterBase()
             {
 				ApplicationId = p.ApplicationID,
-                CommonSystemTypesID = CommonSystemTypesID.CM_AlarmFilter,
+                CommonSystemTypesID = CommonSystemTypesID.EventSummaryAlarmFilter,
                 ParentEntityBaseId = p.CustomGridInstanceID,
                 GridSettings = null,
                 ReferenceId = SystemObjectTypeReferenceID.CM_AlarmFilter_sEventSummary_04
@@ -85,7 +82,7 @@ namespace Welrevio.CGPlugins.EventViewer
             FilterBase c = new FilterBase()
             {
                 ApplicationId = p.ApplicationID,
-                CommonSystemTypesID = CommonSystemTypesID.CM_Configure,
+                CommonSystemTypesID = CommonSystemTypesID.EventSummaryConfigure,
                 ParentEntityBaseId = p.CustomGridInstanceID,
                 GridSettings = null,
                 ReferenceId = SystemObjectTypeReferenceID.CM_Alarm_Configure_sEvent_Summary_03

@@ -3,7 +3,6 @@ namespace Welrevio.CGPlugins.EventViewer
   using Welrevio.BO;
   using Welrevio.BO.Apps;
   using Welrevio.BO.Apps.EventSummary;
-  using Welrevio.BO.Base;
   using Welrevio.BO.CMDefinitions;
   using Welrevio.BO.CustomGrids;
   using Welrevio.BO.Interfaces;
@@ -112,7 +111,7 @@ namespace Welrevio.CGPlugins.EventViewer
       FilterBase filter = new FilterBase()
       {
         ApplicationId = portalID,
-        CommonSystemTypesID = CommonSystemTypesID.EventSummaryConfigureBO,
+        CommonSystemTypesID = CommonSystemTypesID.EventSummaryConfigure,
         ParentEntityBaseId = id,
         GridSettings = null,
         ReferenceId = SystemObjectTypeReferenceID.EventSummaryConfigureBO_DefaultGet,
