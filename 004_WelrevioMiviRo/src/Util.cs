@@ -2,9 +2,25 @@ using System;
 using System.ServiceProcess;
 using System.Runtime.InteropServices;
 using NLog;
+using Welrevio.BO.Util;
 
 namespace Welrevio.MiviRo
 {
+    /// <summary>Settings of the service process.</summary>
+    internal static class Util
+    {
+        public static string ServiceName
+        {
+            get { return ConfigManager.GetConfigValue("ServiceName", "MiviRo", false); }
+        }
+
+        /// <summary>Where the discovery proxy listens for the announcements RensanixServiceHost sends to ProxyAddress:ProxyPort.</summary>
+        public static Uri AnnouncementAddress
+        {
+            get { return new Uri("net.tcp://localhost:" + ConfigManager.GetConfigValue("ProxyPort", "9021", false) + "/Announcement"); }
+        }
+    }
+
     /// <summary>Structure wrapper class</summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     struct TOKEN_PRIVILEGES

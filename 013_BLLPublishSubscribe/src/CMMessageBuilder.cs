@@ -26,7 +26,7 @@ namespace BLLPublishSubscribe
                 {
                     VfiLrmFlat alarm = VfiLrmFlat.ConvertFrom(alert, timeZoneName);
 
-                    alarm.EventId = (int)ID.Value;
+                    alarm.EventId = ID.Value;
                     alarm.IsOnlineOrOffline = Welrevio.BO.Apps.EventSummary.EventSummaryAlarmFilterOnline.Online;
                     alarm.InternalIdentifier = ID.ToString();
                     alarm.RequiresSignIn = alert.RequiresSignIn();

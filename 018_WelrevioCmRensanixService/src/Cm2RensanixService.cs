@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Welrevio.BO;
-using Welrevio.BO.BLLCommon;
 using Welrevio.BO.CMDefinitions;
-using Welrevio.BO.CMServices;
+using Welrevio.BO.Property;
 using Welrevio.BO.Interfaces;
 using Welrevio.BO.SystemTypes;
 using System.ComponentModel.Composition;
@@ -25,7 +24,7 @@ namespace Welrevio.CmRensanixService
    )
    ]
 
-    public class Cm2RensanixService : ICm2RensanixService 
+    public class Cm2RensanixService : ICm2RensanixService, IServiceWelrevio
     {
         internal static BLLManager BLLManager = BLLManager.GetManager();
         private Guid superUserGUID = new Guid("3C0CCFE9-844D-4D8C-81CE-CB22FAFDAFDD");
@@ -95,8 +94,8 @@ namespace Welrevio.CmRensanixService
 
             FilterBase filter = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMZone),
-                PropertyId = (int)CMZoneBO.PropertiesEnum.ImageId,
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMZone),
+                PropertyId = (int)CMSystemPropertyDefinitionsID.Image,
                 PropertyValue = imageId.ToString()
             };
 
@@ -105,7 +104,7 @@ namespace Welrevio.CmRensanixService
 
             FilterBase filter2 = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMAlarmZone)
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMAlarmZone)
             };
 
             var result2 = BLLManager.GetByFilters(superUserGUID, filter2);
@@ -113,7 +112,7 @@ namespace Welrevio.CmRensanixService
 
             foreach (var z in r)
             {
-                BLLManager.Delete(z.ID, (CommonSystemTypesID)(int)CommonSystemTypesPKID.CMAlarmZone, false, null, ref deletedObjects);
+                BLLManager.Delete(z.ID, (CommonSystemTypesID)(int)CommonSystemTypesID.CMAlarmZone, false, null, ref deletedObjects);
             }
         }
 
@@ -121,7 +120,7 @@ namespace Welrevio.CmRensanixService
         {
             Dictionary<int, int> deletedObjects = new Dictionary<int, int>();
 
-            BLLManager.Delete(imageId, (CommonSystemTypesID)(int)CommonSystemTypesPKID.CMImage, false, null, ref deletedObjects);
+            BLLManager.Delete(imageId, (CommonSystemTypesID)(int)CommonSystemTypesID.CMImage, false, null, ref deletedObjects);
 
         }
 
@@ -131,8 +130,8 @@ namespace Welrevio.CmRensanixService
 
             FilterBase filter = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMZone),
-                PropertyId = (int)CMZoneBO.PropertiesEnum.ImageId,
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMZone),
+                PropertyId = (int)CMSystemPropertyDefinitionsID.Image,
                 PropertyValue = imageId.ToString()
             };
 
@@ -141,7 +140,7 @@ namespace Welrevio.CmRensanixService
 
             foreach (var z in imageZones)
             {
-                BLLManager.Delete(z.ID, (CommonSystemTypesID)(int)CommonSystemTypesPKID.CMZone, false, null, ref deletedObjects);
+                BLLManager.Delete(z.ID, (CommonSystemTypesID)(int)CommonSystemTypesID.CMZone, false, null, ref deletedObjects);
             }
         }
 
@@ -153,8 +152,8 @@ namespace Welrevio.CmRensanixService
         {
             FilterBase filter = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMAlarmZone),
-                PropertyId = (int)CMAlarmZoneBO.PropertiesEnum.CMZone,
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMAlarmZone),
+                PropertyId = (int)CMSystemPropertyDefinitionsID.Zone,
                 PropertyValue = zoneId.ToString()
             };
 
@@ -164,7 +163,7 @@ namespace Welrevio.CmRensanixService
 
             FilterBase filter2 = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMAlarm)
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMAlarm)
             };
 
             var result2 = BLLManager.GetByFilters(superUserGUID, filter2);
@@ -174,7 +173,7 @@ namespace Welrevio.CmRensanixService
 
         public int GetImageId(string imageName)
         {
-            EntityBase result = BLLManager.Get(-1, -1, (CommonSystemTypesID)(int)CommonSystemTypesPKID.CMImage, (int)CMImageBO.BrokerOperationIdEnum.Name, imageName);
+            EntityBase result = BLLManager.Get(-1, -1, (CommonSystemTypesID)(int)CommonSystemTypesID.CMImage, (int)CommonSystemPropertyDefinitionsID.Name, imageName);
             return result.ID;
         }
 
@@ -182,7 +181,7 @@ namespace Welrevio.CmRensanixService
         {
             FilterBase filter2 = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMImage)
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMImage)
             };
 
             var result2 = BLLManager.GetByFilters(superUserGUID, filter2);
@@ -194,7 +193,7 @@ namespace Welrevio.CmRensanixService
         {
             FilterBase filter = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMAlarm)
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMAlarm)
             };
 
             var result = BLLManager.GetByFilters(superUserGUID, filter);
@@ -202,7 +201,7 @@ namespace Welrevio.CmRensanixService
 
             FilterBase filter2 = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMAlarmZone)
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMAlarmZone)
             };
 
             var result2 = BLLManager.GetByFilters(superUserGUID, filter2);
@@ -211,7 +210,7 @@ namespace Welrevio.CmRensanixService
 
             FilterBase filter3 = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMZone)
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMZone)
             };
 
             var result3 = BLLManager.GetByFilters(superUserGUID, filter3);
@@ -220,7 +219,7 @@ namespace Welrevio.CmRensanixService
 
             FilterBase filter4 = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMImage)
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMImage)
             };
 
             var result4 = BLLManager.GetByFilters(superUserGUID, filter4);
@@ -276,8 +275,8 @@ namespace Welrevio.CmRensanixService
         {
             FilterBase filter = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMZone),
-                PropertyId = (int)CMZoneBO.PropertiesEnum.ImageId,
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMZone),
+                PropertyId = (int)CMSystemPropertyDefinitionsID.Image,
                 PropertyValue = imageId.ToString(),
 
             };
@@ -296,8 +295,8 @@ namespace Welrevio.CmRensanixService
         {
             FilterBase filter = new FilterBase
             {
-                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesPKID.CMZone),
-                PropertyId = (int)CMZoneBO.PropertiesEnum.ImageId,
+                CommonSystemTypesID = (CommonSystemTypesID)(int)(CommonSystemTypesID.CMZone),
+                PropertyId = (int)CMSystemPropertyDefinitionsID.Image,
                 PropertyValue = imageId.ToString()
             };
 
@@ -310,7 +309,7 @@ namespace Welrevio.CmRensanixService
 
         public int GetAlarmId(string alarmName)
         {
-            EntityBase result = BLLManager.Get(-1, -1, (CommonSystemTypesID)(int)CommonSystemTypesPKID.CMAlarm, (int)CMAlarmBO.BrokerOperationIdEnum.Name, alarmName);
+            EntityBase result = BLLManager.Get(-1, -1, (CommonSystemTypesID)(int)CommonSystemTypesID.CMAlarm, (int)CommonSystemPropertyDefinitionsID.Name, alarmName);
             return result.ID;
         }
 

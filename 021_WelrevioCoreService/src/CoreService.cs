@@ -12,27 +12,17 @@ using Welrevio.BO.Property;
 using Welrevio.BO.SystemTypes;
 using Welrevio.BO.UI.Grid;
 using Welrevio.BO.Util;
-using Welrevio.BO.Objects.Import;
-using Welrevio.BO.Objects.Import.EluxV2;
-using Welrevio.BO.Objects.Import.Elux;
-using Welrevio.BO.Objects.Import.Elux.ObjectInstance;
 using Welrevio.DiscoveryProxy;
 using Welrevio.BLLArchive;
 using Welrevio.BO.Services;
 using System.IO;
 using Welrevio.BO.Units;
-using Welrevio.BLLCore.Logs;
 using Welrevio.BLLCore;
 using CalcEngine;
 using System.Security.Cryptography.X509Certificates;
 using Welrevio.BO.Security;
 using Welrevio.Utilities;
 using Welrevio.Utilities.Service;
-using Welrevio.BO.Exceptions;
-using Welrevio.BO.NotSerializable;
-using Welrevio.BO.NotSerializable.Exceptions;
-using Welrevio.Utilities.External.Misc;
-using Welrevio.BO.Comparers;
 using Welrevio.BO.DataManipulators;
 using TimeZone = Welrevio.BO.Localization.TimeZone;
 
@@ -82,7 +72,7 @@ namespace Welrevio.CoreService
             lock (_mylock)
             {
                 if (!_entitiescreated)
-                    Task.Factory.StartNew(() =>
+                    System.Threading.Tasks.Task.Factory.StartNew(() =>
                        {
                            CoreService.BLLManager.CreateSystemEntities(CoreServiceUserGuid, createTasks, typeof(CoreService).GetMethods());
                            CoreService._entitiescreated = true;
@@ -155,7 +145,7 @@ namespace Welrevio.CoreService
         {
             if (!_entitiescreated)
                 return Results.ENTITIES_NOT_CREATED;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.SYSTEM_CONFIGURATION, userGuid, TaskTypes.Update))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ArchiveDatabase, userGuid, TaskTypes.Update))
             {
                 return BLLArchiveManager.UpdateConfiguration(dbName, connectionString);
             }
@@ -206,7 +196,7 @@ namespace Welrevio.CoreService
             /* webportal asks if the supplied user has the required authorizations */
             EntityBase eb = null;
             /* gets to know if the requested user has the access to the requested action and object type instance */
-            if (systemTypeId == CommonSystemTypesID.USER && ((string)propertyValue == userGuid.ToString() && propertyId == (int)CommonPropertyDefinitionID.USER_GUID))
+            if (systemTypeId == CommonSystemTypesID.User && ((string)propertyValue == userGuid.ToString() && propertyId == (int)SecuritySystemPropertyDefinitionsID.Guid))
             {
                 /* gets the user maestro form the database */
                 eb = BLLManager.GetUserMaestro(new Guid((string)propertyValue), -1);
@@ -241,7 +231,7 @@ namespace Welrevio.CoreService
                     if (BLLManager.IsAuthorized(objInstance, userGuid, TaskTypes.Delete))
                     {
                         Dictionary<int, int> objectDeletedIDs = new Dictionary<int, int>();
-                        result = BLLManager.Delete(entityBaseId, objectTypeId, recursive, parentEntityBaseId, out objectDeletedIDs);
+                        result = BLLManager.Delete(entityBaseId, objectTypeId, recursive, parentEntityBaseId, ref objectDeletedIDs);
                         if (result.IsSuccessful)
                         {
                             ServiceConnection<IPublisher>.Use(
@@ -305,7 +295,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return null;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.UNIT, userGuid, TaskTypes.View))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.Unit, userGuid, TaskTypes.View))
             {
                 return BLLManager.GetUnitsByProperty(propertyDefinitionID);
             }
@@ -332,7 +322,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.SYSTEM_TYPE_SETTING, userGuid, TaskTypes.Create) && BLLManager.IsAuthorized(systemTypeSetting.SystemTypeID, userGuid, TaskTypes.Create))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.SystemTypeSetting, userGuid, TaskTypes.Create) && BLLManager.IsAuthorized(systemTypeSetting.SystemTypeID, userGuid, TaskTypes.Create))
             { 
                 ResultInfo result= BLLManager.Set(systemTypeSetting);
                 if (result.IsSuccessful)
@@ -342,7 +332,7 @@ namespace Welrevio.CoreService
                        {
                            if (systemTypeSetting.EntityID != null)
                                service.Publish((int)systemTypeSetting.SystemTypeID, (int)systemTypeSetting.EntityID, null, EventType.Update, "");
-                           service.Publish((int)CommonSystemTypesID.SYSTEM_TYPE_SETTING, systemTypeSetting.ID, null, EventType.Creation, "");
+                           service.Publish((int)CommonSystemTypesID.SystemTypeSetting, systemTypeSetting.ID, null, EventType.Creation, "");
                        }
                     );
                 }
@@ -359,7 +349,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.SYSTEM_TYPE_SETTING, userGuid, TaskTypes.Delete))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.SystemTypeSetting, userGuid, TaskTypes.Delete))
             {
                 ResultInfo result = BLLManager.DeleteSystemTypeSetting(systemTypeSettingID);
                 if (result.IsSuccessful)
@@ -367,7 +357,7 @@ namespace Welrevio.CoreService
                     ServiceConnection<IPublisher>.Use(
                        service =>
                        {
-                           service.Publish((int)CommonSystemTypesID.SYSTEM_TYPE_SETTING, systemTypeSettingID, null, EventType.Delete, "");
+                           service.Publish((int)CommonSystemTypesID.SystemTypeSetting, systemTypeSettingID, null, EventType.Delete, "");
                        }
                     );
                 }
@@ -383,7 +373,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.SYSTEM_TYPE_SETTING, userGuid, TaskTypes.Update) && BLLManager.IsAuthorized(systemTypeSetting.SystemTypeID, userGuid, TaskTypes.Update))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.SystemTypeSetting, userGuid, TaskTypes.Update) && BLLManager.IsAuthorized(systemTypeSetting.SystemTypeID, userGuid, TaskTypes.Update))
             {
                 ResultInfo result= BLLManager.Set(systemTypeSetting);
                 if (result.IsSuccessful)
@@ -391,7 +381,7 @@ namespace Welrevio.CoreService
                     ServiceConnection<IPublisher>.Use(
                        service =>
                        {
-                           service.Publish((int)CommonSystemTypesID.SYSTEM_TYPE_SETTING, systemTypeSetting.ID, null, result.IsCreation ? EventType.Creation : EventType.Update, "");
+                           service.Publish((int)CommonSystemTypesID.SystemTypeSetting, systemTypeSetting.ID, null, result.IsCreation ? EventType.Creation : EventType.Update, "");
                        }
                     );
                 }
@@ -407,7 +397,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return null;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.SYSTEM_TYPE_SETTING, userGuid, TaskTypes.View)
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.SystemTypeSetting, userGuid, TaskTypes.View)
                 && (systemType == null || BLLManager.IsAuthorized((CommonSystemTypesID)systemType.Value, userGuid, TaskTypes.View)))
             {
                 return GridResultInfo<SystemTypeSetting>.CreateGridResultInfo(BLLManager.GetSystemTypeSettings(applicationID, systemType, objectInstanceId, languageId), gridSettings);
@@ -425,7 +415,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.Create))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.Create))
             {
                 ResultInfo result = BLLManager.Set(userGuid, objectType);
                 if (result.IsSuccessful)
@@ -433,7 +423,7 @@ namespace Welrevio.CoreService
                     ServiceConnection<IPublisher>.Use(
                        service =>
                        {
-                           service.Publish((int)CommonSystemTypesID.OBJECT_TYPE, objectType.ID, null, result.IsCreation ? EventType.Creation : EventType.Update, "");
+                           service.Publish((int)CommonSystemTypesID.ObjectType, objectType.ID, null, result.IsCreation ? EventType.Creation : EventType.Update, "");
                        }
                     );
                 }
@@ -450,7 +440,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.Update))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.Update))
             {
                 ResultInfo result = BLLManager.Set(userGuid, objectType);
                 if (result.IsSuccessful)
@@ -458,7 +448,7 @@ namespace Welrevio.CoreService
                     ServiceConnection<IPublisher>.Use(
                        service =>
                        {
-                           service.Publish((int)CommonSystemTypesID.OBJECT_TYPE, objectType.ID, null, EventType.Update, "");
+                           service.Publish((int)CommonSystemTypesID.ObjectType, objectType.ID, null, EventType.Update, "");
                        }
                     );
                 }
@@ -475,7 +465,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.Delete))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.Delete))
             {
                 ResultInfo result = BLLManager.DeleteObjectType(objectTypeId);
                 if (result.IsSuccessful)
@@ -483,7 +473,7 @@ namespace Welrevio.CoreService
                     ServiceConnection<IPublisher>.Use(
                        service =>
                        {
-                           service.Publish((int)CommonSystemTypesID.OBJECT_TYPE, objectTypeId, null, EventType.Delete, "");
+                           service.Publish((int)CommonSystemTypesID.ObjectType, objectTypeId, null, EventType.Delete, "");
                        }
                     );
                 }
@@ -500,7 +490,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return null;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.View))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.View))
             {
                 return BLLManager.GetObjectType(objectTypeId);
             }
@@ -517,7 +507,7 @@ namespace Welrevio.CoreService
                 return null;
             try
             {
-                if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.View))
+                if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.View))
                 {
                     ObjectType ot = BLLManager.GetObjectType(objectTypeId);
                     if (ot != null)
@@ -555,7 +545,7 @@ namespace Welrevio.CoreService
 
         public ObjectType[] GetAllObjectTypes(Guid userGuid, int languageId)
         {
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.View))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.View))
             {
                 return BLLManager.GetAllObjectTypes();
             }
@@ -570,7 +560,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return null;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.View))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.View))
             {
                 return BLLManager.GetUserDefinedObjectTypes(rootOnly);
             }
@@ -585,7 +575,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return null;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.View))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.View))
             {
                 return BLLManager.GetSystemObjectTypes();
             }
@@ -600,7 +590,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return null;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.View))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.View))
             {
                 return GridResultInfo<ObjectType>.CreateGridResultInfo(new List<ObjectType>(BLLManager.GetUserDefinedObjectTypes(false)), gridSettings);
             }
@@ -627,7 +617,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return null;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.View))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.View))
             {
                 ObjectTypeProperty[] objectTypeProperties = BLLManager.GetObjectTypeProperties(objectTypeId);
                 if (objectTypeProperties != null)
@@ -649,7 +639,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.Update))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.Update))
             {
                 ResultInfo result = BLLManager.SetObjectTypeProperty(objectTypeID, propertyDefinitionID, order);
                 if (result.IsSuccessful)
@@ -657,7 +647,7 @@ namespace Welrevio.CoreService
                     ServiceConnection<IPublisher>.Use(
                        service =>
                        {
-                           service.Publish((int)CommonSystemTypesID.OBJECT_TYPE, objectTypeID, null, EventType.Update, "");
+                           service.Publish((int)CommonSystemTypesID.ObjectType, objectTypeID, null, EventType.Update, "");
                        }
                     );
                 }
@@ -673,7 +663,7 @@ namespace Welrevio.CoreService
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            if (BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.Update))
+            if (BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.Update))
             {
                 ResultInfo result = BLLManager.RemoveObjectTypeProperty(objectTypeID, propertyDefinitionID);
                 if (result.IsSuccessful)
@@ -681,7 +671,7 @@ namespace Welrevio.CoreService
                     ServiceConnection<IPublisher>.Use(
                        service =>
                        {
-                           service.Publish((int)CommonSystemTypesID.OBJECT_TYPE, objectTypeID, null, EventType.Update, "");
+                           service.Publish((int)CommonSystemTypesID.ObjectType, objectTypeID, null, EventType.Update, "");
                        }
                     );
                 }
@@ -696,7 +686,7 @@ namespace Welrevio.CoreService
         public bool IsPropertyDefinedFor(Guid userGuid, int objectTypeID, int? propertyDefinitionID, string propertyDefinitionName = null)
         {
             bool ret = false;
-            if (EntitiesCreated && BLLManager.IsAuthorized(CommonSystemTypesID.OBJECT_TYPE, userGuid, TaskTypes.View))
+            if (EntitiesCreated && BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.View))
             {
                 if (propertyDefinitionID == null && propertyDefinitionName != null && propertyDefinitionName.Length > 0)
                 {
@@ -745,7 +735,7 @@ namespace Welrevio.CoreService
                 ServiceConnection<IPublisher>.Use(
                    service =>
                    {
-                       service.Publish((int)CommonSystemTypesID.OBJECT_TYPE, objectTypeReference.ParentObjectTypeID, null, EventType.Update, "");
+                       service.Publish((int)CommonSystemTypesID.ObjectType, objectTypeReference.ParentObjectTypeID, null, EventType.Update, "");
                    }
                 );
             }
@@ -762,7 +752,7 @@ namespace Welrevio.CoreService
                 ServiceConnection<IPublisher>.Use(
                    service =>
                    {
-                       service.Publish((int)CommonSystemTypesID.OBJECT_TYPE, objectTypeReference.ParentObjectTypeID, null, EventType.Update, "");
+                       service.Publish((int)CommonSystemTypesID.ObjectType, objectTypeReference.ParentObjectTypeID, null, EventType.Update, "");
                    }
                 );
             }
@@ -868,7 +858,7 @@ namespace Welrevio.CoreService
         #endregion
 //Object Values
         #region Service methods
-        public ResultInfo GetNumericalValue(int objectInstanceId, int propertyDefinitionId, out double value, out DateTime datetime)
+        public ResultInfo GetNumericalValue(int objectInstanceId, int propertyDefinitionId, ref double value, ref DateTime datetime)
         {
             if (!EntitiesCreated)
             {
@@ -876,7 +866,7 @@ namespace Welrevio.CoreService
                 datetime = default(DateTime);
                 return Results.ENTITIES_NOT_CREATED;
             }
-            return BLLManager.GetNumericalValue(objectInstanceId, propertyDefinitionId, out value, out datetime);
+            return BLLManager.GetNumericalValue(objectInstanceId, propertyDefinitionId, ref value, ref datetime);
         }
 
         public ResultInfo SetNumericalValue(int objectInstanceId, int propertyDefinitionId, double value, DateTime? datetime = null)
@@ -917,7 +907,7 @@ namespace Welrevio.CoreService
             }
             return result;
         }
-        public ResultInfo GetStringValue(int objectInstanceId, int propertyDefinitionId, out string value,out DateTime datetime)
+        public ResultInfo GetStringValue(int objectInstanceId, int propertyDefinitionId, ref string value,ref DateTime datetime)
         {
             if (!EntitiesCreated)
             {
@@ -925,7 +915,7 @@ namespace Welrevio.CoreService
                 datetime = default(DateTime);
                 return Results.ENTITIES_NOT_CREATED;
             }
-            return BLLManager.GetStringValue(objectInstanceId, propertyDefinitionId, out value, out datetime);
+            return BLLManager.GetStringValue(objectInstanceId, propertyDefinitionId, ref value, ref datetime);
         }
         public ResultInfo SetStringValue(int objectInstanceId, int propertyDefinitionId, string value, DateTime? datetime = null)
         {
@@ -1062,7 +1052,7 @@ namespace Welrevio.CoreService
                 ServiceConnection<IPublisher>.Use(
                     service =>
                     {
-                        service.Publish((int)CommonSystemTypesID.OBJECT_TYPE, objectTypeID, propertyDefinitionID, EventType.Update, "");
+                        service.Publish((int)CommonSystemTypesID.ObjectType, objectTypeID, propertyDefinitionID, EventType.Update, "");
                     }
                 );
             }
@@ -1078,7 +1068,7 @@ namespace Welrevio.CoreService
                 ServiceConnection<IPublisher>.Use(
                     service =>
                     {
-                        service.Publish((int)CommonSystemTypesID.OBJECT_TYPE, objectTypeID, propertyDefinitionID, EventType.Update, "");
+                        service.Publish((int)CommonSystemTypesID.ObjectType, objectTypeID, propertyDefinitionID, EventType.Update, "");
                     }
                 );
             }

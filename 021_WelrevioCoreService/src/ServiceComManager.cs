@@ -142,7 +142,7 @@ namespace Welrevio.CoreService
             logger.Info("Checking services...");
             List<DorreLio> list = CoreService.BLLManager.GetAllInstances(CoreService.CoreServiceUserGuid, new FilterBase
             {
-                CommonSystemTypesID = CommonSystemTypesID.GetInstances
+                CommonSystemTypesID = CommonSystemTypesID.DorreLio
             }).Cast<DorreLio>().ToList<DorreLio>();
 
             lock (_lock)

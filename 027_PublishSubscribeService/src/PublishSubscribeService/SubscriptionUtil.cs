@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
-using Welrevio.BLLPublishSubscribe;
+using BLLPublishSubscribe;
 using Welrevio.BO;
 using Welrevio.BO.Interfaces;
 using Welrevio.BO.Util;
