@@ -15,6 +15,8 @@
 [assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ObjectsModel", "FK_SystemTypes_ObjectType", "ObjectType", global::System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(Welrevio.DAL.EntityFramework.ObjectTypeEntity), "SystemTypeEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Welrevio.DAL.EntityFramework.SystemTypeEntity), true)]
 [assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ObjectsModel", "FK_ObjectTypeReferences_ObjectTypes", "ObjectTypeEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Welrevio.DAL.EntityFramework.ObjectTypeEntity), "ObjectTypeReference", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Welrevio.DAL.EntityFramework.ObjectTypeReferenceEntity), true)]
 [assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ObjectsModel", "FK_ObjectTypeReferences_ObjectTypes1", "ObjectTypeEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Welrevio.DAL.EntityFramework.ObjectTypeEntity), "ObjectTypeReference", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Welrevio.DAL.EntityFramework.ObjectTypeReferenceEntity), true)]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ObjectsModel", "FK_ObjectInstanceReferences_ObjectInstances", "ObjectInstanceEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Welrevio.DAL.EntityFramework.ObjectInstanceEntity), "ObjectInstanceReference", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Welrevio.DAL.EntityFramework.ObjectInstanceReferenceEntity), true)]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ObjectsModel", "FK_ObjectInstanceReferences_ObjectInstances1", "ObjectInstanceEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Welrevio.DAL.EntityFramework.ObjectInstanceEntity), "ObjectInstanceReference", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Welrevio.DAL.EntityFramework.ObjectInstanceReferenceEntity), true)]
 [assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ObjectsModel", "FK_ObjectTypeProperties_PropertyDefinitions", "PropertyDefinition", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Welrevio.DAL.EntityFramework.PropertyDefinitionEntity), "ObjectTypePropertyEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Welrevio.DAL.EntityFramework.ObjectTypePropertyEntity), true)]
 [assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ObjectsModel", "FK_ArchivedObjectProperties_PropertyDefinitionID", "PropertyDefinitionEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Welrevio.DAL.EntityFramework.PropertyDefinitionEntity), "ArchivedObjectPropertyEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Welrevio.DAL.EntityFramework.ArchivedObjectPropertyEntity), true)]
 [assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ObjectsModel", "FK_ArchivedObjectProperties_ObjectInstanceID", "ObjectInstanceEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Welrevio.DAL.EntityFramework.ObjectInstanceEntity), "ArchivedObjectPropertyEntity", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Welrevio.DAL.EntityFramework.ArchivedObjectPropertyEntity), true)]
@@ -962,6 +964,43 @@ namespace Welrevio.DAL.EntityFramework
                 }
             }
         }
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("ObjectsModel", "FK_ObjectInstanceReferences_ObjectInstances", "ObjectInstanceReference")]
+        public EntityCollection<ObjectInstanceReferenceEntity> ObjectInstanceReferences
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<ObjectInstanceReferenceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances", "ObjectInstanceReference");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ObjectInstanceReferenceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances", "ObjectInstanceReference", value);
+                }
+            }
+        }
+
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("ObjectsModel", "FK_ObjectInstanceReferences_ObjectInstances1", "ObjectInstanceReference")]
+        public EntityCollection<ObjectInstanceReferenceEntity> ChildrenObjectInstanceReferences
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<ObjectInstanceReferenceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances1", "ObjectInstanceReference");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ObjectInstanceReferenceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances1", "ObjectInstanceReference", value);
+                }
+            }
+        }
     }
     
     [EdmEntityTypeAttribute(NamespaceName="ObjectsModel", Name="ObjectInstanceReferenceEntity")]
@@ -1054,6 +1093,69 @@ namespace Welrevio.DAL.EntityFramework
             }
         }
         private int _Order;
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("ObjectsModel", "FK_ObjectInstanceReferences_ObjectInstances", "ObjectInstanceEntity")]
+        public ObjectInstanceEntity ObjectInstance
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ObjectInstanceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances", "ObjectInstanceEntity").Value;
+            }
+            set
+            {
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ObjectInstanceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances", "ObjectInstanceEntity").Value = value;
+            }
+        }
+        [BrowsableAttribute(false)]
+        [DataMemberAttribute()]
+        public EntityReference<ObjectInstanceEntity> ObjectInstanceReference
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ObjectInstanceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances", "ObjectInstanceEntity");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ObjectInstanceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances", "ObjectInstanceEntity", value);
+                }
+            }
+        }
+
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("ObjectsModel", "FK_ObjectInstanceReferences_ObjectInstances1", "ObjectInstanceEntity")]
+        public ObjectInstanceEntity ChildObjectInstance
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ObjectInstanceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances1", "ObjectInstanceEntity").Value;
+            }
+            set
+            {
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ObjectInstanceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances1", "ObjectInstanceEntity").Value = value;
+            }
+        }
+        [BrowsableAttribute(false)]
+        [DataMemberAttribute()]
+        public EntityReference<ObjectInstanceEntity> ChildObjectInstanceReference
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ObjectInstanceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances1", "ObjectInstanceEntity");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ObjectInstanceEntity>("ObjectsModel.FK_ObjectInstanceReferences_ObjectInstances1", "ObjectInstanceEntity", value);
+                }
+            }
+        }
     }
     
     [EdmEntityTypeAttribute(NamespaceName="ObjectsModel", Name="ArchivedObjectPropertyEntity")]

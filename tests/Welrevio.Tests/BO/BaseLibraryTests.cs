@@ -10,7 +10,7 @@ using Welrevio.BO.Utilities;
 using Welrevio.Utilities.Lifetime;
 using Xunit;
 
-namespace Welrevio.Tests.BO
+namespace Welrevio.Tests.BaseLibraries
 {
     public class ResultInfoTests
     {

@@ -24,8 +24,6 @@ using Ionic.Zip;
 using Welrevio.DAL.EntityFramework;
 using Welrevio.BO.Util;
 using Welrevio.BO.SystemTypes;
-using Welrevio.BO.UI.Grid;
-using Welrevio.BO.Search;
 using NorsaRen.Controls;
 using Application = Welrevio.BO.Applications.Application;
 
@@ -83,7 +81,7 @@ namespace NorsaRen.UC.SubUC
                         {
                             var p = ServiceConnection<ICoreService>.Use(s =>
                             {
-                                var filter = new FilterBase() { CommonSystemTypesID = CommonSystemTypesID.ApplicationEntity };
+                                var filter = new FilterBase() { CommonSystemTypesID = CommonSystemTypesID.Application };
                                 return s.GetByFilters(_webUserGuid, filter);
                             });
 
@@ -115,7 +113,7 @@ namespace NorsaRen.UC.SubUC
                         // Looks up the application's name setting at version 1.0; when none exists
                         // the node falls back to the entity's Name. Sorting uses Name, so a custom
                         // display name can appear out of alphabetical order.
-                        var ss = dao.GetSystemTypeSetting(a.ID, (int)Welrevio.BO.SystemTypes.CommonSystemTypesID.ApplicationEntity, a.ID, "SITESETTINGS_APPLICATIONNAME", "1.0");
+                        var ss = dao.GetSystemTypeSetting(a.ID, (int)Welrevio.BO.SystemTypes.CommonSystemTypesID.Application, a.ID, "SITESETTINGS_APPLICATIONNAME", "1.0");
                         string name = ss != null ? ss.Value : a.Name;
 
                         // The Application object goes in Tag so export can read its ID later.

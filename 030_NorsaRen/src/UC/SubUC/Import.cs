@@ -23,8 +23,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Welrevio.BO;
 using Welrevio.DAL.EntityFramework;
-using Welrevio.Properties;
-using Welrevio.Store.Enum;
 using Ionic.Zip;
 using Microsoft.Win32;
 using Welrevio.Utilities;
