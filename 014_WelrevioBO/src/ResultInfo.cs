@@ -75,7 +75,9 @@ namespace Welrevio.BO
         [DataMember]
         public int ObjectID { get; set; }
 
-        [DataMember]
+        /// <summary>
+        /// An object handed back in-process; not part of the data contract, since its type is open.
+        /// </summary>
         public object Object { get; set; }
 
         /// <summary>
