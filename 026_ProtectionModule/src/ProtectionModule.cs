@@ -39,8 +39,13 @@ public class ProtectionModule : IHttpModule , System.Web.SessionState.IReadOnlyS
     /// Sets the limit of webclients
     /// </summary>
     private void setLimite() {
-        ResultInfo resultMaxClient = ServiceConnection<ILantaRelGeneralService>.Use(fn => fn.CMGetMaxWebClients(out limite));
-        if ( resultMaxClient.IsFailure )
+        ResultInfo resultMaxClient = null;
+        try {
+            resultMaxClient = ServiceConnection<ILantaRelGeneralService>.Use(fn => fn.CMGetMaxWebClients(out limite));
+        } catch ( Exception ex ) {
+            _log.Error( ex, "The web-client limit could not be read" );
+        }
+        if ( resultMaxClient == null || resultMaxClient.IsFailure )
             limite = -1;
     }
 
@@ -50,8 +55,8 @@ public class ProtectionModule : IHttpModule , System.Web.SessionState.IReadOnlyS
     public void Init( HttpApplication app ) {
         if ( !isInit ) {
             setLimite();
-            webUser = new Dictionary<Tuple<string, string>, string>( limite );
-            webUserDictionary = new Dictionary<Tuple<string, string>, string>( limite );
+            webUser = new Dictionary<Tuple<string, string>, string>( Math.Max( limite, 0 ) );
+            webUserDictionary = new Dictionary<Tuple<string, string>, string>( Math.Max( limite, 0 ) );
             isInit = true;
             counter = 0;
         }
@@ -161,7 +166,12 @@ public class ProtectionModule : IHttpModule , System.Web.SessionState.IReadOnlyS
             }
         }
 
-        context.Request.Headers.Add( "RensanixProtect", "enable" );
+        try {
+            context.Request.Headers.Add( "RensanixProtect", "enable" );
+        } catch ( PlatformNotSupportedException ex ) {
+            // Request headers are writable only in the IIS integrated pipeline; elsewhere (Mono, classic mode) the marker is not added.
+            _log.Trace( ex.Message );
+        }
 
     }
 

@@ -12,7 +12,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
-using Welrevio.Apps.Core.Logging;
 using Welrevio.Apps.Core.Mvc.Apps;
 using OemResource = Welrevio.Resources.Apps.Viewer.ListViewer;
 

@@ -8,7 +8,6 @@ using System.ComponentModel.Composition;
 using System.Web.Mvc;
 using System.Web.Routing;
 
-using Welrevio.Web.Framework.Http.Mvc.Routing.Routes;
 using Welrevio.Apps.Core.Mvc.Routes;
 
 namespace Welrevio.Apps.Viewer.ListViewer
@@ -29,7 +28,7 @@ namespace Welrevio.Apps.Viewer.ListViewer
             // App/ListViewer/Configure before the general pattern below is tried.
             routes.MapRoute("Apps.ListViewer.Configure"
                            , CONFIGURE
-                           , new { controller = "AppsListViewer", action = "Configure" }
+                           , new { controller = "AppsListViewer", action = "Configuration" }
                            , new[] { "Welrevio.Apps.Viewer.ListViewer.Controllers" }
                            );
 

@@ -5,15 +5,8 @@ using System.Web.Mvc;
 using System.Web.Configuration;
 
 using Welrevio.Apps.Core.Infrastructure;
-using Welrevio.Apps.Core.Infrastructure.Mvc;
-using Welrevio.Apps.Core.Infrastructure.Providers;
-using Welrevio.Apps.Core.Mvc.Utilities.JQuery;
-using Welrevio.Apps.Core.Mvc.Utilities.Notification;
-using Welrevio.BO.SharedResources;
 using Welrevio.Web.Framework.Controllers.App;
-using Welrevio.Web.Framework.Plugins.JQuery.Validation;
 using Welrevio.Web.Framework;
-using Welrevio.Apps.Core.Mvc.Utilities.Capability;
 using Welrevio.BO.Network;
 using Welrevio.Apps.Viewer.BACnet.Services;
 using Welrevio.BO;
@@ -66,7 +59,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Controllers
             model.ControlID = AppEnvironment.AppContainerID + "BACnet" + (id == null ? "empty" : "" + id);
             this.ModulePath = AbstractAppController.ModuleTypes.Empty;
             
-            return new HttpStatusCodeResult(System.Net.HttpStatusCode.NotFound);
+            return new HttpStatusCodeResult((int)System.Net.HttpStatusCode.NotFound);
         }
         
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
@@ -81,7 +74,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Controllers
                 }
                 return ObjectAsJson(id);
             }
-            ServiceBACnet.GetManager().DemandPermission(Permission.BACnetExplorerView);
+            ServiceBACnet.GetManager().DemandPermission(Permission.BACnetView);
             return View("Welrevio.Apps.Viewer.BACnet.Views.ModulesBACnet.Object");
         }
 
@@ -91,7 +84,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Controllers
         private ActionResult ObjectAsJson(int tagId)
         {
             Session sid = ServiceBACnet.GetManager().GetSessionID();
-            ServiceBACnet.GetManager().DemandPermission(Permission.BACnetExplorerView);
+            ServiceBACnet.GetManager().DemandPermission(Permission.BACnetView);
 
             int tagStationId = TagName.GetStationIDFromNetworkTagID(tagId);
             Station station = null;
@@ -152,7 +145,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Controllers
         public ActionResult PropertyEnum(int propertyId, int objectType)
         {
             Session sid = ServiceBACnet.GetManager().GetSessionID();
-            ServiceBACnet.GetManager().DemandPermission(Permission.BACnetExplorerView);
+            ServiceBACnet.GetManager().DemandPermission(Permission.BACnetView);
 
             Station station = ServiceBACnet.GetManager().GetLocalStation();
 
@@ -171,7 +164,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Controllers
         public ActionResult Property(int tagId, ModifiedProperties modifiedProperties)
         {
             Session sid = ServiceBACnet.GetManager().GetSessionID();
-            ServiceBACnet.GetManager().DemandPermission(Permission.BACnetExplorerView);
+            ServiceBACnet.GetManager().DemandPermission(Permission.BACnetView);
 
             int tagStationId = TagName.GetStationIDFromNetworkTagID(tagId);
             Station station = ServiceBACnet.GetManager().GetLocalStation();
@@ -197,7 +190,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Controllers
             {
                 return new JsonResult
                 {
-                    Data = new HttpStatusCodeResult(System.Net.HttpStatusCode.OK, "Property/properties updated"),
+                    Data = new HttpStatusCodeResult((int)System.Net.HttpStatusCode.OK, "Property/properties updated"),
                     JsonRequestBehavior = JsonRequestBehavior.AllowGet
                 };
             }

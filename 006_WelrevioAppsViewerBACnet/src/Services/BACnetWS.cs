@@ -6,7 +6,6 @@ using System.Web.Script.Serialization;
 
 using Welrevio.BO.Network;
 using Welrevio.BO.Session;
-using Welrevio.BO.Session.CmBACnet;
 
 using Welrevio.BO.Drivers.BACnet;
 using Welrevio.Apps.Viewer.BACnet.Models;
@@ -18,7 +17,8 @@ namespace Welrevio.Apps.Viewer.BACnet.Services
     /// </summary>
     public class BACnetWS
     {
-        private static string URL = "http://{0}/iNet/ISAPI/BACnetAPI.dll";
+        // The appSetting "BACnetApiUrl" overrides the address of the station's BACnet API ({0} is the station's IP address).
+        private static string URL = System.Configuration.ConfigurationManager.AppSettings["BACnetApiUrl"] ?? "http://{0}/iNet/ISAPI/BACnetAPI.dll";
         private static readonly BACnetWS _instance = new BACnetWS();
 
         public static BACnetWS GetManager()

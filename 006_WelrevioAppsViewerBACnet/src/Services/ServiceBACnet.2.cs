@@ -6,19 +6,13 @@ using Welrevio.BO;
 using Welrevio.BO.Drivers;
 using Welrevio.BO.Drivers.BACnet;
 using Welrevio.BO.Network;
-using Welrevio.BO.Profiles;
 using Welrevio.BO.Security.ControlMaestro;
 using Welrevio.BO.Session;
-using Welrevio.BO.Validations;
 
 using Welrevio.BO.Interfaces;
 
 using Welrevio.Utilities;
-using Welrevio.Utilities.Logs;
-using Welrevio.Utilities.Security;
 using Welrevio.Utilities.Service;
-using Welrevio.Utilities.Threading;
-using Welrevio.Utilities.Validation;
 
 namespace Welrevio.Apps.Viewer.BACnet.Services
 {

@@ -26,6 +26,7 @@ using Welrevio.Apps.Viewer.EventSummary.Services;
 using Welrevio.BO.Interfaces;
 using Welrevio.Apps.Viewer.CustomGrid.Services;
 using Welrevio.Apps.Viewer.CustomGrid.Models;
+using Filter = Welrevio.Apps.Viewer.CustomGrid.Models.Filter;
 using Welrevio.Apps.Core.Infrastructure;
 using Welrevio.Web.Framework;
 
@@ -113,7 +114,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		[Authorize]
 		[OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
 		public ActionResult Configure(ActionData actionData) {
-			ServiceCustomGrid.GetManager().DemandPermission(Permission.MANAGE);
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_CONFIGURE);
 
 			ViewData["Dialog.Configure"] = WebResourceHelper.GetResourceUrl<AppsEventSummaryController>(
 				"Welrevio.Apps.Viewer.EventSummary.Scripts.Dialog.Configure.js");
@@ -133,10 +134,10 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 			EventSummaryConfigure eventSummaryConfigure = EventViewerRepository.GetManager().ConfigureGet(id, Environment.PortalId,
 				Environment.LanguageId, Environment.UserGuid);
 			EntityBase instance = BLLServiceConnection.Client.Get(
-				Id: id,
-				CommonSystemTypesID: CommonSystemTypesID.CUSTOM_GRID_CUSTOMIZED_INSTANCE_TABLE,
-				UserGuid: Environment.UserGuid,
-				LanguageId: Environment.LanguageId);
+				entityId: id,
+				systemTypeId: CommonSystemTypesID.CustomGridCustomizedInstance,
+				userGuid: Environment.UserGuid,
+				languageId: Environment.LanguageId);
 
 			CustomGridCustomizedInstance customGridCustomizedInstance = instance as CustomGridCustomizedInstance;
 			return new JsonResult {
@@ -159,10 +160,10 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 
 			// Validate Metadata rules over EventSummaryRowCount
 			PropertyDefinition definitionPropertyDefinition_EventSummaryRowCount = (PropertyDefinition)(BLLServiceConnection.Client.Get(
-			   Id: -8543,
-			   CommonSystemTypesID: CommonSystemTypesID.PROPERTY_DEFINITION,
-			   UserGuid: Environment.UserGuid,
-			   LanguageId: Environment.LanguageId));
+			   entityId: -8543,
+			   systemTypeId: CommonSystemTypesID.PropertyDefinition,
+			   userGuid: Environment.UserGuid,
+			   languageId: Environment.LanguageId));
 
 			// Validate EventSummaryRowCount
 			if(configure.ConfigureOptions.NumberOfAlarmsInEventSummary < definitionPropertyDefinition_EventSummaryRowCount.Rule.Min ||
@@ -187,10 +188,10 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 
 			// Update Alarm Properies
 			EntityBase instance = BLLServiceConnection.Client.Get(
-					Id: configure.ID,
-					CommonSystemTypesID: CommonSystemTypesID.CUSTOM_GRID_CUSTOMIZED_INSTANCE_TABLE,
-					UserGuid: Environment.UserGuid,
-					LanguageId: Environment.LanguageId);
+					entityId: configure.ID,
+					systemTypeId: CommonSystemTypesID.CustomGridCustomizedInstance,
+					userGuid: Environment.UserGuid,
+					languageId: Environment.LanguageId);
 
 			CustomGridCustomizedInstance customGridCustomizedInstance = instance as CustomGridCustomizedInstance;
 			customGridCustomizedInstance.CustomGridCustomizableParameters.ActionOnDoubleClick = configure.ConfigureOptions.ActionOnDoubleClick;
@@ -213,7 +214,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		[OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
 		[Authorize]
 		public ActionResult Display(ActionData actionData) {
-			ServiceCustomGrid.GetManager().DemandPermission(Permission.EDIT);
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_DISPLAY);
 
 			DisplayView model = new DisplayView();
 			model.ControlID = "DisplayPage";
@@ -235,10 +236,10 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 			model.NewEventPositionList = BuildSelectListItem(typeof(NewEventGridPosition), true);
 
 			EntityBase baseObject = BLLServiceConnection.Client.Get(
-					Id: actionData.InstanceId,
-					CommonSystemTypesID: CommonSystemTypesID.CUSTOM_GRID_CUSTOMIZED_INSTANCE_TABLE,
-					UserGuid: Environment.UserGuid,
-					LanguageId: Environment.LanguageId);
+					entityId: actionData.InstanceId,
+					systemTypeId: CommonSystemTypesID.CustomGridCustomizedInstance,
+					userGuid: Environment.UserGuid,
+					languageId: Environment.LanguageId);
 
 			CustomGridCustomizedInstance instance = baseObject as CustomGridCustomizedInstance;
 
@@ -286,10 +287,10 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 			}
 
 			EntityBase baseObject = BLLServiceConnection.Client.Get(
-					Id: display.ID,
-					CommonSystemTypesID: CommonSystemTypesID.CUSTOM_GRID_CUSTOMIZED_INSTANCE_TABLE,
-					UserGuid: Environment.UserGuid,
-					LanguageId: Environment.LanguageId);
+					entityId: display.ID,
+					systemTypeId: CommonSystemTypesID.CustomGridCustomizedInstance,
+					userGuid: Environment.UserGuid,
+					languageId: Environment.LanguageId);
 
 			CustomGridCustomizedInstance customGridInstance = (CustomGridCustomizedInstance)baseObject;
 			customGridInstance.CustomGridCustomizableParameters.CustomFontActivated = display.CustomFontActivated;
@@ -338,7 +339,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		[Authorize]
 		[OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
 		public ActionResult Filters(ActionData actionData) {
-			ServiceCustomGrid.GetManager().DemandPermission(Permission.FILTER);
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_FILTERS);
 
 			ViewBag.ControlID = "FilterPage";
 			ViewData["Dialog.Filter"] = WebResourceHelper.GetResourceUrl<AppsEventSummaryController>(
@@ -418,11 +419,11 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		[Authorize]
 		[OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
 		public ActionResult AcknowledgeSelected(ActionData actionData) {
-			ServiceCustomGrid.GetManager().DemandPermission(Permission.ACKNOWLEDGE_SELECTED);
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_ACK_SELECTED);
 
 			if(actionData.EncodedRows.Count() == 0) {
 				ExecuteAction returnModel = new ExecuteAction();
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				returnModel.Message = Localize.GetString("PLEASE_SELECT_ONE_OR_MORE_ROWS");
 				return new JsonResult {
 					Data = returnModel
@@ -435,11 +436,11 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		[Authorize]
 		[OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
 		public ActionResult AcknowledgeAndAssist(ActionData actionData) {
-			ServiceCustomGrid.GetManager().DemandPermission(Permission.ACKNOWLEDGE_AND_ASSIST);
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_ACK_AND_ASSIST);
 
 			if(actionData.EncodedRows.Count() != 1) {
 				ExecuteAction returnModel = new ExecuteAction();
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				returnModel.Message = Localize.GetString("PLEASE_SELECT_A_SINGLE_ROW");
 				return new JsonResult {
 					Data = returnModel
@@ -453,11 +454,11 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		[Authorize]
 		[OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
 		public ActionResult AcknowledgeAll(ActionData actionData) {
-			ServiceCustomGrid.GetManager().DemandPermission(Permission.ACKNOWLEDGE_ALL);
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_ACK_ALL);
 
 			if(actionData.EncodedRows.Count() == 0) {
 				ExecuteAction returnModel = new ExecuteAction();
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				returnModel.Message = Localize.GetString("PLEASE_SELECT_ONE_OR_MORE_ROWS");
 				return new JsonResult {
 					Data = returnModel
@@ -510,7 +511,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 			AcknowledgeButtonSet acknowledgeButtonSet = configure.GetButtonSet();
 
 			// Do not show dialog, ask for Ack ASAP
-			if(acknowledgeButtonSet == AcknowledgeButtonSet.Ack) {
+			if(acknowledgeButtonSet == AcknowledgeButtonSet.AcknowledgeType) {
 				actionData.ExtraInformation["acknowledgeType"] = AcknowledgeType.CM_ACK_ALERT.ToString("D");
 				actionData.ExtraInformation["comment"] = String.Empty;
 				actionData.ExtraInformation["username"] = String.Empty;
@@ -641,7 +642,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		public ActionResult ForceEnd(ActionData actionData) {
 			if(actionData.EncodedRows.Count() == 0) {
 				ExecuteAction returnModel = new ExecuteAction();
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				returnModel.Message = Localize.GetString("PLEASE_SELECT_ONE_OR_MORE_ROWS");
 				return new JsonResult {
 					Data = returnModel
@@ -666,7 +667,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 
 			if(actionData.EncodedRows.Count() != 1) {
 				ExecuteAction returnModel = new ExecuteAction();
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				returnModel.Message = Localize.GetString("PLEASE_SELECT_A_SINGLE_ROW");
 				return new JsonResult {
 					Data = returnModel
@@ -722,7 +723,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 
 				default: {
 						ExecuteAction returnModel = new ExecuteAction();
-						returnModel.ResponseDestination = ResponseDestination.Message;
+						returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 						returnModel.Message = Localize.GetString("PLEASE_SELECT_A_SINGLE_ROW");
 						return new JsonResult {
 							Data = returnModel
@@ -770,13 +771,13 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		[Authorize]
 		[OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
 		public ActionResult Comment(ActionData actionData) {
-			ServiceCustomGrid.GetManager().DemandPermission(Permission.COMMENT);
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_COMMENTS);
 
 			ExecuteAction returnModel = new ExecuteAction();
 			actionData.AssertValid();
 
 			if(actionData.EncodedRows.Count() != 1) {
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				returnModel.Message = Localize.GetString("PLEASE_SELECT_A_SINGLE_ROW");
 				return new JsonResult {
 					Data = returnModel
@@ -787,10 +788,10 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 			// Determine whether User is Online or not
 			FilterBase filter = new FilterBase {
 				ApplicationId = Environment.PortalId,
-				CommonSystemTypesID = CommonSystemTypesID.EVENT_SUMMARY_ALARM_FILTER,
+				CommonSystemTypesID = CommonSystemTypesID.EventSummaryAlarmFilter,
 				ParentEntityBaseId = actionData.InstanceId,	// As the issuing widget (also may have its own filter)
 				GridSettings = null,
-				ReferenceId = SystemObjectTypeReferenceID.EVENT_SUMMARY_ALARM_FILTER_BY_USER
+				ReferenceId = SystemObjectTypeReferenceID.EventSummaryAlarmFilter_DefaultGet
 			};
 
 			GridResultInfo<EntityBase> gridResult = BLLServiceConnection.Client.GetByFilters(Environment.UserGuid, filter);
@@ -799,7 +800,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 					EventSummaryAlarmFilter.CreateNewWithDefaultValues(actionData.InstanceId, Environment.PortalId);
 
 			bool bIsOnline = false;
-			if((filtering.IsOnlineOrOffline & OnlineOffline.Online) == OnlineOffline.Online) {
+			if((filtering.IsOnlineOrOffline & EventSummaryAlarmFilterOnline.Online) == EventSummaryAlarmFilterOnline.Online) {
 				bIsOnline = true;
 			}
 
@@ -843,7 +844,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 			actionData.AssertValid();
 
 			if(actionData.EncodedRows.Count() != 1) {
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				returnModel.Message = Localize.GetString("PLEASE_SELECT_A_SINGLE_ROW");
 				return new JsonResult {
 					Data = returnModel
@@ -867,13 +868,13 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		[OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
 		public ActionResult ImageZoneUrlGet(ActionData actionData) {
 
-			ServiceCustomGrid.GetManager().DemandPermission(Permission.NAVIGATE_TO_EQUIPMENT_WEBPAGE);
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_GOTO_ZONE);
 
 			actionData.AssertValid();
 
 			if(actionData.EncodedRows.Count() != 1) {
 				ExecuteAction returnModel = new ExecuteAction();
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				returnModel.Message = Localize.GetString("PLEASE_SELECT_A_SINGLE_ROW");
 				return new JsonResult {
 					Data = returnModel
@@ -889,7 +890,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 				case CmImageInfoTag.CmImageUri: {
 						return new JsonResult {
 							Data = new ExecuteAction {
-								ResponseDestination = ResponseDestination.NavigateToUrl,
+								ResponseDestination = ResponseDestination.NEW_WINDOW_URL,
 								Url = ((CmImageUri)imageInfo).GetWebUrl()
 							}
 						};
@@ -931,7 +932,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 
 			if(actionData.EncodedRows.Count() == 0) {
 				ExecuteAction returnModel = new ExecuteAction();
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				returnModel.Message = Localize.GetString("PLEASE_SELECT_ONE_OR_MORE_ROWS");
 				return new JsonResult {
 					Data = returnModel
@@ -943,7 +944,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 
 			if(labelsLevelLessThanZero.Count > 0) {
 				ExecuteAction returnModel = new ExecuteAction();
-				returnModel.ResponseDestination = ResponseDestination.Message;
+				returnModel.ResponseDestination = ResponseDestination.MESSAGE;
 				string sep = string.Empty;
 				foreach(var label in labelsLevelLessThanZero) {
 					returnModel.Message += sep + label;
@@ -962,7 +963,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		[Authorize]
 		[OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
 		public ActionResult AlarmLevelInhibit(ActionData actionData) {
-			ServiceCustomGrid.GetManager().DemandPermission(Permission.INHIBIT_LEVELS);
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_ALARM_LEVEL_INHIBITION);
 
 			actionData.AssertValid();
 

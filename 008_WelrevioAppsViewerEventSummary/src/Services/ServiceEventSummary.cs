@@ -116,7 +116,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Services
             // set the double click action in the custom grid
             var customGrid = (CustomGridCustomizedInstance)BLLServiceConnection.Client.Get(
                 configure.CustomGridInstance, 
-                CommonSystemTypesID.AFX_APP_CUSTOMGRID, 
+                CommonSystemTypesID.CustomGridCustomizedInstance, 
                 environment.UserGuid,
                 environment.LanguageId);
             customGrid.CustomGridCustomizableParameters.ActionOnDoubleClick = configure.ActionOnDoubleClick;
@@ -884,7 +884,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Services
                 throw new MaestroException("AFX_IDS_NO_ASSIST");
             return new HelpText
                            {
-                               Type = Welrevio.BO.Apps.EventSummary.HelpTextType.Internet,
+                               Type = Welrevio.BO.Apps.EventSummary.HelpTextType.HTML,
                                Text = GetHelpText(string.Format("{0}/{1}.html", GetWebRoot(), alarm.InfoFile))
                            };
         }
@@ -919,7 +919,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Services
 
             CMATLog log = new CMATLog
             {
-                ActionType = CMATActionType.CMAT_MESSAGE_ACK,
+                ActionType = CMATActionType.ACK_ALARM_ACTION,
                 SourceType = CMATSourceType.CMAT_TYPE_SYSTEM,
                 SourceName = String.Empty,
                 SourceIPAddress = String.Empty,

@@ -1067,7 +1067,17 @@ namespace Welrevio.BO.CMDefinitions
         /// All levels below has been changed, but not below the sublevels includes alarms.
         /// </summary>
         [EnumMember()]
-        RECURSIVE_LEVEL_INCLUDES_ALARMS_CHANGE = 0x3
+        RECURSIVE_LEVEL_INCLUDES_ALARMS_CHANGE = 0x3,
+        /// <summary>
+        /// The level's alarms are inhibited from sounding.
+        /// </summary>
+        [EnumMember()]
+        SoundInhibit = 0x4,
+        /// <summary>
+        /// The level's alarms are inhibited from showing messages.
+        /// </summary>
+        [EnumMember()]
+        MsgInhibit = 0x8
     }
 
     public struct CmQueryImage

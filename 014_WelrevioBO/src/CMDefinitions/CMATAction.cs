@@ -94,6 +94,10 @@ namespace Welrevio.BO.CMDefinitions
         [EnumMember()]
         BROWSER_SOURCE,
         [EnumMember()]
-        STUDIO_SOURCE
+        STUDIO_SOURCE,
+        [EnumMember()]
+        CMAT_TYPE_SYSTEM,
+        [EnumMember()]
+        OPC
     }
 }

@@ -775,7 +775,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
-                const uint batchSize = 5000;
+                const int batchSize = 5000;
 
                 List<PlcObjectFilter> lstFilters = new List<PlcObjectFilter>();
                 int limit = 65536;
@@ -787,7 +787,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
                         bIncludeContext,
                         bIncludeTag,
                         bIncludeFavorite,
-                        (uint)lstFilters.Count(),
+                        lstFilters.Count(),
                         batchSize);
 
                     if (batch.Count() == 0)

@@ -299,11 +299,11 @@ namespace Welrevio.Apps.Viewer.ListViewer.Services
                 throw new ArgumentNullException("tagInfo");
             }
 
-            // Every entry is recorded as an OperatorInput action with an OPC source type, with the
+            // Every entry is recorded as a tag-assign action with an OPC source type, with the
             // source name and IP left empty.
             CMATLog log = new CMATLog
             {
-                ActionType = CMATActionType.OperatorInput,
+                ActionType = CMATActionType.TAG_ASSIGN_ACTION,
                 SourceType = CMATSourceType.OPC,
                 SourceName = String.Empty,
                 SourceIPAddress = String.Empty,

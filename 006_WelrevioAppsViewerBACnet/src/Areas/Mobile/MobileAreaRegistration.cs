@@ -20,14 +20,14 @@ namespace Welrevio.Apps.Viewer.BACnet.Areas.Mobile
             context.MapRoute(
                 "Modules.BACnet.Mobile.Index",
                 "Mobile/App/BACnet/Index",
-                new { area = "Mobile", controller = "ModulesBACnetMobile", action = "Index" },
+                new { area = "Mobile", controller = "AppsBACnet", action = "Index" },
                 new string[] { "Welrevio.Apps.Viewer.BACnet.Areas.Mobile.Controllers" }
             );
 
             context.MapRoute(
                 "Modules.BACnet.Mobile.Index_default",
                 "Mobile/App/BACnet/{action}",
-                new { area = "Mobile", controller = "ModulesBACnetMobile", action = "Index" },
+                new { area = "Mobile", controller = "AppsBACnet", action = "Index" },
                 new string[] { "Welrevio.Apps.Viewer.BACnet.Areas.Mobile.Controllers" }
             );
         }

@@ -19,14 +19,14 @@ namespace Welrevio.Apps.Viewer.EventSummary.Areas.Mobile
             context.MapRoute(
                 "Apps.EventSummary.Mobile.Index",
                 "Mobile/App/EventSummary/Index",
-                new { area = "Mobile", controller = "AppsEventSummaryMobile", action = "Index" },
+                new { area = "Mobile", controller = "AppsEventSummary", action = "Index" },
                 new[] { "Welrevio.Apps.Viewer.EventSummary.Areas.Mobile.Controllers" }
             );
 
             context.MapRoute(
                 "Apps.EventSummary.Mobile.Index_default",
                 "Mobile/App/EventSummary/{action}/{id}",
-                new { area = "Mobile", controller = "AppsEventSummaryMobile", action = "Load", id = (int?)null },
+                new { area = "Mobile", controller = "AppsEventSummary", action = "Load", id = (int?)null },
                 new[] { "Welrevio.Apps.Viewer.EventSummary.Areas.Mobile.Controllers" }
             );
         }

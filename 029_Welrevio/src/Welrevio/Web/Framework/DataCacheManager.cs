@@ -6,7 +6,6 @@ namespace Welrevio.Web.Framework
     using Welrevio.BO.DeviceTypes;
     using Welrevio.BO.UI.Grid;
     using Welrevio.BO.Util;
-    using Welrevio.Utilities.Exceptions;
     using Welrevio.Web.Framework;
     using Welrevio.Web.Framework.Controllers;
     using Welrevio.Web.Framework.Helpers;
@@ -93,15 +92,15 @@ namespace Welrevio.Web.Framework
         {
             get
             {
-                string cacheKey = _cachePrefixByUser + BO.SystemTypes.CommonSystemTypesID.PropertyDefinitions;
+                string cacheKey = _cachePrefixByUser + BO.SystemTypes.CommonSystemTypesID.PropertyDefinition;
 
                 if (_cache[cacheKey] == null)
                 {
                     PropertyDefinition[] items = MaestroHelpers.GetByFilters<PropertyDefinition>(_environment.UserGuid,
                         new FilterBase()
                         {
-                            CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.PropertyDefinitions,
-                            ReturnType = FilterBase.TypeToReturn.ResultArray,
+                            CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.PropertyDefinition,
+                            ReturnType = FilterBase.TypeToReturn.StronglyTyped,
                             LanguageId = _environment.LanguageId
                         });
 
@@ -122,15 +121,15 @@ namespace Welrevio.Web.Framework
         {
             get
             {
-                string cacheKey = _cachePrefixByUser + BO.SystemTypes.CommonSystemTypesID.Icons;
+                string cacheKey = _cachePrefixByUser + BO.SystemTypes.CommonSystemTypesID.Icon;
 
                 if (_cache[cacheKey] == null)
                 {
                     Icon[] items = MaestroHelpers.GetByFilters<Icon>(_environment.UserGuid,
                         new FilterBase()
                         {
-                            CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.Icons,
-                            ReturnType = FilterBase.TypeToReturn.ResultArray,
+                            CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.Icon,
+                            ReturnType = FilterBase.TypeToReturn.StronglyTyped,
                             LanguageId = _environment.LanguageId
                         });
 
@@ -189,7 +188,7 @@ namespace Welrevio.Web.Framework
                     {
                         CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.Language,
                         LanguageId = _environment.LanguageId,
-                        ReturnType = FilterBase.TypeToReturn.ResultArray,
+                        ReturnType = FilterBase.TypeToReturn.StronglyTyped,
                         GridSettings = GridSettings.CreateSearchByFieldValue("Available", "true", "and")
                     };
 
@@ -217,16 +216,16 @@ namespace Welrevio.Web.Framework
         {
             get
             {
-                string cacheKey = _cachePrefixByUser + BO.SystemTypes.CommonSystemTypesID.Portal;
+                string cacheKey = _cachePrefixByUser + BO.SystemTypes.CommonSystemTypesID.Application;
 
                 if (_cache[cacheKey] == null)
                 {
                     Application[] items = MaestroHelpers.GetByFilters<Application>(_environment.UserGuid,
                         new FilterBase()
                         {
-                            CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.Portal,
+                            CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.Application,
                             LanguageId = _environment.LanguageId,
-                            ReturnType = FilterBase.TypeToReturn.ResultArray
+                            ReturnType = FilterBase.TypeToReturn.StronglyTyped
                         });
 
                     _cache.Insert(cacheKey, items,
@@ -245,7 +244,7 @@ namespace Welrevio.Web.Framework
         {
             get
             {
-                return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Portal, true, Localization.Localize.GetString("ALL"));
+                return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Application, true, Localization.Localize.GetString("ALL"));
             }
         }
 
@@ -261,17 +260,17 @@ namespace Welrevio.Web.Framework
 
         public string IconSelectOptions
         {
-            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Icons, false); }
+            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Icon, false); }
         }
 
         public string UnitSelectOptions
         {
-            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.UnitTypes, false); }
+            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Unit, false); }
         }
 
         public string StyleSelectOptions
         {
-            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.BrowserControl, false); }
+            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Style, false); }
         }
 
         public BO.Objects.ObjectType[] ObjectTypes
@@ -370,7 +369,7 @@ namespace Welrevio.Web.Framework
 
         public string CategorySelectOptions
         {
-            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Category, true); }
+            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Classification, true); }
         }
 
         public string AddressFormatSelectOptions
@@ -387,7 +386,7 @@ namespace Welrevio.Web.Framework
         {
             get
             {
-                string options = GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.DeviceHandler, true);
+                string options = GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.DeviceHandlerType, true);
 
                 return options;
             }
@@ -400,17 +399,17 @@ namespace Welrevio.Web.Framework
 
         public string PropertySelectOptions
         {
-            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.PropertyDefinitions, false); }
+            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.PropertyDefinition, false); }
         }
 
         public string RoleSelectOptions
         {
-            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Roles, false); }
+            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Role, false); }
         }
 
         public string UserSelectOptions
         {
-            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.Users, false); }
+            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.User, false); }
         }
 
         public string CurrencySelectOptions
@@ -505,7 +504,7 @@ namespace Welrevio.Web.Framework
 
         public BO.Objects.ObjectInstanceBase[] GetObjectInstances(int objectTypeId)
         {
-            string cacheKey = _cachePrefixByUser + BO.SystemTypes.CommonSystemTypesID.CustomObjectInstance + '_' + objectTypeId;
+            string cacheKey = _cachePrefixByUser + BO.SystemTypes.CommonSystemTypesID.ObjectInstance + '_' + objectTypeId;
 
             if (_cache[cacheKey] == null)
             {
@@ -530,7 +529,7 @@ namespace Welrevio.Web.Framework
                 };
                 FilterBase filterBase = new FilterBase()
                 {
-                    CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.CustomObjectInstance,
+                    CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.ObjectInstance,
                     GridSettings = gridSettings,
                     LanguageId = _environment.LanguageId,
                     ApplicationId = _environment.PortalId
@@ -559,22 +558,22 @@ namespace Welrevio.Web.Framework
                 {
                     switch (systemType)
                     {
-                        case BO.SystemTypes.CommonSystemTypesID.Portal:
+                        case BO.SystemTypes.CommonSystemTypesID.Application:
                             items = AbstractMaestroController.BuildSelectOptions(Applications.OrderBy(e => e.Name));
                             break;
                         case BO.SystemTypes.CommonSystemTypesID.Language:
                             items = AbstractMaestroController.BuildSelectOptions(Languages.OrderBy(e => e.Name));
                             break;
-                        case BO.SystemTypes.CommonSystemTypesID.PropertyDefinitions:
+                        case BO.SystemTypes.CommonSystemTypesID.PropertyDefinition:
                             items = AbstractMaestroController.BuildSelectOptions(PropertyDefinitions.OrderBy(e => e.Name));
                             break;
-                        case BO.SystemTypes.CommonSystemTypesID.UnitTypes:
+                        case BO.SystemTypes.CommonSystemTypesID.Unit:
                             BO.EntityBase[] units = MaestroHelpers.GetByFilters<BO.EntityBase>
                                                         (_environment.UserGuid, new FilterBase()
                                                         {
-                                                            CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.UnitTypes,
+                                                            CommonSystemTypesID = BO.SystemTypes.CommonSystemTypesID.Unit,
                                                             LanguageId = _environment.LanguageId,
-                                                            ReturnType = BO.Util.FilterBase.TypeToReturn.ResultArray
+                                                            ReturnType = BO.Util.FilterBase.TypeToReturn.StronglyTyped
                                                         });
                             items = AbstractMaestroController.BuildSelectOptions(units.OrderBy(e => e.Name));
                             break;
@@ -591,7 +590,7 @@ namespace Welrevio.Web.Framework
                                             CommonSystemTypesID = systemType,
                                             LanguageId = _environment.LanguageId,
                                             ApplicationId = _environment.PortalId,
-                                            ReturnType = BO.Util.FilterBase.TypeToReturn.ResultArray
+                                            ReturnType = BO.Util.FilterBase.TypeToReturn.StronglyTyped
                                         });
 
                             items = AbstractMaestroController.BuildSelectOptions(entities.OrderBy(e => e.Name));
@@ -664,7 +663,7 @@ namespace Welrevio.Web.Framework
 
         public string DeviceTypeSelectOptions
         {
-            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.DeviceTypes, false); }
+            get { return GetSelectOptions(BO.SystemTypes.CommonSystemTypesID.DeviceType, false); }
         }
 
         public string DataPointDataTypeSelectOptions
@@ -809,14 +808,14 @@ namespace Welrevio.Web.Framework
 
             switch (enumObjectTypeID)
             {
-                case BO.SystemTypes.CommonSystemTypesID.PropertyDefinitions:
+                case BO.SystemTypes.CommonSystemTypesID.PropertyDefinition:
 
                     List<string> cultures = (List<string>)cache[ACTIVE_CULTURES_KEY];
 
                     foreach (string culture in cultures)
                     {
                         cache.Remove(ACTIVE_CULTURES_PREFIX + culture + "_" +
-                                        BO.SystemTypes.CommonSystemTypesID.PropertyDefinitions);
+                                        BO.SystemTypes.CommonSystemTypesID.PropertyDefinition);
                     }
 
                     break;
@@ -832,7 +831,7 @@ namespace Welrevio.Web.Framework
                         cache.Remove(ACTIVE_USERS_PREFIX + userGuid + "_" + enumObjectTypeID);
                         ((List<Guid>)cache[ACTIVE_USERS_KEY]).Remove(userGuid);
 
-                        if (enumObjectTypeID == BO.SystemTypes.CommonSystemTypesID.CustomObjectInstance)
+                        if (enumObjectTypeID == BO.SystemTypes.CommonSystemTypesID.ObjectInstance)
                         {
                             List<int> cloneObjectTypes = ((List<int>)cache[ACTIVE_OBJECT_TYPES_KEY + "_" + userGuid]).DeepClone();
 

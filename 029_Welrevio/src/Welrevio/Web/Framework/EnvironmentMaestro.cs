@@ -3,7 +3,6 @@
  * overriding EnvironmentBase's Culture and CurrentUser as settable properties.
  */
 using System.Globalization;
-using Welrevio.BO.Security.Base;
 using Welrevio.BO.Security.Maestro;
 using Welrevio.Web.Framework.Localization;
 

@@ -2,7 +2,6 @@
  * Renders any queryable sequence as a plain HTML table for printing, with one header cell per
  * public property of the element type and one row per element.
  */
-using Welrevio.BO.FarmManagement;
 using System;
 using System.Linq;
 using System.Web;

@@ -3,7 +3,6 @@ namespace Welrevio.Web.Framework
 	using System;
 	using System.Web;
 	using Welrevio.Apps.Core.Authentication;
-	using Welrevio.Apps.Services;
 	using Welrevio.BO.Interfaces;
 	using Welrevio.BO.Security.Maestro;
 	using Welrevio.BO.Util;

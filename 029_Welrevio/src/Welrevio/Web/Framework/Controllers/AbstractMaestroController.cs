@@ -1,7 +1,6 @@
 using Welrevio.Apps.Core.Infrastructure;
 using Welrevio.BO;
 using Welrevio.BO.Applications;
-using Welrevio.BO.Extensions;
 using Welrevio.BO.Interfaces;
 using Welrevio.BO.SystemTypes;
 using Welrevio.BO.UI;

@@ -6,10 +6,7 @@ namespace Welrevio.Web.Framework.Filters
 	using System.Web;
 	using System.Web.Mvc;
 	using System.Web.Routing;
-	using Welrevio.Apps.Services;
-	using Welrevio.Apps.UI;
 	using Welrevio.BO;
-	using Welrevio.BO.Exceptions;
 	using NLog;
 	using Framework.Localization;
 

@@ -20,7 +20,6 @@ using Welrevio.BO.Util;
 using Welrevio.Web.Framework.Localization;
 using System.Linq;
 using Welrevio.BO.UI.Grid;
-using Welrevio.Utilities.Extensions;
 using Welrevio.BO.Dashboards;
 
 namespace Welrevio.Web.Framework.Helpers
@@ -250,7 +249,7 @@ namespace Welrevio.Web.Framework.Helpers
                                                new FilterBase()
                                                {
                                                    CommonSystemTypesID = systemTypeID,
-                                                   ReturnType = FilterBase.TypeToReturn.Description,
+                                                   ReturnType = FilterBase.TypeToReturn.EntityBase,
                                                    LanguageId = languageId,
                                                    ApplicationId = applicationID
                                                });
@@ -459,7 +458,7 @@ namespace Welrevio.Web.Framework.Helpers
             // added.
             if (shouldEmpty && oldContext != null && oldContext.ID > 0 && oldContext.Objects.Count > 0)
             {
-                result = BLLServiceConnection.Client.RemoveObjectInstanceReferences(oldContext.ID, (int)SystemObjectTypeReferenceID.ContextObjectSet, userGuid, false);
+                result = BLLServiceConnection.Client.RemoveObjectInstanceReferences(oldContext.ID, (int)SystemObjectTypeReferenceID.ObjectInObjectSet, userGuid, false);
 
                 if (result.IsFailure)
                 {
@@ -482,7 +481,7 @@ namespace Welrevio.Web.Framework.Helpers
                         foreach (var obj in co)
                         {
                             var objSetObj = new ObjectSetObject { ID = -1, Name = "OsO - " + obj.Id, TargetObjectID = obj.Id, TargetObjectTypeID = obj.TypeId, Order = 0 };
-                            result = BLLServiceConnection.Client.SetChild(oldContext.ID, objSetObj, (int)SystemObjectTypeReferenceID.ContextObjectSet, userGuid);
+                            result = BLLServiceConnection.Client.SetChild(oldContext.ID, objSetObj, (int)SystemObjectTypeReferenceID.ObjectInObjectSet, userGuid);
                             if (result.IsFailure)
                             {
                                 return result;

@@ -9,7 +9,7 @@
 using System;
 using System.Collections.Generic;
 using Welrevio.Utilities;
-using Welrevio.Web.Framework.Resources;
+using Resources;
 
 namespace Welrevio.Web.Framework.Localization {
     public class Localize {

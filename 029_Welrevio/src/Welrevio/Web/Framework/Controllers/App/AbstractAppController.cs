@@ -118,6 +118,10 @@ namespace Welrevio.Web.Framework.Controllers.App {
             Settings = 4,
             Tools = 5,
             Reports = 6,
+            Empty = 7,
+            Read = 8,
+            MobilePortal = 9,
+            PlcObjects = 10,
         }
         
     }

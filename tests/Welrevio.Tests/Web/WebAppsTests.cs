@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using System.Web.Script.Serialization;
+using Welrevio.Apps.Core.Infrastructure;
+using Welrevio.Apps.Viewer.BACnet.Controllers;
+using Xunit;
+
+namespace Welrevio.Tests.Web
+{
+    public class WebAppsTests
+    {
+        public class Request : HttpRequestBase
+        {
+            private readonly string _path;
+            private readonly string _contentType;
+            public Request(string path, string contentType) { _path = path; _contentType = contentType; }
+            public override string AppRelativeCurrentExecutionFilePath { get { return _path; } }
+            public override string PathInfo { get { return string.Empty; } }
+            public override string ContentType { get { return _contentType; } set { } }
+            public override NameValueCollection Form { get { return new NameValueCollection(); } }
+            public override string HttpMethod { get { return "POST"; } }
+        }
+
+        public class Context : HttpContextBase
+        {
+            private readonly HttpRequestBase _request;
+            public Context(HttpRequestBase request) { _request = request; }
+            public override HttpRequestBase Request { get { return _request; } }
+        }
+
+        private static string RepositoryRoot([System.Runtime.CompilerServices.CallerFilePath] string sourceFile = "")
+        {
+            var dir = new DirectoryInfo(Path.GetDirectoryName(sourceFile));
+            while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Welrevio.slnx")))
+                dir = dir.Parent;
+            return dir.FullName;
+        }
+
+        // Runs the web apps in an application domain of their own: once MVC or a page has started, a
+        // domain's configuration is System.Web's, which outside a web host has no app settings, while
+        // the other tests read theirs from App.config.
+        public class WebAppsRunner : MarshalByRefObject
+        {
+            public string[] RouteOf(string path)
+            {
+                EngineContext.InitializeMEF(false);
+                RouteData route = RouteTable.Routes.GetRouteData(new Context(new Request(path, null)));
+                return new[] { (string)route.Values["controller"], (string)route.Values["action"], (string)route.Values["id"] }
+                    .Concat(EngineContext.Current.IncompatibleApps).ToArray();
+            }
+
+            public string BACnetObjectAsJson(string devicesFile, int tagId)
+            {
+                // BACnetWS reads its address setting on first use, before the controller starts System.Web.
+                Welrevio.Apps.Viewer.BACnet.Services.BACnetWS.GetManager();
+                var url = new Uri(System.Configuration.ConfigurationManager.AppSettings["BACnetApiUrl"]);
+                var api = new BACnetAPI.BACnetApiServer(url.GetLeftPart(UriPartial.Authority) + "/", devicesFile);
+                api.Start();
+                try
+                {
+                    var controller = new AppsBACnetController();
+                    controller.ControllerContext = new ControllerContext(new Context(new Request("~/App/BACnet/Object/" + tagId, "application/json")), new RouteData(), controller);
+                    var result = (JsonResult)controller.Object(tagId);
+                    return new JavaScriptSerializer().Serialize(result.Data);
+                }
+                finally
+                {
+                    api.Stop();
+                }
+            }
+        }
+
+        private static T InOwnDomain<T>(Func<WebAppsRunner, T> run)
+        {
+            var domain = AppDomain.CreateDomain("WebApps", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var runner = (WebAppsRunner)domain.CreateInstanceAndUnwrap(typeof(WebAppsRunner).Assembly.FullName, typeof(WebAppsRunner).FullName);
+                return run(runner);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void EngineRegistersTheAppsRoutes_BACnetObjectResolvesToItsController()
+        {
+            string[] route = InOwnDomain(r => r.RouteOf("~/App/BACnet/Object/65537"));
+
+            Assert.Equal(new[] { "AppsBACnet", "Object", "65537" }, route.Take(3));
+            Assert.Contains("Welrevio.Apps.Viewer.BACnet", route.Skip(3));
+        }
+
+        [Fact]
+        public void BACnetObjectAsJson_ReadsTheTagsObjectFromTheStationsBACnetApi()
+        {
+            string json = InOwnDomain(r => r.BACnetObjectAsJson(Path.Combine(RepositoryRoot(), "stubs", "BACnetAPI", "devices.json"), 1));
+
+            dynamic data = new JavaScriptSerializer().DeserializeObject(json);
+            Assert.Equal(1001, data["objectForTag"]["device"]["instance"]);
+            Assert.Equal("Supply air setpoint", data["objectForTag"]["object"]["name"]);
+            var presentValue = ((object[])data["properties"]).Cast<dynamic>().Single(p => p["name"] == "PRESENT_VALUE");
+            Assert.Equal(21.5m, Convert.ToDecimal(presentValue["value"]));
+        }
+
+        [Fact]
+        public void ProtectionModule_WithoutALicence_RefusesTheWebClient()
+        {
+            string root = RepositoryRoot();
+            int port = 18090;
+            var server = Process.Start(new ProcessStartInfo("mono", "bin/WebServer.exe " + port)
+            {
+                WorkingDirectory = Path.Combine(root, "starts", "WebHost"),
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
+            try
+            {
+                string page = null;
+                for (int i = 0; i < 60 && page == null; i++)
+                {
+                    try { page = new WebClient().DownloadString("http://localhost:" + port + "/"); }
+                    catch (WebException) { System.Threading.Thread.Sleep(1000); }
+                }
+
+                Assert.Contains("Event Summary", page);
+                Assert.Contains("document.getElementById(\"body\").style.display='none'", page);
+                Assert.Contains("Demo session ended", page);
+            }
+            finally
+            {
+                server.Kill();
+            }
+        }
+    }
+}
