@@ -220,15 +220,10 @@ namespace Welrevio.LANTAREL
 		/// </summary>
 		private static ResultInfo Request(ICmCallback callback, Func<byte, UInt32> request, ref UInt32 requestHandle, Dictionary<string, string> customsParameters, UInt32 timeout)
 		{
-			byte hook = 0;
-			ResultInfo ret = native_functions.ua(native_functions.CMOpenHook(ref hook));
-			if (ret.IsSuccessful)
-			{
-				ret = native_functions.ua(request(hook));
-			}
+			byte hook;
+			ResultInfo ret = LANTAREL.OpenRequest(h => native_functions.ua(request(h)), out hook);
 			if (!ret.IsSuccessful)
 			{
-				native_functions.CMCloseHook(hook);
 				return ret;
 			}
 			using (Lock @lock = new Lock(m_plock))

@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections.Generic;
+using Welrevio.BO;
 using Welrevio.BO.CMDefinitions;
 using Welrevio.BO.Interfaces;
 
@@ -30,6 +31,25 @@ namespace Welrevio.LANTAREL
 				}
 				return m_hook;
 			}
+		}
+
+		/// <summary>
+		/// Opens a hook of the request's own and asks the runtime for its messages on it; when either
+		/// fails the hook is closed again.
+		/// </summary>
+		internal static ResultInfo OpenRequest(Func<byte, ResultInfo> request, out byte hook)
+		{
+			hook = 0;
+			ResultInfo ret = native_functions.yo(native_functions.CMOpenHook(ref hook));
+			if (ret.IsSuccessful)
+			{
+				ret = request(hook);
+			}
+			if (!ret.IsSuccessful)
+			{
+				native_functions.CMCloseHook(hook);
+			}
+			return ret;
 		}
 
 		/// <summary>

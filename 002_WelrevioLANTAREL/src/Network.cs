@@ -87,15 +87,10 @@ namespace Welrevio.LANTAREL
 		/// </summary>
 		public static ResultInfo CMRequestNetworkMessage(ICmCallback callback, ref UInt32 requestHandle, Dictionary<string, string> customsParameters, UInt32 timeout)
 		{
-			byte hook = 0;
-			ResultInfo ret = native_functions.yo(native_functions.CMOpenHook(ref hook));
-			if (ret.IsSuccessful)
-			{
-				ret = native_functions.yo(native_functions.CMRequestNetMsg(hook));
-			}
+			byte hook;
+			ResultInfo ret = LANTAREL.OpenRequest(h => native_functions.yo(native_functions.CMRequestNetMsg(h)), out hook);
 			if (!ret.IsSuccessful)
 			{
-				native_functions.CMCloseHook(hook);
 				return ret;
 			}
 			using (Lock @lock = new Lock(m_plock))
