@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Security;
 using System.Threading;
 using System.Windows.Forms;
@@ -149,6 +150,10 @@ namespace Welrevio.Tests.NorsaRenTool
                 var form = new Form1();
                 var import = (Import)Tabs(form).TabPages[2].Controls[0];
                 var list = (ListBox)import.Controls.Find("lstMessage", true).Single();
+                // Mono's file dialog otherwise opens in the folder it remembers in the user's home
+                // (.mono/mwf_config); when that folder is gone it stops on a modal notice.
+                var dialog = (OpenFileDialog)typeof(Import).GetField("ImportFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(import);
+                dialog.InitialDirectory = Root;
                 // Acts as the user: picks the package in the file dialog, then closes the wait box
                 // once the import has written its message.
                 var user = new System.Windows.Forms.Timer() { Interval = 200 };
