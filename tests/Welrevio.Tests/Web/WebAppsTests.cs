@@ -116,7 +116,11 @@ namespace Welrevio.Tests.Web
         public void ProtectionModule_WithoutALicence_RefusesTheWebClient()
         {
             string root = RepositoryRoot();
-            int port = 18090;
+            // A port that is free now, not one an earlier run's server may still hold.
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
             var server = Process.Start(new ProcessStartInfo("mono", "bin/WebServer.exe " + port)
             {
                 WorkingDirectory = Path.Combine(root, "starts", "WebHost"),
