@@ -53,6 +53,39 @@ namespace Welrevio.Tests.BLL
             Assert.Equal(new[] { 11, 12 }, found["1"]);
         }
 
+        [Fact]
+        public void Seeding_SetsTheSystemPropertiesWithTheTypesOfTheirMappedProperties()
+        {
+            var created = new Dictionary<int, PropertyDefinition>();
+            var dao = new FakeDao<IObjectDao>()
+                .On("CreateObjectType", a => Results.SUCCESS)
+                .On("CreatePropertyDefinition", a => { var definition = (PropertyDefinition)a[1]; created[definition.ID] = definition; return Results.SUCCESS; });
+
+            // the seeding step of CreateSystemEntities
+            MethodInfo seed = typeof(BLLManager).GetMethod("CreateSystemTypes", BindingFlags.NonPublic | BindingFlags.Instance);
+            seed.Invoke(ManagerOver(dao), new object[] { dao.Instance.GetDaoContext(), SystemTypeTarget.All });
+
+            PropertyDefinition description = created[(int)CommonSystemPropertyDefinitionsID.Description];
+            PropertyDefinition currentState = created[(int)WFSystemPropertyDefinitionsID.CurrentStateID];
+            Assert.Equal("Description", description.Name);
+            Assert.Equal(PropertyTypeID.String, description.TypeID);
+            Assert.Equal("CurrentStateID", currentState.Name);
+            Assert.Equal(PropertyTypeID.Int32, currentState.TypeID);
+        }
+
+        [Fact]
+        public void Filter_OnANumericSystemPropertyQueriesTheNumber()
+        {
+            object queried = null;
+            var dao = new FakeDao<IObjectDao>()
+                .On("GetObjectInstancesByPropertyValue", a => { queried = a[4]; return new ObjectInstance[0]; });
+            var filter = new BO.Util.FilterBase { PropertyId = (int)WFSystemPropertyDefinitionsID.CurrentStateID, PropertyValue = "7" };
+
+            ManagerOver(dao).GetAllInstances(User, filter);
+
+            Assert.Equal(7.0, queried);
+        }
+
         [Theory]
         [InlineData("X5")]
         [InlineData("R7|")]
