@@ -1401,7 +1401,5 @@ namespace Welrevio.BO.SystemTypes
         CustomPivotGrid = -3027,
         ENTERPRISE = -3031,
         OBJECT_TYPE_GENERIC_PROVIDER = -3032,
-        PROPERTY_DEFINITION = PropertyDefinition,
-        ApplicationSettings = Application,
     }
 }

@@ -252,7 +252,7 @@ namespace Welrevio.DAL.EntityFramework
                 context,
                 property.GetType(),
                 property,
-                CommonSystemTypesID.PROPERTY_DEFINITION,
+                CommonSystemTypesID.PropertyDefinition,
                 property.ApplicationID,
                 property.ID);
         }
@@ -343,7 +343,7 @@ namespace Welrevio.DAL.EntityFramework
                     context,
                     property.GetType(),
                     property,
-                    CommonSystemTypesID.PROPERTY_DEFINITION,
+                    CommonSystemTypesID.PropertyDefinition,
                     property.ApplicationID,
                     property.ID);
 
@@ -382,7 +382,7 @@ namespace Welrevio.DAL.EntityFramework
                 if (queryResult.Count() == 1)//found
                 {
                     PropertyDefinition propertyDefinition = Mapper.Map(queryResult.First());
-                    ApplySystemTypeSettings(context, unchecked((int)CommonSystemTypesID.PROPERTY_DEFINITION), propertyDefinition, propertyDefinition.ApplicationID);
+                    ApplySystemTypeSettings(context, unchecked((int)CommonSystemTypesID.PropertyDefinition), propertyDefinition, propertyDefinition.ApplicationID);
                     return propertyDefinition;
                 }
                 #endregion store result
@@ -420,7 +420,7 @@ namespace Welrevio.DAL.EntityFramework
                 if (queryResult.Count() == 1)//found
                 {
                     PropertyDefinition propertyDefinition = Mapper.Map(queryResult.First());
-                    ApplySystemTypeSettings(context, unchecked((int)CommonSystemTypesID.PROPERTY_DEFINITION), propertyDefinition, propertyDefinition.ApplicationID);
+                    ApplySystemTypeSettings(context, unchecked((int)CommonSystemTypesID.PropertyDefinition), propertyDefinition, propertyDefinition.ApplicationID);
                     return propertyDefinition;
                 }
                 else if (queryResult.Count() > 1)//database inconsistant !
@@ -489,7 +489,7 @@ namespace Welrevio.DAL.EntityFramework
                 context = new ObjectsEntities(ConnectionString);
 
                 PropertyDefinition[] properties = Mapper.Map(_getPropertyDefinitionsQuery(context));
-                SystemTypeSetting[] systemTypeSettings = GetSystemTypeSettings(context, -1, unchecked((int)CommonSystemTypesID.PROPERTY_DEFINITION), null);
+                SystemTypeSetting[] systemTypeSettings = GetSystemTypeSettings(context, -1, unchecked((int)CommonSystemTypesID.PropertyDefinition), null);
                 if (systemTypeSettings != null)
                     foreach (PropertyDefinition property in properties)
                     {

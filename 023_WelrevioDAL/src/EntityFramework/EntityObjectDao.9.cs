@@ -374,7 +374,7 @@ namespace Welrevio.DAL.EntityFramework
                 {
                     var applications = Mapper.Map(iqApplication);
                     application = applications[0];
-                    ApplySystemTypeSettings(localContext, (int)CommonSystemTypesID.ApplicationSettings, application, applicationID);
+                    ApplySystemTypeSettings(localContext, (int)CommonSystemTypesID.Application, application, applicationID);
                 }
                 else
                 {
@@ -416,7 +416,7 @@ namespace Welrevio.DAL.EntityFramework
                     lApplications.AddRange(Mapper.Map(iqApplications));
                     foreach (Application nextApp in lApplications)
                     {
-                        ApplySystemTypeSettings(localContext, (int)CommonSystemTypesID.ApplicationSettings, nextApp, nextApp.ID);
+                        ApplySystemTypeSettings(localContext, (int)CommonSystemTypesID.Application, nextApp, nextApp.ID);
                     }
                 }
                 else
@@ -532,7 +532,7 @@ namespace Welrevio.DAL.EntityFramework
                         localContext.ApplicationEntities.AddObject(objApplication);
                         localContext.SaveChanges(System.Data.Objects.SaveOptions.AcceptAllChangesAfterSave);
                         application.ID = objApplication.ID;
-                        this.SetSystemTypeSettings(localContext, application.GetType(), application, CommonSystemTypesID.ApplicationSettings, application.ID != 1 ? (int?)application.ID : null, null);
+                        this.SetSystemTypeSettings(localContext, application.GetType(), application, CommonSystemTypesID.Application, application.ID != 1 ? (int?)application.ID : null, null);
                         result = ResultInfo.SuccessfulCreateResultInfo(objApplication.ID);
                     }
                 }

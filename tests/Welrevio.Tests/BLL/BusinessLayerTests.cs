@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Reflection;
 using Welrevio.BLLBilling;
 using Welrevio.BLLCore;
@@ -61,9 +62,17 @@ namespace Welrevio.Tests.BLL
                 .On("CreateObjectType", a => Results.SUCCESS)
                 .On("CreatePropertyDefinition", a => { var definition = (PropertyDefinition)a[1]; created[definition.ID] = definition; return Results.SUCCESS; });
 
-            // the seeding step of CreateSystemEntities
-            MethodInfo seed = typeof(BLLManager).GetMethod("CreateSystemTypes", BindingFlags.NonPublic | BindingFlags.Instance);
-            seed.Invoke(ManagerOver(dao), new object[] { dao.Instance.GetDaoContext(), SystemTypeTarget.All });
+            // On a thread of its own: Mono's WCF leaves a completed TransactionScope ambient on a thread
+            // that opened a transaction-flow channel, and the seeding opens a scope of its own.
+            Exception failure = null;
+            var seeding = new Thread(() =>
+            {
+                try { ManagerOver(dao).CreateSystemEntities(Guid.NewGuid(), false, new MethodInfo[0]); }
+                catch (Exception e) { failure = e; }
+            });
+            seeding.Start();
+            seeding.Join();
+            Assert.Null(failure);
 
             PropertyDefinition description = created[(int)CommonSystemPropertyDefinitionsID.Description];
             PropertyDefinition currentState = created[(int)WFSystemPropertyDefinitionsID.CurrentStateID];
