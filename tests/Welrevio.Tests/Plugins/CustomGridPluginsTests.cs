@@ -2,8 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Caching;
 using System.ServiceModel;
 using System.Threading;
@@ -49,24 +47,6 @@ namespace Welrevio.Tests.Plugins
             public void PublishFromCM(string objectType, uint? id, string timeZoneName, EventType eventType)
             {
             }
-        }
-
-        /// <summary>
-        /// Hosts the service over http on this machine and hands the program's ServiceConnection a client channel
-        /// to it (the program's own net.tcp binding cannot be built under Mono).
-        /// </summary>
-        private static ServiceHost Serve<TContract>(object service)
-        {
-            TcpListener freePort = new TcpListener(IPAddress.Loopback, 0);
-            freePort.Start();
-            Uri address = new Uri("http://localhost:" + ((IPEndPoint)freePort.LocalEndpoint).Port + "/" + typeof(TContract).Name);
-            freePort.Stop();
-
-            ServiceHost host = service is Type ? new ServiceHost((Type)service, address) : new ServiceHost(service, address);
-            host.AddServiceEndpoint(typeof(TContract), new BasicHttpBinding(), string.Empty);
-            host.Open();
-            Singleton<TContract>.Instance = new ChannelFactory<TContract>(new BasicHttpBinding(), new EndpointAddress(address)).CreateChannel();
-            return host;
         }
 
         private static List<string> WaitForPublications(PublishedEvents published, int count)
@@ -127,7 +107,7 @@ namespace Welrevio.Tests.Plugins
         public void EventViewerCallbackBuffersAlertIdsPerGridAndPublishesThemAfterTheDelay()
         {
             PublishedEvents published = new PublishedEvents();
-            ServiceHost host = Serve<IPublisher>(published);
+            ServiceHost host = HttpHost.Serve<IPublisher>(published);
             try
             {
                 FilterCustomGrid gridA = CachedEventGrid(11, 5, 6);
@@ -162,8 +142,8 @@ namespace Welrevio.Tests.Plugins
         public void EventViewerCallbackRereadsBufferedAlarmsAndDropsTheOnesNoLongerMatchingTheFilter()
         {
             PublishedEvents published = new PublishedEvents();
-            ServiceHost publisher = Serve<IPublisher>(published);
-            ServiceHost cmAlarms = Serve<ILantaRelAlarmService>(typeof(LantaRelAlarmService));
+            ServiceHost publisher = HttpHost.Serve<IPublisher>(published);
+            ServiceHost cmAlarms = HttpHost.Serve<ILantaRelAlarmService>(typeof(LantaRelAlarmService));
             uint handle = 0;
             try
             {
