@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Welrevio.Tests.Web
 {
-    public class WebAppsTests
+    public partial class WebAppsTests
     {
         public class Request : HttpRequestBase
         {
@@ -46,7 +46,7 @@ namespace Welrevio.Tests.Web
         // Runs the web apps in an application domain of their own: once MVC or a page has started, a
         // domain's configuration is System.Web's, which outside a web host has no app settings, while
         // the other tests read theirs from App.config.
-        public class WebAppsRunner : MarshalByRefObject
+        public partial class WebAppsRunner : MarshalByRefObject
         {
             public string[] RouteOf(string path)
             {
@@ -80,6 +80,10 @@ namespace Welrevio.Tests.Web
         private static T InOwnDomain<T>(Func<WebAppsRunner, T> run)
         {
             var domain = AppDomain.CreateDomain("WebApps", null, AppDomain.CurrentDomain.SetupInformation);
+            // the application's folder and virtual path, which a web host gives its application's domain:
+            // without them System.Web's configuration (read by WCF's http client too) throws
+            domain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+            domain.SetData(".appVPath", "/");
             try
             {
                 var runner = (WebAppsRunner)domain.CreateInstanceAndUnwrap(typeof(WebAppsRunner).Assembly.FullName, typeof(WebAppsRunner).FullName);
