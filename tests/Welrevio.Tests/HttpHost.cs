@@ -22,15 +22,22 @@ namespace Welrevio.Tests
         /// <summary>Hosts the service on a free port; its address ends with the contract's name.</summary>
         public static ServiceHost Open<TContract>(object service)
         {
-            TcpListener freePort = new TcpListener(IPAddress.Loopback, 0);
-            freePort.Start();
-            Uri address = new Uri("http://localhost:" + ((IPEndPoint)freePort.LocalEndpoint).Port + "/" + typeof(TContract).Name);
-            freePort.Stop();
+            Uri address = new Uri("http://localhost:" + FreePort() + "/" + typeof(TContract).Name);
 
             ServiceHost host = service is Type ? new ServiceHost((Type)service, address) : new ServiceHost(service, address);
             host.AddServiceEndpoint(typeof(TContract), new BasicHttpBinding(), string.Empty);
             host.Open();
             return host;
+        }
+
+        /// <summary>A port that is free now, not one an earlier run's server may still hold.</summary>
+        public static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         public static void Connect<TContract>(Uri address)

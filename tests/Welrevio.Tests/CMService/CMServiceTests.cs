@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -40,12 +38,7 @@ namespace Welrevio.Tests.CMService
                 native_functions.Users[UserName] = user;
             }
 
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
-            var address = new Uri(string.Format("http://localhost:{0}/CMService", port));
+            var address = new Uri(string.Format("http://localhost:{0}/CMService", HttpHost.FreePort()));
             Host = new ServiceHost(typeof(CMServices.CMService), address);
             Host.AddServiceEndpoint(typeof(ICMService), new BasicHttpBinding(), "");
             Host.Open();

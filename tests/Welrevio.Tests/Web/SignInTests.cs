@@ -16,22 +16,12 @@ using Xunit;
 
 namespace Welrevio.Tests.Web
 {
-    public class SignInTests : IClassFixture<CMServiceHostFixture>
+    public partial class WebAppsTests
     {
-        private readonly CMServiceHostFixture _fixture;
-
-        public SignInTests(CMServiceHostFixture fixture)
-        {
-            _fixture = fixture;
-        }
-
-        // Runs in a domain of its own for the reason WebAppsTests gives, marked with the application
-        // path and virtual path ApplicationHost gives a web application's domain (whose assemblies
-        // would come from bin/ only), so forms authentication finds its application.
-        public class SignInRunner : MarshalByRefObject
+        public partial class WebAppsRunner
         {
             /// <summary>Posts the sign-in to the host's controller; returns the user of the unexpired ticket, the two session entries' users and the refusal.</summary>
-            public string[] SignIn(string cmServiceAddress, string userName, string password)
+            public string[] SignInThroughTheHost(string cmServiceAddress, string userName, string password)
             {
                 var context = new HttpContext(new HttpRequest(string.Empty, "http://localhost/SignIn", string.Empty), new HttpResponse(new StringWriter()));
                 SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("signin", new SessionStateItemCollection(),
@@ -54,20 +44,15 @@ namespace Welrevio.Tests.Web
                 };
             }
         }
+    }
 
-        private static T InOwnDomain<T>(Func<SignInRunner, T> run)
+    public class SignInTests : IClassFixture<CMServiceHostFixture>
+    {
+        private readonly CMServiceHostFixture _fixture;
+
+        public SignInTests(CMServiceHostFixture fixture)
         {
-            var domain = AppDomain.CreateDomain("SignIn", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-            domain.SetData(".appVPath", "/");
-            try
-            {
-                return run((SignInRunner)domain.CreateInstanceAndUnwrap(typeof(SignInRunner).Assembly.FullName, typeof(SignInRunner).FullName));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            _fixture = fixture;
         }
 
         [Fact]
@@ -76,9 +61,9 @@ namespace Welrevio.Tests.Web
             string address = _fixture.Factory.Endpoint.Address.Uri.ToString();
             string user = CMServiceHostFixture.UserName;
 
-            Assert.Equal(new[] { user, user, user, null }, InOwnDomain(r => r.SignIn(address, user, CMServiceHostFixture.Password)));
+            Assert.Equal(new[] { user, user, user, null }, WebAppsTests.InOwnDomain(r => r.SignInThroughTheHost(address, user, CMServiceHostFixture.Password)));
 
-            string[] refused = InOwnDomain(r => r.SignIn(address, user, "wrong"));
+            string[] refused = WebAppsTests.InOwnDomain(r => r.SignInThroughTheHost(address, user, "wrong"));
             Assert.Equal(new string[] { null, null, null }, refused.Take(3));
             Assert.NotNull(refused[3]);
         }

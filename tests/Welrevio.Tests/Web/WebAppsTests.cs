@@ -77,7 +77,7 @@ namespace Welrevio.Tests.Web
             }
         }
 
-        private static T InOwnDomain<T>(Func<WebAppsRunner, T> run)
+        internal static T InOwnDomain<T>(Func<WebAppsRunner, T> run)
         {
             var domain = AppDomain.CreateDomain("WebApps", null, AppDomain.CurrentDomain.SetupInformation);
             // the application's folder and virtual path, which a web host gives its application's domain:
@@ -120,11 +120,7 @@ namespace Welrevio.Tests.Web
         public void ProtectionModule_WithoutALicence_RefusesTheWebClient()
         {
             string root = RepositoryRoot();
-            // A port that is free now, not one an earlier run's server may still hold.
-            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = HttpHost.FreePort();
             var server = Process.Start(new ProcessStartInfo("mono", "bin/WebServer.exe " + port)
             {
                 WorkingDirectory = Path.Combine(root, "starts", "WebHost"),
