@@ -57,10 +57,14 @@ namespace Welrevio.LANTAREL
 			return status;
 		}
 
+		/// <summary>
+		/// The gate's format type in the codes the List Viewer compares (the NETGate API's FormatType):
+		/// 0 a string, 6 a signed long (a value with no decimals), 7 a float.
+		/// </summary>
 		public static ushort CMGetGateFormat(byte hook, uint gateId, ref uint format)
 		{
 			uint f = format;
-			ushort status = WithTag(gateId, t => { f = t.Format; return CM_OK; });
+			ushort status = WithTag(gateId, t => { f = t.IsString ? 0u : t.Format == 0 ? 6u : 7u; return CM_OK; });
 			format = f;
 			return status;
 		}

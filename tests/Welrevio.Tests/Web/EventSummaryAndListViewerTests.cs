@@ -9,7 +9,6 @@ using System.Security.Principal;
 using System.ServiceModel;
 using System.Text;
 using System.Web;
-using IndustrialSuite.NETGate.API.Definitions;
 using Welrevio.Apps.Viewer.EventSummary.Models;
 using Welrevio.Apps.Viewer.EventSummary.Services;
 using Welrevio.Apps.Viewer.ListViewer.Controllers;
@@ -225,7 +224,7 @@ namespace Welrevio.Tests.Web
         [Fact]
         public void ListViewer_PutTagValueFromString_WritesTheValueWithAnAuditEntry_AndRefusesOneOutsideTheLimits()
         {
-            CmRuntimeTag tag = native_functions.DefineTag("ListViewer.Boiler.Setpoint", native_functions.LocalStation.Id, (uint)FormatType.FT_FLOAT, 0, 100);
+            CmRuntimeTag tag = native_functions.DefineTag("ListViewer.Boiler.Setpoint", native_functions.LocalStation.Id, 1, 0, 100);
             string[] result = null;
 
             string[] audit = Audited(() => result = OverCMRuntime((r, runtime) => r.PutTagValueFromString(runtime, tag.Id, new[] { "42.5", "150" })));
