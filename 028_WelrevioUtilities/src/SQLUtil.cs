@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using NLog;
@@ -46,6 +47,33 @@ namespace Welrevio.Utilities
             {
                 logger.Error("ExecuteScript failed for script: , Error is '{0}'", ex.Message.ToString());
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Runs a database creation script on the server of the connection string, its DATABASE_NAME
+        /// and %PATH% replaced; with no database name, the connection's catalog is created.
+        /// </summary>
+        public static bool CreateDatabase(string connectionString, ref string databaseName, string path, Stream script)
+        {
+            using (script)
+            {
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
+                if (string.IsNullOrEmpty(databaseName))
+                {
+                    databaseName = builder.InitialCatalog;
+                }
+                builder.InitialCatalog = string.Empty;
+                string sqlQuery;
+                using (StreamReader reader = new StreamReader(script))
+                {
+                    sqlQuery = reader.ReadToEnd().Replace("DATABASE_NAME", databaseName).Replace("%PATH%", path ?? string.Empty);
+                }
+                using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
+                {
+                    connection.Open();
+                    return ExecuteScript(connection, sqlQuery);
+                }
             }
         }
     }

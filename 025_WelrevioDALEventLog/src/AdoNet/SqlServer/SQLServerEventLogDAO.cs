@@ -64,25 +64,9 @@ namespace Welrevio.DALEventLog.AdoNet.SqlServer
         {
             try
             {
-                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
-                if (string.IsNullOrEmpty(databaseName))
+                if (!SQLUtil.CreateDatabase(connectionString, ref databaseName, path, Assembly.GetExecutingAssembly().GetManifestResourceStream("Welrevio.DALEventLog.AdoNet.SqlServer.EventLogDatabase.sql")))
                 {
-                    databaseName = builder.InitialCatalog;
-                }
-                builder.InitialCatalog = string.Empty;
-                string script;
-                using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Welrevio.DALEventLog.AdoNet.SqlServer.EventLogDatabase.sql"))
-                using (StreamReader reader = new StreamReader(stream))
-                {
-                    script = reader.ReadToEnd().Replace("DATABASE_NAME", databaseName).Replace("%PATH%", path ?? string.Empty);
-                }
-                using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
-                {
-                    connection.Open();
-                    if (!SQLUtil.ExecuteScript(connection, script))
-                    {
-                        return new ResultInfo(-1, "Could not create the event log database " + databaseName, "DAL_EVENTLOG_INIT");
-                    }
+                    return new ResultInfo(-1, "Could not create the event log database " + databaseName, "DAL_EVENTLOG_INIT");
                 }
                 return Results.SUCCESS;
             }

@@ -86,25 +86,9 @@ namespace Welrevio.DALArchive.AdoNet.SqlServer
 		{
 			try
 			{
-				SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
-				if (string.IsNullOrEmpty(databaseName))
+				if (!SQLUtil.CreateDatabase(connectionString, ref databaseName, path, Assembly.GetExecutingAssembly().GetManifestResourceStream("Welrevio.DALArchive.AdoNet.SqlServer.ArchiveDatabase.sql")))
 				{
-					databaseName = builder.InitialCatalog;
-				}
-				builder.InitialCatalog = string.Empty;
-				string script;
-				using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Welrevio.DALArchive.AdoNet.SqlServer.ArchiveDatabase.sql"))
-				using (StreamReader reader = new StreamReader(stream))
-				{
-					script = reader.ReadToEnd().Replace("DATABASE_NAME", databaseName).Replace("%PATH%", path ?? string.Empty);
-				}
-				using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
-				{
-					connection.Open();
-					if (!SQLUtil.ExecuteScript(connection, script))
-					{
-						return new ResultInfo(-1, "Could not create the archive database " + databaseName, "DAL_ARCHIVE_INIT");
-					}
+					return new ResultInfo(-1, "Could not create the archive database " + databaseName, "DAL_ARCHIVE_INIT");
 				}
 				return Results.SUCCESS;
 			}
