@@ -45,7 +45,7 @@ namespace WebServer
                 for (int i = 0; i + 1 < reply.Headers.Length; i += 2)
                 {
                     if (reply.Headers[i] == "Content-Length") continue;
-                    context.Response.AddHeader(reply.Headers[i], reply.Headers[i + 1]);
+                    context.Response.AppendHeader(reply.Headers[i], reply.Headers[i + 1]);
                 }
                 context.Response.OutputStream.Write(reply.Body, 0, reply.Body.Length);
             }
