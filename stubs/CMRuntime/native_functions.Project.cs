@@ -1,8 +1,8 @@
 /*
  * Stand-in for the native CM (SCADA) runtime: the project it loads when it starts. On first use the
  * runtime reads project.xml from its PROJECT folder (CMGetPathByName: the setting "CMRuntime.Path.PROJECT",
- * else <Home>/PROJECT) and creates exactly the stations, users, tags and alarm definitions the file
- * names, in its order (tags are numbered from 1). With no file it starts empty.
+ * else <Home>/PROJECT) and creates exactly the environment variables, stations, users, tags and alarm
+ * definitions the file names, in its order (tags are numbered from 1). With no file it starts empty.
  */
 using System.IO;
 using System.Linq;
@@ -25,12 +25,14 @@ namespace Welrevio.LANTAREL
 		}
 
 		/// <summary>
-		/// Creates what the project names: &lt;station id name attr local/&gt; (local="true" is this station),
+		/// Creates what the project names: &lt;env name value/&gt; (a runtime variable, read by CMGetEnv), &lt;station id name attr local/&gt; (local="true" is this station),
 		/// &lt;user id name password&gt; with &lt;permission&gt; names, &lt;tag name station format lower upper string value/&gt;
 		/// and &lt;alarm station family text severity class zone expression/&gt;.
 		/// </summary>
 		private static void LoadProject(XElement project)
 		{
+			foreach (XElement e in project.Elements("env"))
+				EnvironmentValues[(string)e.Attribute("name")] = (string)e.Attribute("value");
 			foreach (XElement e in project.Elements("station"))
 			{
 				CmRuntimeStation station = (bool?)e.Attribute("local") == true ? LocalStation : new CmRuntimeStation();

@@ -181,6 +181,17 @@ namespace Welrevio.Tests.CMService
         }
 
         [Fact]
+        public void WebRootIsTheRuntimeVariable()
+        {
+            lock (native_functions.SyncRoot)
+                native_functions.EnvironmentValues["WEB_ROOT_DIRECTORY"] = "plantweb";
+            ICMService client = _fixture.Factory.CreateChannel();
+            string header = HeaderOf(Logon(client));
+
+            Assert.Equal("plantweb", WithHeader(client, header, () => client.GetWebRoot()));
+        }
+
+        [Fact]
         public void ShutdownSetsTheSyncEvent()
         {
             var evt = new ManualResetEvent(false);
