@@ -101,7 +101,7 @@ namespace Welrevio.MiviRo
                     logger.Error("Could not load " + fi.Name);
                     foreach (Exception ex in e.LoaderExceptions)
                     {
-                        logger.ErrorException(ex.Message.ToString(), e);
+                        logger.ErrorException(ex.Message.ToString(), ex);
                     }
                 }
                 catch (Exception e)
@@ -209,13 +209,26 @@ namespace Welrevio.MiviRo
 
             try
             {
+                if (ServiceHosts == null)
+                {
+                    BuildServiceHosts();
+                }
+
                 // Hosts open in ascending key order: discovery first, then modules by Order, then
                 // the core service.
                 ServiceHosts.OrderBy(dict => dict.Key).Select(dict => dict.Value).ToList().ForEach(delegate (ServiceHost service)
                 {
                     if (service != null)
                     {
-                        service.Open();
+                        try
+                        {
+                            service.Open();
+                        }
+                        catch
+                        {
+                            service.Abort();
+                            throw;
+                        }
 
                         // First throws on a host with no endpoints, and that exception aborts the
                         // start.
