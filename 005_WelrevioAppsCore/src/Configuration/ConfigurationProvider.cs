@@ -113,17 +113,18 @@ namespace Welrevio.Apps.Core.Configuration
 
                     // The file path is the application root plus name plus FileType, e.g. "Mail"
                     // and ".xml" give "<root>Mail.xml"; FileMode.Open throws if it is absent.
-                    FileStream fs = new FileStream(
+                    using (FileStream fs = new FileStream(
                         HttpContext.Current.Request.PhysicalApplicationPath + _settingName + _settingService.FileType,
                         FileMode.Open,
                         FileAccess.ReadWrite,
-                        FileShare.ReadWrite);
-
+                        FileShare.ReadWrite))
+                    {
                     // Replaces the default instance, so values missing from the XML take whatever
                     // the serializer produces, not the stored defaults.
                     Settings = (TSettings)x.Deserialize(fs);
 
                     fs.Close();
+                    }
                 }
             }
         }
@@ -199,15 +200,16 @@ namespace Welrevio.Apps.Core.Configuration
                     // Open the file containing the data that you want to deserialize.
                     XmlSerializer x = new XmlSerializer(settings.GetType());
 
-                    FileStream fs = new FileStream(
+                    using (FileStream fs = new FileStream(
                         fileName,
                         FileMode.Open,
                         FileAccess.ReadWrite,
-                        FileShare.ReadWrite);
-
+                        FileShare.ReadWrite))
+                    {
                     settings = (TSettings)x.Deserialize(fs);
 
                     fs.Close();
+                    }
 
                     // Deserialize can return null for an empty root element, so such files are
                     // dropped.
@@ -259,12 +261,13 @@ namespace Welrevio.Apps.Core.Configuration
                 // Overwrites or creates the file at the same path BuildConfiguration reads.
                 XmlSerializer serializer = new XmlSerializer(settings.GetType());
 
-                TextWriter textWriter = new StreamWriter(HttpContext.Current.Request.PhysicalApplicationPath
-                    + _settingName + _settingService.FileType);
-
+                using (TextWriter textWriter = new StreamWriter(HttpContext.Current.Request.PhysicalApplicationPath
+                    + _settingName + _settingService.FileType))
+                {
                 serializer.Serialize(textWriter, settings);
 
                 textWriter.Close();
+                }
             }
 
             // Keeps the in-memory copy equal to what was just saved.
