@@ -13,6 +13,8 @@ namespace Welrevio.Apps.Core.Infrastructure
 {
     public class EngineContext
     {
+        private static volatile bool _initialized;
+
         /// <summary>
         /// Initializes a static instance of EngineContext using the MEF engine
         /// </summary>
@@ -22,10 +24,19 @@ namespace Welrevio.Apps.Core.Infrastructure
             if (Singleton<IEngine>.Instance == null || forceRecreate)
             {
                 // The engine is stored before its components are initialized. If initialization
-                // throws, the stored engine stays in place and Current returns it without
-                // retrying.
+                // throws, the stored engine is cleared so that the next read of Current retries.
+                _initialized = false;
                 Singleton<IEngine>.Instance = CreateEngineInstance();
-                Singleton<IEngine>.Instance.InitializeMEFComponents();
+                try
+                {
+                    Singleton<IEngine>.Instance.InitializeMEFComponents();
+                }
+                catch
+                {
+                    Singleton<IEngine>.Instance = null;
+                    throw;
+                }
+                _initialized = true;
             }
 
             // A forced call only rebuilds the engine and leaves these global MVC settings
@@ -58,7 +69,7 @@ namespace Welrevio.Apps.Core.Infrastructure
             {
                 // This check runs outside the lock, and the synchronized InitializeMEF checks
                 // again, so only one caller creates the engine.
-                if (Singleton<IEngine>.Instance == null)
+                if (!_initialized || Singleton<IEngine>.Instance == null)
                 {
                     InitializeMEF(false);
                 }
