@@ -104,7 +104,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Controllers
             string authUser = ServiceBACnet.GetManager().GetUsername();
             var request = new { request = "getObjectForTag", u = authUser, tagId = TagName.GetLocalTagIDFromNetworkTagID(tagId) };
             BACnetObjectForTag res = BACnetWS.GetManager().HandleRequest<BACnetObjectForTag>(sid, station, request);
-            if (res == null || (res.device == null && res.@object == null && !res.authorized))
+            if (res == null || res.device == null || res.@object == null)
             {
                 throw new CMException("Request failure: 'user is unknown or not authorized' or 'tag is unknown or not linked to BACnet'");
             }
