@@ -30,7 +30,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Models
                 }
             }else
             {
-                strValue = value.ToString();
+                strValue = value?.ToString() ?? "";
             }
             return String.Format("{0}, {1}, {2}, {3}, {4} ", displayText, id, name, type, strValue);
         }
