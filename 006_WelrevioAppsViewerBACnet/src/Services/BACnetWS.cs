@@ -51,14 +51,20 @@ namespace Welrevio.Apps.Viewer.BACnet.Services
             object result = null;
 
             HttpWebResponse response = (HttpWebResponse)httpWebRequest.GetResponse();
-            if (response.StatusCode == HttpStatusCode.OK)
+            try
             {
-                StreamReader reader = new StreamReader(response.GetResponseStream(), encoding);
-                var json = reader.ReadToEnd();
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    StreamReader reader = new StreamReader(response.GetResponseStream(), encoding);
+                    var json = reader.ReadToEnd();
 
-                result = serializer.Deserialize<object>(json);
+                    result = serializer.Deserialize<object>(json);
+                }
             }
-            response.Close();
+            finally
+            {
+                response.Close();
+            }
 
             return result;
         }
@@ -88,16 +94,22 @@ namespace Welrevio.Apps.Viewer.BACnet.Services
             T result = default(T);
 
             HttpWebResponse response = (HttpWebResponse)httpWebRequest.GetResponse();
-            if (response.StatusCode == HttpStatusCode.OK)
+            try
             {
-                StreamReader reader = new StreamReader(response.GetResponseStream(), encoding);
-                var json = reader.ReadToEnd();
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    StreamReader reader = new StreamReader(response.GetResponseStream(), encoding);
+                    var json = reader.ReadToEnd();
 
-                result = serializer.Deserialize<T>(json);
+                    result = serializer.Deserialize<T>(json);
 
                 
+                }
             }
-            response.Close();
+            finally
+            {
+                response.Close();
+            }
 
             return result;
         }
