@@ -241,13 +241,13 @@ namespace Welrevio.Apps.Viewer.BACnet.Services
 
             switch (objForTag.@object.type)
             {
-                case 3: //AI
+                case 0: //AI
                 case 13: //MSV
-                    propView.Unit = "units";
+                    propView = new BACnetPropertyView() { ViewType = "tooltip", EditType = "number", Unit = "units", Nullable = true };
                     propConfig.propConfig["present_value"] = propView;
                     break;
-                case 4: //AO
-                    propView.Unit = "units";
+                case 1: //AO
+                    propView = new BACnetPropertyView() { ViewType = "tooltip", EditType = "number", Unit = "units", Nullable = true };
                     propConfig.propConfig["present_value"] = propView;
                     propConfig.propConfig["plot_scale"] = propView;
                     propConfig.propConfig["plot_scale_offset"] = propView;
@@ -255,8 +255,8 @@ namespace Welrevio.Apps.Viewer.BACnet.Services
                     propView = new BACnetPropertyView() { ViewType = "tooltip", EditType = "number", Unit = null, Nullable = true };
                     propConfig.propConfig["priority_for_writing"] = propView; //array[8]
                     break;
-                case 5: //AV
-                    propView.Unit = "units";
+                case 2: //AV
+                    propView = new BACnetPropertyView() { ViewType = "tooltip", EditType = "number", Unit = "units", Nullable = true };
                     propConfig.propConfig["present_value"] = propView;
                     break;
                 case 19: //MO
@@ -291,7 +291,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Services
                     propConfig.propConfig["alarm_value"] = new BACnetPropertyView() { ViewType = "tooltip", EditType = "enum", Unit = "undefined" };
                     break;
                 case 13: //MSI
-                    propConfig.objectIsCommandable = true;
+                    propConfig.objectIsCommandable = false;
                     propConfig.propConfig["alarm_value"] = new BACnetPropertyView() { ViewType = "tooltip", EditType = "enum", Unit = "undefined" };
                     break;
                 case 14: //MSO
