@@ -268,7 +268,9 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 		}
 
 		[HttpPost]
+		[Authorize]
 		public ActionResult DisplayPost(Display display) {
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_DISPLAY);
 			if(display == null) {
 				throw new ArgumentNullException("display");
 			}
@@ -379,12 +381,14 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 			};
 		}
 
-		private void ValidateCustomPeriod(string stringTime) {
-			EventSummaryAlarmFilter.ExtractPeriodAsRange(true, stringTime, 0);
+		private void ValidateCustomPeriod(bool enabled, string stringTime) {
+			EventSummaryAlarmFilter.ExtractPeriodAsRange(enabled, stringTime, 0);
 		}
 
 		[HttpPost]
+		[Authorize]
 		public ActionResult FiltersPost(EventSummaryAlarmFilter filter) {
+			ServiceCustomGrid.GetManager().DemandPermission(Permission.VIEWER_EVENT_FILTERS);
 			if(filter == null) {
 				throw new ArgumentNullException("filter");
 			}
@@ -393,9 +397,9 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 
 			// Validation of Custom Start and Custom End here
 			try {
-				ValidateCustomPeriod(filter.Offline_Serialized.StartTime);
-				ValidateCustomPeriod(filter.Offline_Serialized.EndTime);
-				ValidateCustomPeriod(filter.Offline_Serialized.AcknowledgeTime);
+				ValidateCustomPeriod(filter.Offline_Serialized.StartTimeEnabled, filter.Offline_Serialized.StartTime);
+				ValidateCustomPeriod(filter.Offline_Serialized.EndTimeEnabled, filter.Offline_Serialized.EndTime);
+				ValidateCustomPeriod(filter.Offline_Serialized.AcknowledgeTimeEnabled, filter.Offline_Serialized.AcknowledgeTime);
 			} catch(Exception ex) {
 				throw new MaestroException("CURRENCY_RATE_ERROR_01", ex);
 			}
