@@ -417,7 +417,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Services
                 var result = new CmImageUriList();
                 foreach (var tuple in imageZoneList)
                 {
-                    foreach (var zone in tuple.Item2)
+                    foreach (var zone in tuple.Item2.DefaultIfEmpty(string.Empty))
                     {
                         result.ImageAndZoneList.Add(new CmImageUri
                         {
@@ -427,7 +427,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Services
                         });
                     }
                 }
-                if (imageZoneList.Count == 1)
+                if (result.ImageAndZoneList.Count == 1)
                     return result.ImageAndZoneList[0];
                 return result;
             }
@@ -752,6 +752,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Services
 
                 if (Results.NOT_SUPPORTED.ResultCode == rc.ResultCode)
                     throw new MaestroException("EVENT_SUMMARY_COMMENT_NOT_SUPPORTED");
+                throw new Exception(string.Format("Could not write alarm comment. '{0}'", rc.Message));
             }
 
             return pszUpdatedComment;
