@@ -45,7 +45,11 @@ namespace Welrevio.BLLArchive
         {
             ObjectDAO = DaoFactory.GetObjectDao((string)null);
             _archiveDatabaseConfigs = myConfigs;
-            ObjectDAO.InitializeDatabases(myConfigs, toUpdate);
+            ResultInfo result = ObjectDAO.InitializeDatabases(myConfigs, toUpdate);
+            if (result.IsFailure)
+            {
+                throw new ConfigurationErrorsException(result.Message);
+            }
         }
 
         private IObjectHistoryDao ObjectDAO { get; set; }
@@ -64,7 +68,7 @@ namespace Welrevio.BLLArchive
         private bool SearchRanges(ObjectArchiveValues myValues)
         {
             _myStatusToUpdate = new Dictionary<BO.ArchiveDatabaseConfig.ArchiveDatabaseConfig, UpdateStatusParam[]>();
-            if (myValues == null || myValues.HistoryValues == null)
+            if (myValues == null || myValues.HistoryValues == null || !myValues.HistoryValues.Any())
             {
                 return false;
             }
@@ -118,7 +122,7 @@ namespace Welrevio.BLLArchive
             List<ObjectHistoryValue> lst = null;
             ObjectArchiveValues values = null;
 
-            if (myValues == null || myValues.HistoryValues == null)
+            if (myValues == null || myValues.HistoryValues == null || !myValues.HistoryValues.Any())
             {
                 return false;
             }
@@ -473,7 +477,7 @@ namespace Welrevio.BLLArchive
                     csection.ConnectionStrings.Add(cstring);
                 }
                 config.Save(ConfigurationSaveMode.Minimal);
-                ConfigurationManager.RefreshSection("ConnectionStrings");
+                ConfigurationManager.RefreshSection("connectionStrings");
             }
             catch (Exception e)
             {
@@ -601,8 +605,9 @@ namespace Welrevio.BLLArchive
                 this.initLists();
                 if (this.AppendUniqueArchivedValues(myValues))
                 {
-                    success = this.ImportArchivedValues(this._myNumericValuesToCreate, this._myNumericValuesToUpdate);
-                    success = success && this.ImportStringValues(this._myStringValuesToCreate, this._myStringValuesToUpdate);
+                    success = this.ImportArchivedValues(this._myNumericValuesToCreate, this._myNumericValuesToUpdate)
+                        && this.ImportStringValues(this._myStringValuesToCreate, this._myStringValuesToUpdate)
+                        && success;
                     continue;
                 }
                 logger.Info("No data to process for Object Property ID#{0}", myValues.ObjectPropertyID);
