@@ -29,15 +29,23 @@ namespace Welrevio.BLLCore
             _cachePolicy = new CacheItemPolicy();
             _cachePolicy.SlidingExpiration = TimeSpan.FromMinutes(1440); //1440=24H
         }
-        private static BLLCacheManager _instance = null;
+        private static volatile BLLCacheManager _instance = null;
+        private static readonly object _instanceLock = new object();
         public static BLLCacheManager Instance
         {
             get
             {
                 if (_instance == null)
                 {
-                    _instance = new BLLCacheManager();
-                    _instance.fullReference = new Dictionary<SystemObjectTypeReferenceID, Boolean>();
+                    lock (_instanceLock)
+                    {
+                        if (_instance == null)
+                        {
+                            var instance = new BLLCacheManager();
+                            instance.fullReference = new Dictionary<SystemObjectTypeReferenceID, Boolean>();
+                            _instance = instance;
+                        }
+                    }
                 }
                 return _instance;
             }
@@ -68,7 +76,7 @@ namespace Welrevio.BLLCore
             var keyPrefix = GetKey(systemTypeID, entityBaseId, languageId, loadGridType, complementaryKeys);
             var lstResult = new List<EntityBase>();
 
-            foreach (var key in _cache.Select(e => e.Key).Where(e => e.StartsWith(keyPrefix)))
+            foreach (var key in _cache.Select(e => e.Key).Where(e => e == keyPrefix || (e.StartsWith(keyPrefix + "_") && (loadGridType || (e != keyPrefix + "_Grid" && !e.StartsWith(keyPrefix + "_Grid_"))))))
             {
                 lstResult.Add(((EntityBase)_cache.Get(key)).Clone(loadGridType));
             }
@@ -114,7 +122,7 @@ namespace Welrevio.BLLCore
         {
             var keySuffix = "_" + languageID;
 
-            foreach (var key in _cache.Select(e => e.Key).Where(e => e.EndsWith(keySuffix)))
+            foreach (var key in _cache.Select(e => e.Key).Where(e => e.EndsWith(keySuffix) || e.Split('_').Skip(2).Contains(languageID.ToString())))
             {
                 _cache.Remove(key);
             }
@@ -129,9 +137,10 @@ namespace Welrevio.BLLCore
 
         public static Type GetBOType(CommonSystemTypesID objectTypeID)
         {
-            if (BOTypes.ContainsKey(objectTypeID))
+            Type cachedType;
+            if (TryGetCachedType(BOTypes, objectTypeID, out cachedType))
             {
-                return BOTypes[objectTypeID];
+                return cachedType;
             }
             else if (((int)objectTypeID) > 0)
             {
@@ -156,7 +165,10 @@ namespace Welrevio.BLLCore
                         }
                     }
                 }
-                BOTypes.Add(objectTypeID, systemType);
+                lock (BOTypes)
+                {
+                    BOTypes[objectTypeID] = systemType;
+                }
                 return systemType;
             }
         }
@@ -164,9 +176,10 @@ namespace Welrevio.BLLCore
 
         public static Type GetBOGridType(CommonSystemTypesID objectTypeID)
         {
-            if (BOGridTypes.ContainsKey(objectTypeID))
+            Type cachedType;
+            if (TryGetCachedType(BOGridTypes, objectTypeID, out cachedType))
             {
-                return BOGridTypes[objectTypeID];
+                return cachedType;
             }
             else if (((int)objectTypeID) > 0)
             {
@@ -196,12 +209,23 @@ namespace Welrevio.BLLCore
                         }
                     }
                 }
-                BOGridTypes.Add(objectTypeID, systemTypeGrid);
+                lock (BOGridTypes)
+                {
+                    BOGridTypes[objectTypeID] = systemTypeGrid;
+                }
                 return systemTypeGrid;
             }
         }
 
         #region Private Methods
+        private static bool TryGetCachedType(Dictionary<CommonSystemTypesID, Type> types, CommonSystemTypesID objectTypeID, out Type type)
+        {
+            lock (types)
+            {
+                return types.TryGetValue(objectTypeID, out type);
+            }
+        }
+
         static string GetKey(CommonSystemTypesID systemTypeID, Int32 objectInstanceID, Int32 languageID, Boolean loadGridType, List<String> complementaryKeys = null)
         {
             string complementary = (complementaryKeys != null && complementaryKeys.Count() > 0) ? "_" + String.Join("_", complementaryKeys) : String.Empty;
