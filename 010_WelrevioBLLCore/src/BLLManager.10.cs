@@ -144,7 +144,7 @@ namespace Welrevio.BLLCore
                             else
                                 throw new Exception(result.Message);
 
-                            string[] fileParams = Path.GetFileNameWithoutExtension(file).Split('@'); //@0 - ObjectInstanceBase.ID (descending), @1 - ObjectInstanceBase.ApplicationID, @2 - ObjectInstanceBase.ObjectGroupID, @3 - MProgrammingMethodID
+                            string[] fileParams = Path.GetFileNameWithoutExtension(file).Split('@'); //@0 - export order, @1 - ObjectInstanceBase.ID, @2 - ObjectInstanceBase.Name, @3 - application name
                             int fileID = -1;
                             if (fileParams == null || fileParams.Length != 4 || !int.TryParse(fileParams[1], out fileID))
                                 throw new Exception("Filename of rensanix file not in correct format.");
@@ -159,6 +159,7 @@ namespace Welrevio.BLLCore
                     {
                         LOGGER.ErrorException(result == null ? "Unexpected error" : result.Message, ex);
                         result = BO.Results.UNEXPECTED_ERROR;
+                        return result;
                     }
                 }
                 finally
@@ -283,8 +284,8 @@ namespace Welrevio.BLLCore
                     Array arrayObject = (Array)pi.GetValue(objectInstance, null);
                     if (arrayObject == null || arrayObject.Length < 1)
                         continue; // don't care for empty arrays
-                    MethodInfo methodInfo = arrayObject.GetEnumerator().Current.GetType().GetMethod("get_Item");
-                    PropertyInfo buildInProperty = arrayObject.GetEnumerator().Current.GetType().GetProperty("Count");
+                    MethodInfo methodInfo = arrayObject.GetValue(0).GetType().GetMethod("get_Item");
+                    PropertyInfo buildInProperty = arrayObject.GetValue(0).GetType().GetProperty("Count");
                     foreach (var item in arrayObject)
                     {
                         var referencedObject = item;
@@ -339,7 +340,7 @@ namespace Welrevio.BLLCore
                                     ((BO.EntityBase)referencedElement).ID = -1;
                                     if (!importFromMirroredApplication)
                                         ((BO.Objects.ObjectInstanceBase)referencedElement).ApplicationID = applicationID;
-                                    if (typeof(BO.Objects.ObjectInstance).IsAssignableFrom(referencedObject.GetType()))
+                                    if (typeof(BO.Objects.ObjectInstance).IsAssignableFrom(referencedElement.GetType()))
                                     {
                                         BO.Util.FilterBase filter = new BO.Util.FilterBase()
                                         {
