@@ -55,7 +55,7 @@ namespace Welrevio.BLLCore
                                                            CommonSystemTypesID =
                                                              CommonSystemTypesID.ObjectGroup,
                                                            ObjectName = customGrid.ObjectGroupName
-                                                         }).FirstOrDefault().ID;
+                                                         }).Select(x => x.ID).FirstOrDefault();
 
           foreach (var customGridColumn in customGrid.CustomGridColumns)
             if (!String.IsNullOrWhiteSpace(customGrid.ObjectGroupName))
@@ -66,7 +66,7 @@ namespace Welrevio.BLLCore
                                                                      CommonSystemTypesID
                                                                      .ObjectGroup,
                                                                    ObjectName = customGrid.ObjectGroupName
-                                                                 }).FirstOrDefault().ID;
+                                                                 }).Select(x => x.ID).FirstOrDefault();
 
           if (customGrid.CustomGridRowsModel != null && customGrid.CustomGridRowsModel.Count > 0)
             foreach (var customGridRowModel in customGrid.CustomGridRowsModel)
@@ -243,14 +243,14 @@ namespace Welrevio.BLLCore
         // validate the value - can it be set or not
         if (!propertyType.IsNumerical())
         {
-          LOGGER.Error("Set numerical value failed : the property definition id '{0}' is of type string - SetStringValue method should be called!");
+          LOGGER.Error("Set numerical value failed : the property definition id '{0}' is of type string - SetStringValue method should be called!", propertyDefinitionID);
 
           return Results.Objects.INVALID_VALUE_TYPE;
         }
 
         if (propertyType.IsArray())
         {
-          LOGGER.Error("Set numerical value failed : the property definition id '{0}' is of type array - SetNumericalArrayValues method should be called!");
+          LOGGER.Error("Set numerical value failed : the property definition id '{0}' is of type array - SetNumericalArrayValues method should be called!", propertyDefinitionID);
 
           return Results.Objects.INVALID_VALUE_TYPE;
         }
@@ -296,14 +296,14 @@ namespace Welrevio.BLLCore
         // validate the value - can it be set or not
         if (!propertyType.IsNumerical())
         {
-          LOGGER.Error("Set numerical array value failed : the property definition id '{0}' is of type string array - SetStringArrayValues method should be called!");
+          LOGGER.Error("Set numerical array value failed : the property definition id '{0}' is of type string array - SetStringArrayValues method should be called!", propertyDefinitionID);
 
           return Results.Objects.INVALID_VALUE_TYPE;
         }
 
         if (!propertyType.IsArray())
         {
-          LOGGER.Error("Set numerical array value failed : the property definition id '{0}' is not of type array - SetNumericalValue method should be called!");
+          LOGGER.Error("Set numerical array value failed : the property definition id '{0}' is not of type array - SetNumericalValue method should be called!", propertyDefinitionID);
 
           return Results.Objects.INVALID_VALUE_TYPE;
         }
@@ -350,14 +350,14 @@ namespace Welrevio.BLLCore
         // validate the value
         if (!propertyType.IsString())
         {
-          LOGGER.Error("Set string value failed : the property definition id '{0}' is of type numerical - SetNumericalValue method should be called!");
+          LOGGER.Error("Set string value failed : the property definition id '{0}' is of type numerical - SetNumericalValue method should be called!", propertyDefinitionID);
 
           return Results.Objects.INVALID_VALUE_TYPE;
         }
 
         if (propertyType.IsArray())
         {
-          LOGGER.Error("Set string value failed : the property definition id '{0}' is of type array - SetStringArrayValues method should be called!");
+          LOGGER.Error("Set string value failed : the property definition id '{0}' is of type array - SetStringArrayValues method should be called!", propertyDefinitionID);
 
           return Results.Objects.INVALID_VALUE_TYPE;
         }
@@ -403,14 +403,14 @@ namespace Welrevio.BLLCore
         // validate the value - can it be set or not
         if (!propertyType.IsString())
         {
-          LOGGER.Error("Set string array value failed : the property definition id '{0}' is of type numerical array - SetNumericalArrayValues method should be called!");
+          LOGGER.Error("Set string array value failed : the property definition id '{0}' is of type numerical array - SetNumericalArrayValues method should be called!", propertyDefinitionID);
 
           return Results.Objects.INVALID_VALUE_TYPE;
         }
 
         if (!propertyType.IsArray())
         {
-          LOGGER.Error("Set string array value failed : the property definition id '{0}' is not of type array - SetStringValue method should be called!");
+          LOGGER.Error("Set string array value failed : the property definition id '{0}' is not of type array - SetStringValue method should be called!", propertyDefinitionID);
 
           return Results.Objects.INVALID_VALUE_TYPE;
         }
@@ -496,14 +496,14 @@ namespace Welrevio.BLLCore
           // validate
           if (!propertyType.IsNumerical())
           {
-            LOGGER.Error("Get numerical value failed : the property definition id '{0}' is of type string - GetStringValue method should be called!");
+            LOGGER.Error("Get numerical value failed : the property definition id '{0}' is of type string - GetStringValue method should be called!", propertyDefinitionID);
 
             return Results.Objects.INVALID_VALUE_TYPE;
           }
 
           if (propertyType.IsArray())
           {
-            LOGGER.Error("Get numerical value failed : the property definition id '{0}' is of type array - GetNumericalArrayValues method should be called!");
+            LOGGER.Error("Get numerical value failed : the property definition id '{0}' is of type array - GetNumericalArrayValues method should be called!", propertyDefinitionID);
 
             return Results.Objects.INVALID_VALUE_TYPE;
           }
@@ -558,14 +558,14 @@ namespace Welrevio.BLLCore
           // validate
           if (!propertyType.IsNumerical())
           {
-            LOGGER.Error("Get numerical array value failed : the property definition id '{0}' is of type string array - GetStringArrayValues method should be called!");
+            LOGGER.Error("Get numerical array value failed : the property definition id '{0}' is of type string array - GetStringArrayValues method should be called!", propertyDefinitionID);
 
             return Results.Objects.INVALID_VALUE_TYPE;
           }
 
           if (!propertyType.IsArray())
           {
-            LOGGER.Error("Get numerical array value failed : the property definition id '{0}' is not of type array - GetNumericalValue method should be called!");
+            LOGGER.Error("Get numerical array value failed : the property definition id '{0}' is not of type array - GetNumericalValue method should be called!", propertyDefinitionID);
 
             return Results.Objects.INVALID_VALUE_TYPE;
           }
@@ -624,14 +624,14 @@ namespace Welrevio.BLLCore
           // validate
           if (!propertyType.IsString())
           {
-            LOGGER.Error("Get string value failed : the property definition id '{0}' is of type numerical - GetNumericalValue method should be called!");
+            LOGGER.Error("Get string value failed : the property definition id '{0}' is of type numerical - GetNumericalValue method should be called!", propertyDefinitionID);
 
             return Results.Objects.INVALID_VALUE_TYPE;
           }
 
           if (propertyType.IsArray())
           {
-            LOGGER.Error("Get string value failed : the property definition id '{0}' is of type array - GetStringArrayValues method should be called!");
+            LOGGER.Error("Get string value failed : the property definition id '{0}' is of type array - GetStringArrayValues method should be called!", propertyDefinitionID);
 
             return Results.Objects.INVALID_VALUE_TYPE;
           }
@@ -686,14 +686,14 @@ namespace Welrevio.BLLCore
           // validate
           if (!propertyType.IsString())
           {
-            LOGGER.Error("Get string array value failed : the property definition id '{0}' is of type numerical array - GetNumericalArrayValues method should be called!");
+            LOGGER.Error("Get string array value failed : the property definition id '{0}' is of type numerical array - GetNumericalArrayValues method should be called!", propertyDefinitionID);
 
             return Results.Objects.INVALID_VALUE_TYPE;
           }
 
           if (!propertyType.IsArray())
           {
-            LOGGER.Error("Get string array value failed : the property definition id '{0}' is not of type array - GetStringValue method should be called!");
+            LOGGER.Error("Get string array value failed : the property definition id '{0}' is not of type array - GetStringValue method should be called!", propertyDefinitionID);
 
             return Results.Objects.INVALID_VALUE_TYPE;
           }
