@@ -203,11 +203,11 @@ namespace Welrevio.BLLCore
                 if (ri.IsSuccessful)
                 {
                     ResultInfo ri2 = this.SetObjectInstanceProperties(daoContext, instance, false);
-                    if (ri2.IsFailure)
-                        return ri2;
 
                     BLLCacheManager.Instance.Clear((CommonSystemTypesID)instance.ObjectTypeID, instance.ID);
                     this.RemoveParentFromCache(daoContext, instance.ID);
+                    if (ri2.IsFailure)
+                        return ri2;
                 }
             }
 
@@ -244,6 +244,11 @@ namespace Welrevio.BLLCore
                 string objectTypePath, id, filterParam;
                 foreach (string typeIDPath in typeIDPathCollection)
                 {
+                    if (typeIDPath.Length == 0)
+                    {
+                        isReferenceChainWrong = true;
+                        break;
+                    }
                     objectTypePath = typeIDPath.Substring(0, 1);
                     id = typeIDPath.Remove(0, 1);
                     filterParam = string.Empty;
@@ -390,6 +395,8 @@ namespace Welrevio.BLLCore
                 List<int> referencesIDsToApplyRefChain = new List<int>();
                 for (var i = 1; i < paths.Length; i++)
                 {
+                    if (ids.Count == 0)
+                        break;
                     referencesIDsToApplyRefChain.Clear();
                     var lastID = ids.Last();
 
@@ -411,7 +418,7 @@ namespace Welrevio.BLLCore
                         }
 
                         //Add to the next objects to be checked
-                        ids.AddRange(referencesIDsToApplyRefChain);
+                        ids = new List<int>(referencesIDsToApplyRefChain);
                     }
                     else if (paths[i].StartsWith("B"))
                     {
@@ -419,7 +426,7 @@ namespace Welrevio.BLLCore
                         string filterValue = null;
                         if (BLLManager.TryExtractReferenceFilter(paths[i], out refID, out filterProperty, out filterValue))
                         {
-                            var parents = this.GetParentInstances(userGuid, new FilterBase() { ChildObjectInstanceId = currentObjectID, ReferenceId = (SystemObjectTypeReferenceID)refID, PropertyId = filterProperty, PropertyValue = filterValue });
+                            var parents = this.GetParentInstances(userGuid, new FilterBase() { ChildObjectInstanceId = lastID, ReferenceId = (SystemObjectTypeReferenceID)refID, PropertyId = filterProperty, PropertyValue = filterValue });
                             referencesIDsToApplyRefChain.AddRange(parents.Select((e) => e.ID));
                         }
                         else if (int.TryParse(paths[i].Substring(1), out refID))
@@ -431,7 +438,7 @@ namespace Welrevio.BLLCore
                         }
 
                         //Add to the next objects to be checked
-                        ids.AddRange(referencesIDsToApplyRefChain);
+                        ids = new List<int>(referencesIDsToApplyRefChain);
                     }
                     else if (paths[i].StartsWith("P"))
                     {
