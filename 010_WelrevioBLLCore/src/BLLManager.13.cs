@@ -99,6 +99,8 @@ namespace Welrevio.BLLCore
             if (isObjectAuthorizedForUser(userGuid, objectID, TaskTypes.Read))
             {
                 ArchivedValues archivedValues = GetArchivedValues(userGuid, objectID, propertyID, timezoneID.HasValue ? timezoneID.Value : -1, unitID.HasValue ? unitID.Value : -1, startDate, endDate, dayFilter, statusID, false, lowThreshold, highThreshold);
+                if (archivedValues == null)
+                    return new GridResultInfo<ObjectHistoryValue, ArchivedValues>(Results.NOT_FOUND);
 
                 List<ObjectHistoryValue> values = new List<ObjectHistoryValue>();
                 values.AddRange(archivedValues.Values);
@@ -153,6 +155,8 @@ namespace Welrevio.BLLCore
                 CalculateObjectPropertyStatistics(objectID, propertyID, ref stats);
 
                 ArchivedValues monthValues = GetArchivedValues(userGuid, objectID, propertyID, obj.TimezoneID, unitID.HasValue ? unitID.Value : -1, startDate, endDate, dayFilter, statusID, false, lowThreshold, highThreshold);
+                if (monthValues == null)
+                    break;
                 if (monthValues.StringValues.Count > 0)
                 {
                     result.StringValues.AddRange(monthValues.StringValues);
@@ -251,6 +255,8 @@ namespace Welrevio.BLLCore
             if (isObjectAuthorizedForUser(userGuid, objectID, TaskTypes.Read))
             {
                 ArchivedValues archivedValues = GetAggregatedValues(userGuid, objectID, propertyID, timezoneID, unitID, startDate, endDate, dayFilter, statusID, aggregationMethod, granularity, false, lowThreshold, highThreshold);
+                if (archivedValues == null)
+                    return new GridResultInfo<ObjectHistoryValue, ArchivedValues>(Results.NOT_FOUND);
 
                 List<ObjectHistoryValue> values = new List<ObjectHistoryValue>();
                 values.AddRange(archivedValues.Values);
@@ -300,6 +306,8 @@ namespace Welrevio.BLLCore
             if (isObjectAuthorizedForUser(userGuid, objectID, TaskTypes.Read))
             {
                 ArchivedValues archivedValues = GetStringValues(userGuid, objectID, propertyID, timezoneID.HasValue ? timezoneID.Value : -1, startDate, endDate, statusID);
+                if (archivedValues == null)
+                    return new GridResultInfo<ObjectHistoryValue, ArchivedValues>(Results.NOT_FOUND);
 
                 List<ObjectHistoryValue> values = new List<ObjectHistoryValue>();
                 values.AddRange(archivedValues.StringValues);
@@ -335,7 +343,7 @@ namespace Welrevio.BLLCore
             {
                 ArchivedValues archivedValues = GetStringValues(userGuid, objectID, propertyID, timezoneID.HasValue ? timezoneID.Value : -1, startDate, endDate, statusID);
 
-                if (archivedValues != null && archivedValues.StringValues != null && archivedValues.StringValues.Count < pageSize)
+                if (archivedValues != null && archivedValues.StringValues != null && archivedValues.StringValues.Count < pageSize && pageIndex < 2)
                     result = GridResultInfo<ObjectHistoryValue, ArchivedValues>.CreateGridResultInfo(archivedValues.StringValues, archivedValues, null, null);
                 else if (archivedValues != null && archivedValues.StringValues != null)
                     result = GridResultInfo<ObjectHistoryValue, ArchivedValues>.CreateGridResultInfo(archivedValues.StringValues.Skip((pageIndex - 1) * pageSize).Take(pageSize), archivedValues, null, null);
