@@ -190,7 +190,11 @@ namespace Welrevio.BLLCore {
             BO.Localization.TimeZone TimeZones = GetTimeZone(TimeZoneID);
             System.TimeZoneInfo timeZoneInfo = System.TimeZoneInfo.FindSystemTimeZoneById(TimeZones.StandardName);
 
-            int userID = GetUserMaestro(userGUID, -1).ID;
+            var userMaestro = GetUserMaestro(userGUID, -1);
+            if (userMaestro == null) {
+                return 0;
+            }
+            int userID = userMaestro.ID;
             Welrevio.BO.Objects.ObjectEventLogEntry val = new Welrevio.BO.Objects.ObjectEventLogEntry() { 
                 ActionName = actionName,
                 ActionSource = actionSource,
