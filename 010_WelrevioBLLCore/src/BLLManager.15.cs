@@ -118,19 +118,19 @@ namespace Welrevio.BLLCore
                 if (attSys.KeyEnums != null)
                 {
                   // enum keyed values
-                  System.Array arr = (Array)pi.GetValue(instance, null);
+                  object arr = pi.GetValue(instance, null);
 
                   List<TimedValue> tVals = new List<TimedValue>();
 
-                  if (pi.GetType().GetProperties().Count(e => e.Name == "Count") == 1)
+                  if (arr != null && arr.GetType().GetProperties().Count(e => e.Name == "Count") == 1)
                   {
-                    int iCount = (int)pi.GetType().GetProperty("Count").GetValue(instance, null);
+                    int iCount = (int)arr.GetType().GetProperty("Count").GetValue(arr, null);
 
-                    MethodInfo method = pi.GetType().GetMethod("get_Item");
+                    MethodInfo method = arr.GetType().GetMethod("get_Item");
 
                     for (int i = 0; i < iCount; i++)
                     {
-                      var kvp = (KeyValuePair)method.Invoke(instance, new object[] { i });
+                      var kvp = (KeyValuePair)method.Invoke(arr, new object[] { i });
                       tVals.Add(new TimedValue(Convert.ToInt32(Enum.Parse(attSys.KeyEnums, kvp.Key)), kvp.Value, instance.LastChange));
                     }
 
@@ -163,8 +163,8 @@ namespace Welrevio.BLLCore
                   {
                     if (pi.PropertyType.IsGenericType && pi.PropertyType.GetGenericTypeDefinition() == typeof(List<>))
                     {
-                      if (BOUtil.IsNumeric(list.GetType().GetElementType()))
-                        list = ((List<double>)list).ToArray();
+                      if (BOUtil.IsNumeric(pi.PropertyType.GetGenericArguments()[0]))
+                        list = ((System.Collections.IEnumerable)list).Cast<object>().Select(o => Convert.ToDouble(o)).ToArray();
                       else
                         list = ((List<string>)list).ToArray();
                     }
@@ -174,7 +174,7 @@ namespace Welrevio.BLLCore
                     int index = 0;
 
                     bool isNumeric = BOUtil.IsNumeric(arr.GetType().GetElementType());
-                    bool isNullable = arr.GetType().GetElementType() == typeof(Nullable<>);
+                    bool isNullable = Nullable.GetUnderlyingType(arr.GetType().GetElementType()) != null;
                     if (isNumeric)
                     {
                       foreach (double var in arr)
@@ -190,11 +190,11 @@ namespace Welrevio.BLLCore
                       {
                         if (isNullable && var == null)
                         {
-                          tVals.Add(new TimedValue(0, null, instance.LastChange));
+                          tVals.Add(new TimedValue(index, null, instance.LastChange));
                         }
                         else
                         {
-                          tVals.Add(new TimedValue(0, Convert.ToDateTime(var).ToString(CultureInfo.InvariantCulture), instance.LastChange));
+                          tVals.Add(new TimedValue(index, Convert.ToDateTime(var).ToString(CultureInfo.InvariantCulture), instance.LastChange));
                         }
                         ++index;
                       }
