@@ -235,16 +235,16 @@ namespace Welrevio.BLLCore
                                 {
                                     MethodInfo method = propertyInfo.PropertyType.GetMethod("Add");
                                     TypeCode typeCode = Type.GetTypeCode(propertyInfo.PropertyType.GetGenericArguments()[0]);
-                                    bool isNullable = propertyInfo.PropertyType.GetGenericArguments()[0] == typeof(Nullable<>);
+                                    bool isNullable = Nullable.GetUnderlyingType(propertyInfo.PropertyType.GetGenericArguments()[0]) != null;
                                     for (int i = 0; i < objectPropertyValue.Values.Count; i++)
                                     {
                                         if (isNullable)
                                         {
-                                            //If variable isNullable and value is formal empty, than just add empty object and stop
-                                            if (string.IsNullOrWhiteSpace(objectPropertyValue.Values[i].Value.ToString()))
+                                            //If variable isNullable and value is formal empty, than just add empty object and go to next value
+                                            if (string.IsNullOrWhiteSpace(Convert.ToString(objectPropertyValue.Values[i].Value)))
                                             {
                                                 method.Invoke(propertyInfo.GetValue(businessClassInstance, null), new object[] { null });
-                                                return;
+                                                continue;
                                             }
                                         }
 
