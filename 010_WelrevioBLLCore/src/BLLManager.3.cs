@@ -122,6 +122,7 @@ namespace Welrevio.BLLCore
                 gadgetType.ViewName = "_EnergyEfficiencyComparativeBar.aspx";
                 gadgetType.ClassName = "EnergyEfficiencyComparativeBar";
                 gadgetType.DisplayMode = 1;
+                gadgetType.SeriesTypes = (int)CommonSystemTypesID.ENTERPRISE + ";" + (int)CommonSystemTypesID.OBJECT_TYPE_GENERIC_PROVIDER;
                 result = Add(daoContext, gadgetType);
                 if (result.IsFailure) { return result; }
             }
@@ -144,6 +145,7 @@ namespace Welrevio.BLLCore
                 gadgetType.ViewName = "_EnergyEfficiencyLevel.aspx";
                 gadgetType.ClassName = "EnergyEfficiencyLevel";
                 gadgetType.DisplayMode = 1;
+                gadgetType.SeriesTypes = (int)CommonSystemTypesID.ENTERPRISE + ";" + (int)CommonSystemTypesID.OBJECT_TYPE_GENERIC_PROVIDER;
                 result = Add(daoContext, gadgetType);
                 if (result.IsFailure) { return result; }
             }
