@@ -280,7 +280,7 @@ namespace Welrevio.BLLCore
                                                 SystemTypeID = (CommonSystemTypesID)value,
                                                 ApplicationID = null,
                                                 Key = name ?? objectTypeClassProperyInfo.Name,
-                                                Type = PropertyType.GetPropertyType(objectTypeClassProperyInfo.GetType()),
+                                                Type = PropertyType.GetPropertyType(objectTypeClassProperyInfo.PropertyType),
                                                 Value = value1 == null ? "" : value1.ToString(),
                                                 Version = ((SystemTypeSettingAttribute)objectTypeClassPropertyAttribute).Version
                                             };
