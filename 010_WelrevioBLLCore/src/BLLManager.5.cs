@@ -86,12 +86,12 @@ namespace Welrevio.BLLCore
             }
             else if (existingTasks.Select(e => e.Name.ToLower()).Contains(name.ToLower()))
             {
-                if (existingTasks.Where(e => e.Name == name).Count() > 1)
+                if (existingTasks.Where(e => e.Name.ToLower() == name.ToLower()).Count() > 1)
                 {
                     return new ResultInfo(-1, "Several tasks with Name " + name + " found", "");
                 }
 
-                task = existingTasks.Single(e => e.Name == name);
+                task = existingTasks.Single(e => e.Name.ToLower() == name.ToLower());
             }
             else
             {
@@ -588,6 +588,11 @@ namespace Welrevio.BLLCore
             }
             finally
             {
+                if (daoContext != null)
+                {
+                    daoContext.Dispose();
+                    daoContext = null;
+                }
                 if (transactionScope != null)
                 {
                     transactionScope.Dispose();
