@@ -389,6 +389,7 @@ namespace Welrevio.BLLCore
             catch (Exception ex)
             {
                 LOGGER.LogException(LogLevel.Error, "GetObjectPropertiesinformation", ex);
+                throw;
                 
             }
             finally
