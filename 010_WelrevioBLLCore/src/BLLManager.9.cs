@@ -174,7 +174,7 @@ namespace Welrevio.BLLCore
                 if (!Directory.Exists(basePath + fileNameStream)) Directory.CreateDirectory(basePath + fileNameStream);
 
                 string dirPath = basePath + fileNameStream + token + @"\";
-                if (Directory.Exists(dirPath)) Directory.Delete(dirPath);
+                if (Directory.Exists(dirPath)) Directory.Delete(dirPath, true);
                 Directory.CreateDirectory(dirPath);
 
                 foreach (int instanceID in objectInstanceIDs)
@@ -224,12 +224,14 @@ namespace Welrevio.BLLCore
                     if (parameters.Length != 4) throw new Exception("Wrong RENSANIX file name format.");
                     fileName = parameters[3] + "@" + parameters[2] + "@" + token;
 
-                    ZipFile zip = new ZipFile();
-                    zip.TempFileFolder = basePath + fileNameStream;
-                    zip.Comment = "Created on " + System.DateTime.UtcNow.ToShortTimeString();
-                    zip.Name = basePath + fileNameStream + fileName + ".zip";
-                    zip.AddDirectory(dirPath);
-                    zip.Save();
+                    using (ZipFile zip = new ZipFile())
+                    {
+                        zip.TempFileFolder = basePath + fileNameStream;
+                        zip.Comment = "Created on " + System.DateTime.UtcNow.ToShortTimeString();
+                        zip.Name = basePath + fileNameStream + fileName + ".zip";
+                        zip.AddDirectory(dirPath);
+                        zip.Save();
+                    }
                 }
 
                 Directory.Delete(dirPath, true);
@@ -347,10 +349,11 @@ namespace Welrevio.BLLCore
                     {
                         Regex idRegex = new Regex(@"@(?<id>[0-9]+)@");
                         MatchCollection matches = idRegex.Matches(column.Formula);
+                        column.FormulaName = column.Formula;
                         foreach (Match match in matches)
                         {
                             GroupCollection groups = match.Groups;
-                            column.FormulaName = column.Formula.Replace(
+                            column.FormulaName = column.FormulaName.Replace(
                                 "@" + groups["id"].Value + "@", "@" + GetObjectInstanceName(Convert.ToInt32(groups["id"].Value)) + "@");
                         }
                         column.DataSourcesUsedNames = new List<string>();
@@ -392,10 +395,11 @@ namespace Welrevio.BLLCore
 
                         Regex idRegex = new Regex(@"@(?<id>[0-9]+)@");
                         MatchCollection matches = idRegex.Matches(condition.Condition);
+                        condition.ConditionName = condition.Condition;
                         foreach (Match match in matches)
                         {
                             GroupCollection groups = match.Groups;
-                            condition.ConditionName = condition.Condition.Replace(
+                            condition.ConditionName = condition.ConditionName.Replace(
                                 "@" + groups["id"].Value + "@", "@" + GetObjectInstanceName(Convert.ToInt32(groups["id"].Value)) + "@");
                         }
                         condition.Condition = string.Empty;
