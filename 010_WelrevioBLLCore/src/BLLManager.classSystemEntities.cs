@@ -44,6 +44,8 @@ namespace Welrevio.BLLCore
         {
             LOGGER.Debug("CreateSystemEntities start...");
             LOGGER.Factory.DisableLogging();
+            try
+            {
 
             ResultInfo ri = null;
             String target = ConfigManager.GetConfigValue("ServiceTarget", "All", false);
@@ -117,14 +119,15 @@ namespace Welrevio.BLLCore
 
                     if (!check) 
                     {
-                        String message = "Values duplicated in property enumeration:" + ri1.Message + ri2.Message + ri3.Message + ri4.Message + ri5.Message + ri6.Message + ri7.Message;
+                        String message = "Values duplicated in property enumeration:" + ri1.Message + ri2.Message + ri3.Message + ri4.Message + ri5.Message + ri6.Message + ri7.Message
+                            + ri8.Message + ri9.Message + ri10.Message + ri11.Message + ri12.Message + ri13.Message + ri14.Message + ri15.Message + ri16.Message;
                         LOGGER.ErrorException(message, new Exception(message));
                         throw new Exception(message);
                     }
 
                     ri = CreateSystemTypes(idc, targetU);
 
-                    if (!ri.IsSuccessful) { LOGGER.Error(ri.Message); }
+                    if (!ri.IsSuccessful) { LOGGER.Error(ri.Message); throw new System.ApplicationException("System types cannot be created:" + ri.Message); }
 
                     if (targetU != SystemTypeTarget.CM)
                     {
@@ -166,6 +169,8 @@ namespace Welrevio.BLLCore
                         ri = Add(idc, u);
 
                         LOGGER.Debug("Creation of SuperUser: (ri=" + ri.ResultCode + ", message=" + ri.Message + ")");
+
+                        if (ri.IsFailure) throw new System.ApplicationException("SuperUser cannot be created:" + ri.Message);
                     }
 
                     EntityBase oGroupMaestroSWA = GetManager().Get(-1, -1, CommonSystemTypesID.ObjectGroup, -2, "System Wide Access");
@@ -176,6 +181,8 @@ namespace Welrevio.BLLCore
                         ri = Add(idc, oGroupMaestro);
 
                         LOGGER.Debug("Creation of System Wide Access Group: (ri=" + ri.ResultCode + ", message=" + ri.Message + ")");
+
+                        if (ri.IsFailure) throw new System.ApplicationException("System Wide Access Group cannot be created:" + ri.Message);
                     }
 
 
@@ -286,7 +293,11 @@ namespace Welrevio.BLLCore
                 }
             }
 
-            LOGGER.Factory.EnableLogging();
+            }
+            finally
+            {
+                LOGGER.Factory.EnableLogging();
+            }
             LOGGER.Debug("CreateSystemEntities ended...");
         }
 
