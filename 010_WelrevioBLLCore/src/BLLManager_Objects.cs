@@ -353,7 +353,7 @@ namespace Welrevio.BLLCore
                 // end
 
                 // get object by prop
-                ObjectInstance[] objInstances = null;
+                ObjectInstance[] objInstances = new ObjectInstance[0];
 
                 if (filter.ObjectID.HasValue)
                 {
