@@ -77,7 +77,7 @@ namespace Welrevio.BLLCustomGrid
             {
                 foreach (System.Exception e in rtle.LoaderExceptions)
                 {
-                    logger.ErrorException(e.Message.ToString(), rtle);
+                    logger.ErrorException(e.Message.ToString(), e);
                 }
 
                 throw rtle;
@@ -216,6 +216,8 @@ namespace Welrevio.BLLCustomGrid
                     timeProfiling = DateTime.UtcNow;
 
                     reports.Add(cgInstance);
+
+                    firstPeriodLoop = false;
                 }
                 else
                 {
@@ -1086,6 +1088,9 @@ namespace Welrevio.BLLCustomGrid
 
             Dictionary<string, int> filterColumnNames = GetFilterColumnNames(customGrid.CustomGridColumns);
 
+            // identifier columns are placed between the standard columns and the grid columns
+            int identifierColumnsCount = customGrid.Columns.Count(c => c.IsIdentifierColumn);
+
             // rowFilter is already sorted; using the SortedDictionary for looping.
             SortedDictionary<string, string> rowFilters = new SortedDictionary<string, string>();
             foreach (Welrevio.BO.CustomGrids.CustomGridRowFilter rowFilter in customGrid.CustomGridCustomizableParameters.CustomGridRowFilters)
@@ -1114,9 +1119,9 @@ namespace Welrevio.BLLCustomGrid
                     {
                         currentValue = string.Empty;
 
-                        if (((System.Collections.Generic.List<object>)row.RawValue)[e.Value] != null)
+                        if (((System.Collections.Generic.List<object>)row.RawValue)[e.Value + identifierColumnsCount] != null)
                         {
-                            currentValue = ((System.Collections.Generic.List<object>)row.RawValue)[e.Value].ToString();
+                            currentValue = ((System.Collections.Generic.List<object>)row.RawValue)[e.Value + identifierColumnsCount].ToString();
                         }
 
                         if (!WildCardExpression.IsMatch(currentValue, filterValueProcessing))
@@ -1173,7 +1178,7 @@ namespace Welrevio.BLLCustomGrid
                 CustomFontActivated = customizedCustomizableParameters.CustomFontActivated,
                 ActionOnDoubleClick = customizedCustomizableParameters.ActionOnDoubleClick,
                 FontName = (!string.IsNullOrWhiteSpace(customizedCustomizableParameters.FontName) ? customizedCustomizableParameters.FontName : defaultCustomizableParameters.FontName),                
-                FontSize = (customizedCustomizableParameters.FontSize.GetValueOrDefault() != 0 || !customizedCustomizableParameters.FontSize.HasValue ? customizedCustomizableParameters.FontSize : defaultCustomizableParameters.FontSize),
+                FontSize = (customizedCustomizableParameters.FontSize.GetValueOrDefault() != 0 ? customizedCustomizableParameters.FontSize : defaultCustomizableParameters.FontSize),
                 OnloadExecution = customizedCustomizableParameters.OnloadExecution,
                 NoContextExecution = customizedCustomizableParameters.NoContextExecution,
                 ZebraStyle = customizedCustomizableParameters.ZebraStyle,
@@ -1455,9 +1460,9 @@ namespace Welrevio.BLLCustomGrid
                 foreach (Welrevio.BO.CustomGrids.CustomGridConditionalCellStyle conditionalStyle in cg.CustomGridCustomizableParameters.CustomGridConditionalCellStyle.Where(e => !e.Deleted))
                 {
 
-                    string condition = conditionalStyle.Condition;
                     foreach (string subColumn in cg.SubColumns)
                     {
+                        string condition = conditionalStyle.Condition;
                         string styleValue = string.Empty;
 
                         string styleValueText = string.Empty;
@@ -1470,8 +1475,9 @@ namespace Welrevio.BLLCustomGrid
                             {
                                 GroupCollection groups = match.Groups;
                                 string replacement = string.Empty;
+                                object cellValue;
 
-                                if (columnsValues[groups["id"].Value + "|" + subColumn] == null)
+                                if (!columnsValues.TryGetValue(groups["id"].Value + "|" + subColumn, out cellValue) || cellValue == null)
                                 {
                                     // we need numerical values if possible
                                     switch (cg.CustomGridColumns.Where(e => e.Name == groups["id"].Value).Select(e => e.Formatter).FirstOrDefault())
@@ -1491,7 +1497,7 @@ namespace Welrevio.BLLCustomGrid
                                 }
                                 else
                                 {
-                                    replacement = columnsValues[groups["id"].Value + "|" + subColumn].ToString();
+                                    replacement = cellValue.ToString();
                                 }
 
                                 condition = condition.Replace("@" + groups["id"].Value + "@", replacement);
@@ -1675,15 +1681,17 @@ namespace Welrevio.BLLCustomGrid
 
             if (cacheInstances.Count > 1)
             {
-                reportPath += cacheInstances[0].Name + ".zip";
-                string finalZipFilePath = fullFilePath + reportPath;
+                reportPath = fullFilePath.Substring(filePath.Length) + cacheInstances[0].Name + ".zip";
+                string finalZipFilePath = filePath + reportPath;
 
-                ZipFile zip = new ZipFile();
-                zip.TempFileFolder = filePath + reportPath;
-                zip.Comment = "Created on " + DateTime.UtcNow.ToShortTimeString();
-                zip.Name = finalZipFilePath;
-                zip.AddDirectory(fullFilePath);
-                zip.Save();
+                using (ZipFile zip = new ZipFile())
+                {
+                    zip.TempFileFolder = fullFilePath;
+                    zip.Comment = "Created on " + DateTime.UtcNow.ToShortTimeString();
+                    zip.Name = finalZipFilePath;
+                    zip.AddDirectory(fullFilePath);
+                    zip.Save();
+                }
             }
 
 
@@ -2037,7 +2045,7 @@ namespace Welrevio.BLLCustomGrid
                                 ohv = ohv.OrderBy(x => x.Timestamp).ToList<ObjectHistoryValue>();
                                 ohv_str = ohv_str.OrderBy(x => x.Timestamp).ToList<ObjectHistoryValue>();
 
-                                evaluatedSeries.Add(new Welrevio.BO.CustomDataSources.EvaluatedValues() { FullPathParentsIds = contextObjectIdKeyPair.Key, ArchivedValues = new ArchivedValues() { ObjectID = archiveValuesRanges[0].ObjectID, ObjectPropertyID = archiveValuesRanges[0].ObjectPropertyID, PropertyID = archiveValuesRanges[0].PropertyID, StatusID = archiveValuesRanges[0].StatusID, UnitID = archiveValuesRanges[0].UnitID, StringValues = archiveValuesRanges[0].StringValues, Values = archiveValuesRanges[0].Values }, noGranularityCutting = (sd.AvoidGranularityCutting), IsSpecificPeriod = isSpecificPeriod });
+                                evaluatedSeries.Add(new Welrevio.BO.CustomDataSources.EvaluatedValues() { FullPathParentsIds = contextObjectIdKeyPair.Key, ArchivedValues = new ArchivedValues() { ObjectID = archiveValuesRanges[0].ObjectID, ObjectPropertyID = archiveValuesRanges[0].ObjectPropertyID, PropertyID = archiveValuesRanges[0].PropertyID, StatusID = archiveValuesRanges[0].StatusID, UnitID = archiveValuesRanges[0].UnitID, StringValues = ohv_str, Values = ohv }, noGranularityCutting = (sd.AvoidGranularityCutting), IsSpecificPeriod = isSpecificPeriod });
                             }
 
 
@@ -2074,7 +2082,7 @@ namespace Welrevio.BLLCustomGrid
                                 ohv = ohv.OrderBy(x => x.Timestamp).ToList<ObjectHistoryValue>();
                                 ohv_str = ohv_str.OrderBy(x => x.Timestamp).ToList<ObjectHistoryValue>();
 
-                                evaluatedSeries.Add(new Welrevio.BO.CustomDataSources.EvaluatedValues() { FullPathParentsIds = contextObjectIdKeyPair.Key, ArchivedValues = new ArchivedValues() { ObjectID = archiveValuesRanges[0].ObjectID, ObjectPropertyID = archiveValuesRanges[0].ObjectPropertyID, PropertyID = archiveValuesRanges[0].PropertyID, StatusID = archiveValuesRanges[0].StatusID, UnitID = archiveValuesRanges[0].UnitID, StringValues = archiveValuesRanges[0].StringValues, Values = archiveValuesRanges[0].Values }, noGranularityCutting = (sd.AvoidGranularityCutting), IsSpecificPeriod = isSpecificPeriod });
+                                evaluatedSeries.Add(new Welrevio.BO.CustomDataSources.EvaluatedValues() { FullPathParentsIds = contextObjectIdKeyPair.Key, ArchivedValues = new ArchivedValues() { ObjectID = archiveValuesRanges[0].ObjectID, ObjectPropertyID = archiveValuesRanges[0].ObjectPropertyID, PropertyID = archiveValuesRanges[0].PropertyID, StatusID = archiveValuesRanges[0].StatusID, UnitID = archiveValuesRanges[0].UnitID, StringValues = ohv_str, Values = ohv }, noGranularityCutting = (sd.AvoidGranularityCutting), IsSpecificPeriod = isSpecificPeriod });
                             }
                         }
 
@@ -2220,7 +2228,7 @@ namespace Welrevio.BLLCustomGrid
 
                             int datasourceTimeStampIndex = evaluatedFormulaIndex;
 
-                            if (dataSources.Value[parentChildrenID].noGranularityCutting)
+                            if (dataSources.Value.ContainsKey(parentChildrenID) && dataSources.Value[parentChildrenID].noGranularityCutting)
                             {
                                 datasourceTimeStampIndex = 0;
                             }
@@ -2240,11 +2248,11 @@ namespace Welrevio.BLLCustomGrid
                             }
                             else if (dataSources.Value.ContainsKey(parentChildrenID) && dataSources.Value[parentChildrenID].ArchivedValues.StringValues != null && dataSources.Value[parentChildrenID].ArchivedValues.StringValues.Count > 0)
                             {
-                                if (dataSources.Value[parentChildrenID].ArchivedValues.Values[datasourceTimeStampIndex].Value != null && dataSources.Value[parentChildrenID].ArchivedValues.Values[datasourceTimeStampIndex].Value[0].HasValue)
+                                if (dataSources.Value[parentChildrenID].ArchivedValues.StringValues[datasourceTimeStampIndex].Value != null && dataSources.Value[parentChildrenID].ArchivedValues.StringValues[datasourceTimeStampIndex].Value[0].HasValue)
                                 {
                                     timestampValue = dataSources.Value[parentChildrenID].ArchivedValues.StringValues[datasourceTimeStampIndex].Value[0].ToString();
                                 }
-                                else if (dataSources.Value[parentChildrenID].ArchivedValues.StringValues[datasourceTimeStampIndex].StringValue != null && dataSources.Value[parentChildrenID].ArchivedValues.Values[datasourceTimeStampIndex].StringValue[0] != null)
+                                else if (dataSources.Value[parentChildrenID].ArchivedValues.StringValues[datasourceTimeStampIndex].StringValue != null && dataSources.Value[parentChildrenID].ArchivedValues.StringValues[datasourceTimeStampIndex].StringValue[0] != null)
                                 {
                                     timestampValue = dataSources.Value[parentChildrenID].ArchivedValues.StringValues[datasourceTimeStampIndex].StringValue[0];
                                 }
