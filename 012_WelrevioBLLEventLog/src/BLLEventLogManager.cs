@@ -22,6 +22,7 @@ namespace Welrevio.BLLEventLog
         #region variables
         private static Logger logger = LogManager.GetCurrentClassLogger();
         private static BLLEventLogManager _instance = null;
+        private static readonly object _instanceLock = new object();
         #endregion
 
 
@@ -40,9 +41,9 @@ namespace Welrevio.BLLEventLog
             // Stored in a static, so it outlives this instance and is what the parameterless
             // constructor passes to InitializeDatabases.
             _archiveDatabaseConfigs = myConfigs;
-            // The result of InitializeDatabases is not checked here, so a failed setup does not
-            // throw.
-            ObjectDAO.InitializeDatabases(myConfigs);
+            // A failed setup throws, so no broken instance is cached.
+            ResultInfo resInfo = ObjectDAO.InitializeDatabases(myConfigs);
+            if (resInfo.IsFailure) throw new ConfigurationErrorsException(resInfo.Message);
         }
         #endregion
 
@@ -50,12 +51,14 @@ namespace Welrevio.BLLEventLog
         #region tools
         public static BLLEventLogManager GetManager(ArchiveDatabaseConfig[] myConfigs)
         {            
-            // Not locked, so two threads arriving together can each build an instance and
-            // initialize the databases twice. Later calls ignore their configs and return the
-            // first instance.
-            if (_instance == null) 
-                _instance = new BLLEventLogManager(myConfigs);            
-            return _instance;
+            // Locked, so only one instance is built and the databases are initialized once.
+            // Later calls ignore their configs and return the first instance.
+            lock (_instanceLock)
+            {
+                if (_instance == null) 
+                    _instance = new BLLEventLogManager(myConfigs);            
+                return _instance;
+            }
         }
 
         IObjectEventLogDao ObjectDAO { get; set; }
