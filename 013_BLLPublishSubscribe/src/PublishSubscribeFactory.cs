@@ -17,7 +17,7 @@ namespace BLLPublishSubscribe
             Type builderType = type.MakeGenericType(new Type[] { typeMessage });
 
             Type cmType = (Assembly.GetAssembly(builderType).GetTypes().Where(
-                  (inType) => inType.GetInterface(builderType.ToString(), true) != null
+                  (inType) => builderType.IsAssignableFrom(inType)
                 )).FirstOrDefault();
 
             if (cmType != null)
@@ -27,7 +27,7 @@ namespace BLLPublishSubscribe
                 object[] objsParams = { objectTypeID, objectInstanceID, propertyDefinitionID, eventType, jsonData };
                 message = (ServiceMessageBase)_method.Invoke(obj, objsParams);
             }
-            else
+            if (message == null)
             {
                 message = new ServiceMessageBase(objectTypeID, objectInstanceID, eventType, jsonData);
             }
@@ -53,7 +53,7 @@ namespace BLLPublishSubscribe
                 object[] objsParams = { CmMsgType, ID, timeZoneName, eventType };
                 message = (ServiceMessageBase)_method.Invoke(obj, objsParams);
             }
-            else
+            if (message == null)
             {
                 message = new ServiceMessageBase(eventType);
             }
@@ -68,7 +68,7 @@ namespace BLLPublishSubscribe
             Type builderType = type.MakeGenericType(new Type[] { typeMessage });
 
             Type cmType = (Assembly.GetAssembly(builderType).GetTypes().Where(
-                  (inType) => inType.GetInterface(builderType.ToString(), true) != null
+                  (inType) => builderType.IsAssignableFrom(inType)
                 )).FirstOrDefault();
 
             if (cmType != null)
