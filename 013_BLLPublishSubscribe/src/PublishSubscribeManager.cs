@@ -58,6 +58,7 @@ namespace BLLPublishSubscribe
 
             if (result && objectInstanceID.HasValue)
             {
+                bool? propertyMatched = null;
                 foreach (var item in filter.PropertiesRules)
                 {
                     PropertyDefinition propertyDef = BLLManager.GetManager().GetPropertyDefinition(item.Key);
@@ -116,8 +117,12 @@ namespace BLLPublishSubscribe
                     }
                     else
                     {
-                        result = (propertyDefinitionID.HasValue && item.Key == propertyDefinitionID.Value);
+                        propertyMatched = propertyMatched == true || (propertyDefinitionID.HasValue && item.Key == propertyDefinitionID.Value);
                     }
+                }
+                if (result && propertyMatched.HasValue)
+                {
+                    result = propertyMatched.Value;
                 }
             }
 
