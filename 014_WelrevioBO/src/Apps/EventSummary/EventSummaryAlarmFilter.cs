@@ -101,11 +101,11 @@ namespace Welrevio.BO.Apps.EventSummary
         
         public static Range<DateTime> ExtractPeriodAsRange(bool enabled, string stringTime, DateTime startDate, int periodIndex = 0)
         {
-            if (string.IsNullOrEmpty(stringTime))
-                throw new ArgumentNullException("stringTime");
-
             if (!enabled)
                 return new Range<DateTime>(DateTime.MinValue, DateTime.MaxValue);
+
+            if (string.IsNullOrEmpty(stringTime))
+                throw new ArgumentNullException("stringTime");
 
             CustomPeriod customPeriod = null;
             customPeriod = CustomPeriodHelper.BuildFromJSON(stringTime, startDate);
@@ -144,12 +144,12 @@ namespace Welrevio.BO.Apps.EventSummary
         {
             if (from && DateTime.MinValue ==  range.Begin)
             {
-                return (uint)range.Begin.ToUnixTime(DateTimeUnixExtension.UnixTimePrecision.Seconds);
+                return uint.MinValue;
             }
 
             if (!from && DateTime.MaxValue == range.End)
             {
-                return (uint)range.End.ToUnixTime(DateTimeUnixExtension.UnixTimePrecision.Seconds);
+                return uint.MaxValue;
             }
 
             //it's used in the filter from - begin of the period
