@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
+using System.Text;
 
 namespace Welrevio.BO.Apps.EventSummary
 {
@@ -20,6 +22,32 @@ namespace Welrevio.BO.Apps.EventSummary
 
         public T Begin { get; set; }
         public T End { get; set; }
+
+        private static string[] SplitUnescaped(string val)
+        {
+            var parts = new List<string>();
+            var current = new StringBuilder();
+            for (int i = 0; i < val.Length; i++)
+            {
+                char c = val[i];
+                if (c == '\\' && i + 1 < val.Length)
+                {
+                    current.Append(c);
+                    current.Append(val[++i]);
+                }
+                else if (c == '|')
+                {
+                    parts.Add(current.ToString());
+                    current.Length = 0;
+                }
+                else
+                {
+                    current.Append(c);
+                }
+            }
+            parts.Add(current.ToString());
+            return parts.ToArray();
+        }
 
         private static string Encode(string val)
         {
@@ -56,7 +84,7 @@ namespace Welrevio.BO.Apps.EventSummary
 
             Range<T> res = new Range<T>();
 
-            var splitted = value.Split('|');
+            var splitted = SplitUnescaped(value);
 
             if (splitted.Length != 5)
             {
