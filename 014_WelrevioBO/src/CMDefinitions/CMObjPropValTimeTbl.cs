@@ -44,7 +44,7 @@ namespace Welrevio.BO.CMDefinitions
     {
         List<SimpleObjectPropertyValue> simpleObjectPropertyValuesList = new List<SimpleObjectPropertyValue>();
         simpleObjectPropertyValuesList.AddRange(CMObjPropValTbl.GetSimpleObjectPropertyValues(cmObjPropValTimeTbl));
-        simpleObjectPropertyValuesList.Add(new SimpleObjectPropertyValue(cmObjPropValTimeTbl.ID, CMSystemPropertyDefinitionsID.ObjPropValStr, 0, Convert.ToDouble(cmObjPropValTimeTbl.ObjPropValTime), null));
+        simpleObjectPropertyValuesList.Add(new SimpleObjectPropertyValue(cmObjPropValTimeTbl.ID, CMSystemPropertyDefinitionsID.ObjPropValTime, 0, Convert.ToDouble(cmObjPropValTimeTbl.ObjPropValTime), null));
         return simpleObjectPropertyValuesList;
     }
 
