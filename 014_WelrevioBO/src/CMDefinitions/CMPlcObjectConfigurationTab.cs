@@ -52,8 +52,8 @@ namespace Welrevio.BO.CMDefinitions
         List<SimpleObjectPropertyValue> simpleObjectPropertyValuesList = new List<SimpleObjectPropertyValue>
         {
             new SimpleObjectPropertyValue(plcObjectConfigurationTab.ID, CMSystemPropertyDefinitionsID.PlcObjectConfiguration, 0, Convert.ToDouble(plcObjectConfigurationTab.PlcObjectConfigurationId), null),
-            new SimpleObjectPropertyValue(plcObjectConfigurationTab.ID, CMSystemPropertyDefinitionsID.ColumnIndex, 0, Convert.ToDouble(plcObjectConfigurationTab.FilterTypeID), null),
-            new SimpleObjectPropertyValue(plcObjectConfigurationTab.ID, CMSystemPropertyDefinitionsID.Displayed, 0, null, Convert.ToString(plcObjectConfigurationTab.FilterName))
+            new SimpleObjectPropertyValue(plcObjectConfigurationTab.ID, CMSystemPropertyDefinitionsID.FilterType, 0, Convert.ToDouble(plcObjectConfigurationTab.FilterTypeID), null),
+            new SimpleObjectPropertyValue(plcObjectConfigurationTab.ID, CMSystemPropertyDefinitionsID.FilterName, 0, null, Convert.ToString(plcObjectConfigurationTab.FilterName))
         };
         return simpleObjectPropertyValuesList;
     }
