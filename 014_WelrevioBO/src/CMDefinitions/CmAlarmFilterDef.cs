@@ -94,7 +94,7 @@ namespace Welrevio.BO.CMDefinitions
 
             for (i = 0; i < 5; i++)
             {
-                if (m_UserFieldList[i] != aOther.m_UserFieldList[i])
+                if (m_UserFieldList.ElementAtOrDefault(i) != aOther.m_UserFieldList.ElementAtOrDefault(i))
                     return false;
             }
 
