@@ -16,6 +16,7 @@ namespace Welrevio.BO.CustomPeriods
         MIX = 3,
         [EnumMember()]
         MONTHLY = 4,
+        [EnumMember()]
         ENUMERATION = 5,
         [EnumMember()]
         CALENDAR = 6
