@@ -89,10 +89,7 @@ namespace Welrevio.BO.CustomPeriods
                 DateTime? date2 = CustomPeriodHelper.ParseJQueryDate(p2.From, DateFormat, "/");
                 if (date1.HasValue && date2.HasValue)
                 {
-                    if (date1 >= date2)
-                        return 1;
-                    else
-                        return -1;
+                    return date1.Value.CompareTo(date2.Value);
                 }
                 else
                 {
