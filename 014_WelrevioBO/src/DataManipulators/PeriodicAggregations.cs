@@ -75,7 +75,7 @@ namespace Welrevio.BO.DataManipulators
                     }
                     else if (currentGranularity != baseGranularity)
                     {
-                        arr = dr.ItemArray;
+                        arr = dt.Rows[i - 1].ItemArray;
                         arr[dateColumnIndex] = baseDate.AddMilliseconds(baseGranularity * granularity);
 
                         if (count > 0) arr[valueColumnIndex] = sum / count;
@@ -135,7 +135,7 @@ namespace Welrevio.BO.DataManipulators
                     }
                     else if (currentGranularity != baseGranularity)
                     {
-                        arr = dr.ItemArray;
+                        arr = dt.Rows[i - 1].ItemArray;
                         arr[dateColumnIndex] = baseDate.AddMilliseconds(baseGranularity * granularity);
 
                         if (min != double.MaxValue) arr[valueColumnIndex] = min;
@@ -194,7 +194,7 @@ namespace Welrevio.BO.DataManipulators
                     }
                     else if (currentGranularity != baseGranularity)
                     {
-                        arr = dr.ItemArray;
+                        arr = dt.Rows[i - 1].ItemArray;
                         arr[dateColumnIndex] = baseDate.AddMilliseconds(baseGranularity * granularity);
 
                         if (max != double.MinValue) arr[valueColumnIndex] = max;
@@ -253,7 +253,7 @@ namespace Welrevio.BO.DataManipulators
                     }
                     else if (currentGranularity != baseGranularity)
                     {
-                        arr = dr.ItemArray;
+                        arr = dt.Rows[i - 1].ItemArray;
                         arr[dateColumnIndex] = baseDate.AddMilliseconds(baseGranularity * granularity);
                         arr[valueColumnIndex] = sum;
 
@@ -308,7 +308,7 @@ namespace Welrevio.BO.DataManipulators
                     }
                     else if (currentGranularity != baseGranularity)
                     {
-                        arr = dr.ItemArray;
+                        arr = dt.Rows[i - 1].ItemArray;
                         arr[dateColumnIndex] = baseDate.AddMilliseconds(baseGranularity * granularity);
                         arr[valueColumnIndex] = count;
 
@@ -361,7 +361,7 @@ namespace Welrevio.BO.DataManipulators
                     }
                     else if (currentGranularity != baseGranularity)
                     {
-                        arr = dr.ItemArray;
+                        arr = dt.Rows[i - 1].ItemArray;
                         arr[dateColumnIndex] = baseDate.AddMilliseconds(baseGranularity * granularity);
 
                         if (max != double.MinValue && min != double.MaxValue) arr[valueColumnIndex] = (max - min);
@@ -427,7 +427,7 @@ namespace Welrevio.BO.DataManipulators
                     }
                     else if (currentGranularity != baseGranularity)
                     {
-                        arr = dr.ItemArray;
+                        arr = dt.Rows[i - 1].ItemArray;
                         arr[dateColumnIndex] = baseDate.AddMilliseconds(baseGranularity * granularity);
 
                         if (count > 0)
