@@ -98,7 +98,7 @@ namespace Welrevio.BO.DataManipulators
         {
             if (tables.Count > 0)
             {
-                DataTable res = tables[0];
+                DataTable res = tables[0].Copy();
                 for (int i = 1; i < tables.Count; i++)
                 {
                     res.Merge(tables[i], true, MissingSchemaAction.Ignore);
@@ -112,7 +112,7 @@ namespace Welrevio.BO.DataManipulators
         {
             if (ds.Tables.Count > 0)
             {
-                DataTable res = ds.Tables[0];
+                DataTable res = ds.Tables[0].Copy();
 
                 for (int i = 1; i < ds.Tables.Count; i++)
                 {
@@ -129,7 +129,7 @@ namespace Welrevio.BO.DataManipulators
            
             if (tables.Length > 0)
             {
-                DataTable res = tables[0];
+                DataTable res = tables[0].Copy();
 
                 for (int i = 1; i < tables.Length; i++)
                 {
@@ -225,6 +225,7 @@ namespace Welrevio.BO.DataManipulators
         private static DataTable MergeTableMin(int keyColumnIndex, int valueColumnIndex, DataTable input)
         {
             var res = from elem in input.AsEnumerable()
+                      where elem[valueColumnIndex] != System.DBNull.Value
                       orderby elem[keyColumnIndex]
                       group elem by elem[keyColumnIndex] into g
                       select new object[] { g.Key, g.Min(elem => Convert.ToDouble(elem[valueColumnIndex], CultureInfo.InvariantCulture)) };
@@ -241,6 +242,7 @@ namespace Welrevio.BO.DataManipulators
         private static DataTable MergeTableMax(int keyColumnIndex, int valueColumnIndex, DataTable input)
         {
             var res = from elem in input.AsEnumerable()
+                      where elem[valueColumnIndex] != System.DBNull.Value
                       orderby elem[keyColumnIndex]
                       group elem by elem[keyColumnIndex] into g
                       select new object[] { g.Key, g.Max(elem => Convert.ToDouble(elem[valueColumnIndex], CultureInfo.InvariantCulture)) };
@@ -257,6 +259,7 @@ namespace Welrevio.BO.DataManipulators
         private static DataTable MergeTableRange(int keyColumnIndex, int valueColumnIndex, DataTable input)
         {
             var res = from elem in input.AsEnumerable()
+                      where elem[valueColumnIndex] != System.DBNull.Value
                       orderby elem[keyColumnIndex]
                       group elem by elem[keyColumnIndex] into g
                       select new { Key = g.Key, Max = g.Max(elem => Convert.ToDouble(elem[valueColumnIndex], CultureInfo.InvariantCulture)),
@@ -290,9 +293,9 @@ namespace Welrevio.BO.DataManipulators
                        select new KeyValueItem()
                            {
                                Key = g.Key,
-                               Value = g.Sum(elem => elem[valueColumnIndex] != System.DBNull.Value ?
-                                   Convert.ToDouble(elem[valueColumnIndex], CultureInfo.InvariantCulture) :
-                                   temp)
+                               Value = g.Any(elem => elem[valueColumnIndex] != System.DBNull.Value) ?
+                                   g.Where(elem => elem[valueColumnIndex] != System.DBNull.Value).Sum(elem => Convert.ToDouble(elem[valueColumnIndex], CultureInfo.InvariantCulture)) :
+                                   temp
                           }).ToList();
 
             DataTable retDt = new DataTable();
@@ -370,7 +373,7 @@ namespace Welrevio.BO.DataManipulators
                 }
                 else
                 {
-                    dr[keyColumnIndex] = DBNull.Value;
+                    dr[valueColumnIndex] = DBNull.Value;
                 }
             }
         }
