@@ -89,7 +89,7 @@ namespace Welrevio.BO.DeviceTypes
             }
             if (Name == null)
             {
-                Name = CommonSystemTypesID.AddressFormatKey.ToString();
+                Name = nameof(AddressFormat);
             }       
         }
         #endregion
