@@ -47,7 +47,7 @@ namespace Welrevio.BO.DeviceTypes
         /// </summary>
         private void SetDefaults()
         {
-            var toDisableWarning = this.DataType;
+            this.DataType = DataPointDataTypes.String;
         }
     }
     #endregion
