@@ -72,7 +72,15 @@ namespace Welrevio.BO.Property
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 23 + Min.GetHashCode();
+                hash = hash * 23 + Max.GetHashCode();
+                hash = hash * 23 + Length.GetHashCode();
+                hash = hash * 23 + (Pattern == null ? 0 : Pattern.GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>
