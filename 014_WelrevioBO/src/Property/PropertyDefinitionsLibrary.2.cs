@@ -16,13 +16,18 @@ namespace Welrevio.BO.Property
         private static Logger logger = LogManager.GetCurrentClassLogger();
 
         private static volatile PropertyDefinitionsLibrary _instance;
+        private static readonly object _instanceLock = new object();
         public static PropertyDefinitionsLibrary Instance
         {
             get
             {
                 if (_instance == null)
                 {
-                    _instance = new PropertyDefinitionsLibrary();
+                    lock (_instanceLock)
+                    {
+                        if (_instance == null)
+                            _instance = new PropertyDefinitionsLibrary();
+                    }
                 }
 
                 return _instance;
