@@ -276,7 +276,7 @@ namespace Welrevio.BO.Property
 
         private static readonly PropertyType _string = new PropertyType(PropertyTypeID.String, "String", "PROPERTY_TYPE_STRING", typeof(string), 0, 255);
         private static readonly PropertyType _longString = new PropertyType(PropertyTypeID.LongString, "Long String", "PROPERTY_TYPE_LONG_STRING", typeof(string), 0, 1000);
-        private static readonly PropertyType _maxString = new PropertyType(PropertyTypeID.MaxString, "Max String", "PROPERTY_TYPE_MAX_STRING", typeof(string), 0, 28);
+        private static readonly PropertyType _maxString = new PropertyType(PropertyTypeID.MaxString, "Max String", "PROPERTY_TYPE_MAX_STRING", typeof(string), 0, 1000);
 
         private static readonly PropertyType _string_array = new PropertyType(PropertyTypeID.String_Array, "Array of string", "PROPERTY_TYPE_STRING_ARRAY", typeof(string[]), 0, 255);
         private static readonly PropertyType _longString_array = new PropertyType(PropertyTypeID.LongString_Array, "Array of long strings", "PROPERTY_TYPE_LONGSTRING_ARRAY", typeof(string[]), 0, 1000);
