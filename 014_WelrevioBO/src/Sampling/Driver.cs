@@ -150,7 +150,7 @@ namespace Welrevio.BO.Sampling
 
             string[] ranges = ValuesRanges.Split(new char[] { ';' });
 
-            var rangeRegEx = new System.Text.RegularExpressions.Regex(@"^\[(?<LowThreshold>[0-9]+):(?<HighThreshold>[0-9]+)\]");
+            var rangeRegEx = new System.Text.RegularExpressions.Regex(@"^\[(?<LowThreshold>[0-9]+):(?<HighThreshold>[0-9]+)\]$");
             System.Text.RegularExpressions.Match match;
 
             foreach (string rangeMatch in ranges)
@@ -163,6 +163,12 @@ namespace Welrevio.BO.Sampling
                         LowThreshold = Single.Parse(match.Groups["LowThreshold"].Value, new System.Globalization.CultureInfo("en-US")),
                         HighThreshold = Single.Parse(match.Groups["HighThreshold"].Value, new System.Globalization.CultureInfo("en-US"))
                     };
+
+                    if (range.LowThreshold > range.HighThreshold)
+                    {
+                        valueRanges = null;
+                        return new ResultInfo(-1, "WRONG_RANGE", "WRONG_RANGE", false, false, false);
+                    }
 
                     valueRanges.Add(range);
                 }
