@@ -57,11 +57,12 @@ namespace Welrevio.BO.Services {
 
                 while (!IsRegistredToProxy && (proxyNbRetry == -1 || proxyNbRetry > 0)) {
                     IsRegistredToProxy = true;
+                    AnnouncementClient announcementClient = null;
                     try {
                         String proxyUrl = "net.tcp://" + ConfigManager.GetConfigValue("ProxyAddress", "localhost", false) +
                                     ":" + ConfigManager.GetConfigValue("ProxyPort", "9021", false) + "/Announcement";
                         AnnouncementEndpoint announcementEndpoint = new AnnouncementEndpoint(new NetTcpBinding(), new EndpointAddress(new Uri(proxyUrl)));
-                        AnnouncementClient announcementClient = new AnnouncementClient(announcementEndpoint);
+                        announcementClient = new AnnouncementClient(announcementEndpoint);
                         String domain = ConfigManager.GetConfigValue("ProxyDomain", string.Empty, false);
                         if (domain.Length > 0)
                             announcementClient.ClientCredentials.Windows.ClientCredential.Domain = domain;
@@ -83,6 +84,9 @@ namespace Welrevio.BO.Services {
                         if (proxyNbRetry != -1)
                             proxyNbRetry--;
                     }
+                    finally {
+                        CloseAnnouncementClient(announcementClient);
+                    }
                 };
                 logger.Info("AnnounceOnline endpoints to proxy succeed");
             });
@@ -91,11 +95,12 @@ namespace Welrevio.BO.Services {
         protected override void OnClosed() {
             base.OnClosed();
 
+            AnnouncementClient announcementClient = null;
             try {
                 String proxyUrl = "net.tcp://" + ConfigManager.GetConfigValue("ProxyAddress", "localhost", false) +
                                 ":" + ConfigManager.GetConfigValue("ProxyPort", "9021", false) + "/Announcement";
                 AnnouncementEndpoint announcementEndpoint = new AnnouncementEndpoint(new NetTcpBinding(), new EndpointAddress(new Uri(proxyUrl)));
-                AnnouncementClient announcementClient = new AnnouncementClient(announcementEndpoint);
+                announcementClient = new AnnouncementClient(announcementEndpoint);
                 foreach (var endpoint in Description.Endpoints) {
                     announcementClient.AnnounceOffline(EndpointDiscoveryMetadata.FromServiceEndpoint(endpoint));
                 }
@@ -103,12 +108,26 @@ namespace Welrevio.BO.Services {
             catch (Exception ex) {
                 logger.Error("AnnounceOffline endpoints to proxy failed, {0}", ex.Message);
             }
+            finally {
+                CloseAnnouncementClient(announcementClient);
+            }
             logger.Info("AnnounceOffline endpoints to proxy succeed");
         }
 
         #endregion
 
         #region Private Methods
+
+        private static void CloseAnnouncementClient(AnnouncementClient announcementClient) {
+            if (announcementClient == null)
+                return;
+            try {
+                announcementClient.Close();
+            }
+            catch (Exception) {
+                ((ICommunicationObject)announcementClient).Abort();
+            }
+        }
 
         private void AddDefaultEndPoints() {            
             IsRegistredToProxy = false;
