@@ -61,19 +61,19 @@ namespace Welrevio.BO.Tags
             }
 
 
-            if ((int)_tagStatus.ObjectId.Type == (int)BACnetObjectType.OBJ_ANALOG_VALUE)
+            if ((int)_tagStatus.ObjectId.Type == (int)BACnetObjectType.OBJ_ANALOG_VALUE && PlcObjectType == PlcObjectType.None)
             {
                 PlcObjectType = PlcObjectType.Setpoint;
             }
-            if ((int)_tagStatus.ObjectId.Type == (int)BACnetObjectType.OBJ_ANALOG_VALUE)
+            if ((int)_tagStatus.ObjectId.Type == (int)BACnetObjectType.OBJ_ANALOG_VALUE && PlcObjectType == PlcObjectType.None)
             {
                 PlcObjectType = PlcObjectType.AnalogValue;
             }
-            if ((int)_tagStatus.ObjectId.Type == (int)BACnetObjectType.OBJ_ANALOG_VALUE)
+            if ((int)_tagStatus.ObjectId.Type == (int)BACnetObjectType.OBJ_ANALOG_VALUE && PlcObjectType == PlcObjectType.None)
             {
                 PlcObjectType = PlcObjectType.Measure;
             }
-            if ((int)_tagStatus.ObjectId.Type == (int)BACnetObjectType.OBJ_ANALOG_VALUE)
+            if ((int)_tagStatus.ObjectId.Type == (int)BACnetObjectType.OBJ_ANALOG_VALUE && PlcObjectType == PlcObjectType.None)
             {
                 PlcObjectType = PlcObjectType.ControlPoint;
             }
