@@ -206,11 +206,11 @@ namespace Welrevio.BO.Tags
                     throw new ArgumentOutOfRangeException("Missing case");
             }
 
-            lstSubitems.Add(Station.ToString());
-            lstSubitems.Add(Name.ToString());
-            lstSubitems.Add(Description.ToString());
-            lstSubitems.Add(Value.ToString());
-            lstSubitems.Add(LockedValue.ToString());
+            lstSubitems.Add(Station ?? "");
+            lstSubitems.Add(Name ?? "");
+            lstSubitems.Add(Description ?? "");
+            lstSubitems.Add(Value ?? "");
+            lstSubitems.Add(LockedValue ?? "");
 
             if (ExpirationDate == DateTime.MaxValue)
             {
@@ -290,19 +290,19 @@ namespace Welrevio.BO.Tags
             // Add the schedule
             //-------------------
             var sLink = String.Empty;
-            if (Schedule.GetType() == typeof(BacNetTimeScheduler))
+            if (Schedule != null && Schedule.GetType() == typeof(BacNetTimeScheduler))
             {
                 // This is a BACnet schedule
                 sLink = String.Format("<a href='/CMWebScheduler/bacnet/BACnetSchedulePage.asp?device={0}&schedule={1}' target='_blank'>True</a>", ((BacNetTimeScheduler)Schedule).Device, ((BacNetTimeScheduler)Schedule).Schedule);
             }
 
-            if (Schedule.GetType() == typeof(Zp2400TimeScheduler))
+            if (Schedule != null && Schedule.GetType() == typeof(Zp2400TimeScheduler))
             {
                 // This is a ZP2400 schedule
                 sLink = String.Format("<a href='/zp2400/Station.aspx?SERVER={0}&US={1}&MFA={2}&VPI={3}&TEL={4}&WRITE={5}&ANSW0={6}&ANSW1={7}&ANSW2={8}&ANSW3={9}&ANSW4={10}' target='_blank'>True</a>", ((Zp2400TimeScheduler)Schedule).Server, ((Zp2400TimeScheduler)Schedule).US, ((Zp2400TimeScheduler)Schedule).MFA, ((Zp2400TimeScheduler)Schedule).VPI, ((Zp2400TimeScheduler)Schedule).TEL, ((Zp2400TimeScheduler)Schedule).WRITE, ((Zp2400TimeScheduler)Schedule).ANSW0, ((Zp2400TimeScheduler)Schedule).ANSW1, ((Zp2400TimeScheduler)Schedule).ANSW2, ((Zp2400TimeScheduler)Schedule).ANSW3, ((Zp2400TimeScheduler)Schedule).ANSW4);
             }
 
-            if (Schedule.GetType() == typeof(Zp3600TimeScheduler))
+            if (Schedule != null && Schedule.GetType() == typeof(Zp3600TimeScheduler))
             {
                 // This is a zp3600 schedule
                 if (((Zp3600TimeScheduler)Schedule).Guid.ToString() != Guid.Empty.ToString())
@@ -315,7 +315,7 @@ namespace Welrevio.BO.Tags
                 }
             }
 
-            if (Schedule.GetType() == typeof(Tags.TimeScheduler) || sLink == string.Empty)
+            if (Schedule == null || Schedule.GetType() == typeof(Tags.TimeScheduler) || sLink == string.Empty)
             {
                 // This point has no schedule
                 sLink = "False";
