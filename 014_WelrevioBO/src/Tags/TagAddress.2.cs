@@ -22,6 +22,12 @@ namespace Welrevio.BO.Tags
 
         private void UpdateAddress()
         {
+            if (AddressAsText.Length < 6)
+            {
+                PlcObjectType = PlcObjectType.None;
+                return;
+            }
+
             US = AddressAsText.Substring(0, 3);
             ObjTyp = AddressAsText.Substring(3, 1);
             MFA = AddressAsText.Substring(4, 2);
