@@ -50,7 +50,7 @@ namespace Welrevio.BO.Tags
 
         public static int GetStationIDFromNetworkTagID(long networkTagId)
         {
-            return (int)(networkTagId & 0xffff0000) >> 16;
+            return (int)((networkTagId & 0xffff0000) >> 16);
         }
 
         public static int GetLocalTagIDFromNetworkTagID(long networkTagId)

@@ -86,7 +86,7 @@ namespace Welrevio.BO.Tag
 
         public static int GetStationIDFromNetworkTagID(long networkTagId)
         {
-            return (int)(networkTagId & 4294901760) >> 16;
+            return (int)((networkTagId & 4294901760) >> 16);
         }
 
         public static int GetLocalTagIDFromNetworkTagID(long networkTagId)
