@@ -37,7 +37,7 @@ namespace Welrevio.BO.Util
 
         public static bool ValidateAllDistinct(Type enumType)
         {
-            return !Enum.GetNames(enumType).All((outerName) => Enum.GetNames(enumType).Any((innerName) => innerName == outerName || Enum.Parse(enumType, innerName) != Enum.Parse(enumType, outerName)));
+            return Enum.GetNames(enumType).All((outerName) => Enum.GetNames(enumType).All((innerName) => innerName == outerName || !Enum.Parse(enumType, innerName).Equals(Enum.Parse(enumType, outerName))));
         }
 
         public static bool IsNumeric(Type type)
@@ -75,9 +75,10 @@ namespace Welrevio.BO.Util
         /// </summary>
         public static string NumberFormat(this double value, int numberOfSignificantDigit, CultureInfo culture)
         {
-            if(value < Math.Pow(10, numberOfSignificantDigit))
+            if(Math.Abs(value) < Math.Pow(10, numberOfSignificantDigit))
             {
                 string valueString = String.Format(CultureInfo.InvariantCulture, "{0:G" + numberOfSignificantDigit + "}", value);
+                valueString = ((decimal)System.Convert.ToDouble(valueString, CultureInfo.InvariantCulture)).ToString(CultureInfo.InvariantCulture);
                 int decimalIndex = valueString.IndexOf(".");
                 string format = (decimalIndex == -1) ? "N0" : "N" + (valueString.Length - valueString.IndexOf(".") - 1);
                 return System.Convert.ToDouble(valueString, CultureInfo.InvariantCulture).ToString(format, culture);
@@ -201,7 +202,7 @@ namespace Welrevio.BO.Util
             TypeCode typeCode;
             if (property.PropertyType.IsGenericType && property.PropertyType.GetGenericTypeDefinition() == typeof(Nullable<>))
             {
-                if (string.IsNullOrWhiteSpace(value.ToString()))
+                if (value == null || string.IsNullOrWhiteSpace(value.ToString()))
                 {
                     property.SetValue(objectInstance, null, index);
                     return;
@@ -303,7 +304,7 @@ namespace Welrevio.BO.Util
                     }
                 case TypeCode.Object:
                     {
-                        if (property.PropertyType == typeof(Guid))
+                        if (property.PropertyType == typeof(Guid) || property.PropertyType == typeof(Guid?))
                         {
                             property.SetValue(objectInstance, new Guid(Convert<string>(value)), index);
                         }
