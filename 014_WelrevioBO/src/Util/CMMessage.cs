@@ -76,6 +76,7 @@ namespace Welrevio.BO.Util
         {
             this.ID = ID;
             JsonData = jsonData;
+            base.JsonData = jsonData;
         }
 
         /// <summary>
