@@ -46,6 +46,9 @@ namespace Welrevio.BO.Util
         /// <param name="value">The value to insert</param>
         public static void SetConfigValue(string key, string value)
         {
+            if (Assembly.GetEntryAssembly() == null)
+                return;
+
             var config = ConfigurationManager.OpenExeConfiguration(Assembly.GetEntryAssembly().Location);
             if (config.AppSettings.Settings[key] != null && config.AppSettings.Settings[key].Value != null)
             {
