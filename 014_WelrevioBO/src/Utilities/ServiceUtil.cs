@@ -112,7 +112,8 @@ namespace Welrevio.BO.Utilities
             if (result.GetType().GetProperty("MaxBufferPoolSize") != null)
             {
                 result.GetType().GetProperty("MaxBufferPoolSize").SetValue(result, (Int64)generalSize, null);
-                result.GetType().GetProperty("MaxBufferSize").SetValue(result, (Int32)generalSize, null);
+                if (result.GetType().GetProperty("MaxBufferSize") != null)
+                    result.GetType().GetProperty("MaxBufferSize").SetValue(result, (Int32)generalSize, null);
                 result.GetType().GetProperty("MaxReceivedMessageSize").SetValue(result, (Int64)generalSize, null);
 
                 XmlDictionaryReaderQuotas quotas = new XmlDictionaryReaderQuotas();
