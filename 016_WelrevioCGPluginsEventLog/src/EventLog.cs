@@ -40,8 +40,12 @@ BO.CustomPeriods.CustomPeriod xx = BO.Util.CustomPeriodHelper.BuildFromJSON(cust
 
                 var objEventLogEntry = BLLManager.GetManager().GetEventLogEntries(filterCustomGrid.UserGuid, filterEvaluated[0].Value, filterEvaluated[1].Value, filterCustomGrid.TimezoneId, null);
                 var cl = customGrid.CustomGridColumns;
-                int sortColumnID = cl.Where(e => e.Name == filterCustomGrid.GridSettings.SortColumn).FirstOrDefault().ID;
-                filterCustomGrid.GridSettings.SortColumn = customGrid.CustomGridRowsModel[0].CustomGridCellsData.Where(z => z.ColumnModel == sortColumnID).FirstOrDefault().PropertyFromReturnedType;
+                var sortColumn = cl.Where(e => e.Name == filterCustomGrid.GridSettings.SortColumn).FirstOrDefault();
+                if (sortColumn != null)
+                {
+                    int sortColumnID = sortColumn.ID;
+                    filterCustomGrid.GridSettings.SortColumn = customGrid.CustomGridRowsModel[0].CustomGridCellsData.Where(z => z.ColumnModel == sortColumnID).FirstOrDefault().PropertyFromReturnedType;
+                }
                 
                 var grid = GridResultInfo<ObjectEventLogEntry>.CreateGridResultInfo(objEventLogEntry, filterCustomGrid.GridSettings);
 
