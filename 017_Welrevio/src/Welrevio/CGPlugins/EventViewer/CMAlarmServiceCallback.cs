@@ -226,7 +226,14 @@ namespace Welrevio.CGPlugins.EventViewer
         {
             foreach (uint alertId in events)
             {
-                FlushAlarmsGridEventSingle(gridId, allEvents, eventType, alertId);
+                try
+                {
+                    FlushAlarmsGridEventSingle(gridId, allEvents, eventType, alertId);
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogException(LogLevel.Error, "Event Viewer: flushing alert " + alertId + " for grid " + gridId + " failed. (FlushAlarmsGridEventAll)", ex);
+                }
             }
         }
 
