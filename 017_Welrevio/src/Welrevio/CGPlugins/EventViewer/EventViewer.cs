@@ -166,7 +166,7 @@ namespace Welrevio.CGPlugins.EventViewer
                 {
                     formulatString1M_ID = new StringBuilder(formulaFormatM_ID);
                 }
-                else if (i != configure.BackgroundColor.Thresholds.Count - 1)
+                else
                 {
                     formulatString1M_ID.Replace("False", formulaFormatM_ID);
                 }
@@ -188,6 +188,7 @@ namespace Welrevio.CGPlugins.EventViewer
                     SpecificStyleParams = "formulaResult"
                 });
                 formulatString1M_ID.Clear();
+                formulatString1M_ID = null;
             }
 
             // Build Foreground Color
@@ -204,7 +205,7 @@ namespace Welrevio.CGPlugins.EventViewer
                 {
                     formulatString1M_ID = new StringBuilder(formulaFormatM_ID);
                 }
-                else if (i != configure.TextColor.Thresholds.Count - 1)
+                else
                 {
                     formulatString1M_ID.Replace("False", formulaFormatM_ID);
                 }
@@ -476,7 +477,10 @@ namespace Welrevio.CGPlugins.EventViewer
             List<VfiLrm> fl = new List<VfiLrm>(maxNumberOfEvents);
 
             // defect 15 fix of memory
-            TimeoutResourceManager.GetManager.Cleanup(p.ControlID, false);
+            if (((int)f.IsOnlineOrOffline & (int)EventSummaryAlarmFilterOnline.Online) != (int)EventSummaryAlarmFilterOnline.Online)
+            {
+                TimeoutResourceManager.GetManager.Cleanup(p.ControlID, false);
+            }
 
             UInt32 hvfi = new UInt32();
             ResultInfo res = ServiceConnection<ILantaRelHistoryService>.Use(fn => fn.CMVfiOpenAlarm(VfiOpenFlag.Default, string.Empty, his_filter, out hvfi));
@@ -485,17 +489,26 @@ namespace Welrevio.CGPlugins.EventViewer
                 uint recordsToRead = 1000;
                 List<VfiLrm> pl = new List<VfiLrm>((int)recordsToRead);
 
-                do
+                try
                 {
-                    res = ServiceConnection<ILantaRelHistoryService>.Use(fn => fn.CMVfiReadAlarm(hvfi, ref recordsToRead, out pl));
+                    do
+                    {
+                        res = ServiceConnection<ILantaRelHistoryService>.Use(fn => fn.CMVfiReadAlarm(hvfi, ref recordsToRead, out pl));
+                        if (res.IsFailure || pl == null)
+                        {
+                            break;
+                        }
 
-                    fl.AddRange(pl);
+                        fl.AddRange(pl);
 
+                    }
+                    while (recordsToRead != 0);
                 }
-                while (recordsToRead != 0);
-
-                // close
-                res = ServiceConnection<ILantaRelHistoryService>.Use(fn => fn.CMVfiClose(hvfi));
+                finally
+                {
+                    // close
+                    res = ServiceConnection<ILantaRelHistoryService>.Use(fn => fn.CMVfiClose(hvfi));
+                }
             }
 
             List<VfiLrmFlat> list = new List<VfiLrmFlat>(fl.Count());
@@ -525,7 +538,8 @@ namespace Welrevio.CGPlugins.EventViewer
                     if (!cs.ContainsKey(e.m_usAckStnId))
                     {
                         ServiceConnection<ILantaRelNetworkService>.Use(fn => fn.CMNetworkGetStationNameById(e.m_usAckStnId, out ackStationName));
-                        cs.Add(e.m_usAckStnId, ackStationName.TrimEnd());
+                        ackStationName = ackStationName.TrimEnd();
+                        cs.Add(e.m_usAckStnId, ackStationName);
                     }
                     else
                     {
