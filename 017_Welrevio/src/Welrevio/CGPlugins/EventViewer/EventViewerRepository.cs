@@ -89,7 +89,7 @@ namespace Welrevio.CGPlugins.EventViewer
 
       // Is current filter matching default parms
       List<CmAlarmFilterDef> filters = GetAlarmFilters();
-      var matchingIt = filters.Where(f => defaultAlarmFilterDef.EqualWrtParameters(f));
+      var matchingIt = filters.Where(f => "POPUP" != f.m_szFilterName && defaultAlarmFilterDef.EqualWrtParameters(f));
       if (1 <= matchingIt.Count() && "POPUP" != matchingIt.First().m_szFilterName)
       {
         return matchingIt.First().m_szFilterName;
