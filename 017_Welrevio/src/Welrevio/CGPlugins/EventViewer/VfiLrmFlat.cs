@@ -233,7 +233,7 @@ namespace Welrevio.CGPlugins.EventViewer
       string comments = string.Empty;
       if (!string.IsNullOrEmpty(e.m_CommentId))
       {
-        comments = 0 != char.GetNumericValue(e.m_CommentId.ToCharArray()[0]) && 32 != char.GetNumericValue(e.m_CommentId.ToCharArray()[0]) ? "+" : string.Empty;
+        comments = 0 != e.m_CommentId.ToCharArray()[0] && 32 != e.m_CommentId.ToCharArray()[0] && 0 != char.GetNumericValue(e.m_CommentId.ToCharArray()[0]) ? "+" : string.Empty;
       }
 
       var eventSummaryAlarmClass = EventSummaryAlarmClass.Parse(e.m_ulClass);
@@ -280,7 +280,7 @@ namespace Welrevio.CGPlugins.EventViewer
       string comments = string.Empty;
       if (!string.IsNullOrEmpty(e.m_CommentId))
       {
-        comments = 0 != char.GetNumericValue(e.m_CommentId.ToCharArray()[0]) && 32 != char.GetNumericValue(e.m_CommentId.ToCharArray()[0]) ? "+" : string.Empty;
+        comments = 0 != e.m_CommentId.ToCharArray()[0] && 32 != e.m_CommentId.ToCharArray()[0] && 0 != char.GetNumericValue(e.m_CommentId.ToCharArray()[0]) ? "+" : string.Empty;
       }
 
       var eventSummaryAlarmClass = EventSummaryAlarmClass.Parse(e.ulClass);
