@@ -229,7 +229,7 @@ namespace Welrevio.CmRensanixService
                             join i in image on z.ImageId equals i.ID
                             select new { ImageName = i.Name, ZoneName = z.Name };
 
-            var zonesDict = zoneImage.ToDictionary(r => r.ImageName, r => r.ZoneName);
+            var zonesDict = zoneImage.GroupBy(r => r.ImageName).ToDictionary(g => g.Key, g => g.First().ZoneName);
             return zonesDict;
         }
 
@@ -256,12 +256,12 @@ namespace Welrevio.CmRensanixService
                         ++i;
                         if (i >= schars.Length)
                             break;
-                        result.Append(schars[i]);
+                        result.Append(Regex.Escape(schars[i].ToString()));
                         ++i;
                         break;
 
                     default:
-                        result.Append(schars[i]);
+                        result.Append(Regex.Escape(schars[i].ToString()));
                         break;
                 }
             }
