@@ -49,16 +49,22 @@ namespace Welrevio.BLL
             T response = null;
 
             HttpWebResponse resp = (HttpWebResponse)http.GetResponse();
-            if (resp.StatusCode == HttpStatusCode.OK)
+            try
             {
-                length = (Int32)resp.ContentLength;
-                lbPostBuffer = new Byte[length];
+                if (resp.StatusCode == HttpStatusCode.OK)
+                {
+                    length = (Int32)resp.ContentLength;
+                    lbPostBuffer = new Byte[Math.Max(length, 0)];
 
-                System.IO.StreamReader srReader = new System.IO.StreamReader(resp.GetResponseStream(), encoding);
-                String sResponse = srReader.ReadToEnd();
-                response = STR_Conversor.Deserialize<T>(sResponse);
+                    System.IO.StreamReader srReader = new System.IO.StreamReader(resp.GetResponseStream(), encoding);
+                    String sResponse = srReader.ReadToEnd();
+                    response = STR_Conversor.Deserialize<T>(sResponse);
+                }
             }
-            resp.Close();
+            finally
+            {
+                resp.Close();
+            }
 
             return response;
         }
