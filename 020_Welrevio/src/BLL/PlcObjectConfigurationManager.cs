@@ -196,7 +196,7 @@ VALUES(?, ?, ?, ?, ?);
             }
         }
 
-        private static void DeleteOrpahnedTags(Session session, String selectGroupSql, String checkIfExistsSql, String deleteIndividualSql)
+        private static void DeleteOrpahnedTags(Session session, String selectGroupSql, String checkIfExistsSql, String deleteIndividualSql, params Object[] selectValues)
         {
             String connString = Config.GetConnectionStringAppData(session, CMAPI.Instance.Hook);
             using (OleDbConnection conn = new OleDbConnection(connString))
@@ -205,6 +205,10 @@ VALUES(?, ?, ?, ?, ?);
                 using (OleDbCommand cmd = conn.CreateCommand())
                 {
                     cmd.CommandText = selectGroupSql;
+                    foreach (Object value in selectValues)
+                    {
+                        cmd.Parameters.AddWithValue("P" + cmd.Parameters.Count, value);
+                    }
                     using (OleDbDataReader rdr = cmd.ExecuteReader())
                     {
                         while (rdr.Read())
@@ -242,10 +246,10 @@ VALUES(?, ?, ?, ?, ?);
 
         public void DeleteOrphanedTagsFromTabConfiguration(Session session, Int32 tabId)
         {
-            String selectGroupSql = String.Format(@"SELECT FilterName FROM PlcObjectConfigurationTab F WHERE F.FilterTypeID = 3 AND PlcObjectConfigurationID={0};", tabId);
+            String selectGroupSql = @"SELECT FilterName FROM PlcObjectConfigurationTab F WHERE F.FilterTypeID = 3 AND F.PlcObjectConfigurationID IN (SELECT A.PlcObjectConfigurationID FROM PlcObjectConfiguration A WHERE A.TabID=?);";
             String checkIfExistsSql = "SELECT * FROM Tags WHERE Name<>'#DEL#' AND (Name=? OR LongName=?)";
             String deleteIndividualSql = "DELETE FROM PlcObjectConfigurationTab F WHERE F.FilterTypeID = 3 AND F.FilterName = ?;";
-            DeleteOrpahnedTags(session, selectGroupSql, checkIfExistsSql, deleteIndividualSql);
+            DeleteOrpahnedTags(session, selectGroupSql, checkIfExistsSql, deleteIndividualSql, tabId);
         }
 
         public void DeleteOrphanedTagsFromFavorite(Session session, String favoriteName)
