@@ -116,9 +116,11 @@ namespace Welrevio.BLL
                     }
                     _zp3600LastRefresh = DateTime.Now;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Log.GetInstance().LogException(session, MODULE, ex);
                     _zp3600GuidList.Clear();
+                    _zp3600LastRefresh = DateTime.Now;
                 }
             }
         }
