@@ -42,7 +42,11 @@ namespace Welrevio.BLL
 
         public void CheckSessionExists(Guid guid, string userName)
         {
-            var sessions = (from u in _tokenUserDatabase where u.Key == guid select u);
+            List<KeyValuePair<Guid, SessionData>> sessions;
+            lock (_lockUserDatabase)
+            {
+                sessions = (from u in _tokenUserDatabase where u.Key == guid select u).ToList();
+            }
             if (sessions.Count() > 0)
             {
                 var session = sessions.First();
@@ -58,7 +62,10 @@ namespace Welrevio.BLL
                 data.Session.SessionID = guid;
                 lock (_lockUserDatabase)
                 {
-                    _tokenUserDatabase.Add(guid, data);
+                    if (!_tokenUserDatabase.ContainsKey(guid))
+                    {
+                        _tokenUserDatabase.Add(guid, data);
+                    }
                 }
                 RemoveDeadSessions(data.Session);
             }
