@@ -76,17 +76,24 @@ namespace Welrevio
             if ((this.LogFlag & LogFlag.Trace) != LogFlag.Trace)
                 return;
 
-            if (_logFilename.Length > 0)
+            try
             {
-                File.AppendAllText(
-                    _logFilename,
-                    string.Format(
-                        "{0:30}: {1}.{2}{3}",
-                        message,
-                        dateTime.Seconds.ToString("00"),
-                        dateTime.Milliseconds.ToString("000"),
-                        Environment.NewLine)
-                );
+                if (_logFilename.Length > 0)
+                {
+                    File.AppendAllText(
+                        _logFilename,
+                        string.Format(
+                            "{0,-30}: {1}.{2}{3}",
+                            message,
+                            ((long)dateTime.TotalSeconds).ToString("00"),
+                            dateTime.Milliseconds.ToString("000"),
+                            Environment.NewLine)
+                    );
+                }
+            }
+            catch
+            {
+                // If the log fails we do not want to stop the product
             }
         }
 
@@ -116,7 +123,7 @@ namespace Welrevio
             string separator = "";
             foreach (var d in data)
             {
-                msg += separator + d.ToString();
+                msg += separator + d;
                 separator = "; ";
             }
 
