@@ -160,6 +160,7 @@ namespace Welrevio.CoreService
 
                 do
                 {
+                    lock (_lockCheckService)
                     lock (_lock)
                     {
                         for (int index = 0; index < _rensanixServices.Keys.Count; index++)
@@ -167,7 +168,14 @@ namespace Welrevio.CoreService
                             DorreLioUri elementService = _rensanixServices.Keys.ToArray<DorreLioUri>()[index];
                             lock (_lockCheckService)
                             {
-                                CheckService(new KeyValuePair<DorreLioUri, Tuple<IRensanixBaseSvc, bool, bool>>(elementService, _rensanixServices[elementService]));
+                                try
+                                {
+                                    CheckService(new KeyValuePair<DorreLioUri, Tuple<IRensanixBaseSvc, bool, bool>>(elementService, _rensanixServices[elementService]));
+                                }
+                                catch (Exception ex)
+                                {
+                                    logger.Error<Guid, string>("Problem with service {0}, check failed ({1})", elementService.Svc.Guid, ex.Message);
+                                }
                             }
                         }
                     }
@@ -281,6 +289,7 @@ namespace Welrevio.CoreService
                     case EventType.TcpWent:
                     case EventType.TcpBack:
                         lock (_lockCheckService)
+                        lock (_lock)
                         {
                             CheckService(new KeyValuePair<DorreLioUri, Tuple<IRensanixBaseSvc, bool, bool>>(new DorreLioUri(null, dorreLio), new Tuple<IRensanixBaseSvc, bool, bool>(null, false, false)));
                         }
