@@ -133,6 +133,7 @@ namespace Welrevio.CustomGridService
             if (bllCustomGridManager != null)
             {
                 CultureInfo cultureInfo = BLLManager.GetManager().GetUserCulture(filterCustomGrid.UserGuid, filterCustomGrid.CultureInfoLCID);
+                filterCustomGrid.CultureInfo = cultureInfo;
                 
                 bllCustomGridManager.EvaluateCustomGrid(filterCustomGrid);
                 // Evaluation runs first on the same filter object, and the export then reads from
