@@ -835,6 +835,7 @@ namespace Welrevio.DAL.EntityFramework
                 {
                     ObjectLocalizationEntity entityToBeCreated = Mapper.Map(context.ObjectLocalizationEntities.CreateObject(), objectLocalization);
                     context.ObjectLocalizationEntities.AddObject(entityToBeCreated);
+                    context.SaveChanges(SaveOptions.AcceptAllChangesAfterSave);
 
                     result = BO.ResultInfo.SuccessfulCreateResultInfo(entityToBeCreated.ID);
                 }
