@@ -139,7 +139,7 @@ namespace Welrevio.DAL.EntityFramework
                 catch (Exception e)
                 {
                     logger.Error("GetSystemTypeSettings failed : '{0}'.", e.Message);
-                    return null;
+                    return new SystemTypeSetting[] { };
                 }
             }
         }
