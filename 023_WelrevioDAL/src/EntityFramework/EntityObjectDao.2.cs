@@ -53,7 +53,7 @@ namespace Welrevio.DAL.EntityFramework
                 {
                     // look if a record exists
                     res =
-                        res
+                        _getArchiveDatabasesQuery(context)
                         .Where(e => e.ID == archiveDatabase.ID);
 
                     if (archiveDatabase.ID != -1)
@@ -299,7 +299,7 @@ namespace Welrevio.DAL.EntityFramework
             catch (Exception ex)
             {
                 logger.ErrorException("Could not delete property definition with id=" + propertyDefinitionID + " : " + ex.Message, ex);
-                return null;
+                return Results.UNEXPECTED_ERROR;
             }
         }
 
