@@ -133,7 +133,7 @@ namespace Welrevio.DAL.EntityFramework
                             IQueryable<ObjectInstanceEntity> objectInstances = _getObjectInstancesByObjectTypeIDQuery(context, objectTypeID);
                             foreach (ObjectInstanceEntity objectInstanceToUpdate in objectInstances)
                             {
-                                var objectPropertyValues = propertyDefinitions.First().ObjectPropertyValues.Where(p => p.ObjectInstanceID == objectInstanceToUpdate.ID && p.PropertyDefinitionID == propertyDefinitionID);
+                                var objectPropertyValues = propertyDefinitions.First().ObjectPropertyValues.Where(p => p.ObjectInstanceID == objectInstanceToUpdate.ID && p.PropertyDefinitionID == propertyDefinitionID).ToList();
                                 foreach (ObjectPropertyValueEntity objectPropertyValue in objectPropertyValues)
                                 {
                                     context.ObjectPropertyValueEntities.DeleteObject(objectPropertyValue);
@@ -338,13 +338,13 @@ namespace Welrevio.DAL.EntityFramework
                     }
                     else
                     {//no other parent remove primary property                        
-                        foreach (ObjectInstanceReferenceEntity reference in references)
+                        foreach (ObjectInstanceReferenceEntity reference in references.ToList())
                         {
                             context.ObjectInstanceReferenceEntities.DeleteObject(reference);
                             context.SaveChanges(SaveOptions.AcceptAllChangesAfterSave);
                         }
                         IQueryable<ObjectInstanceReferenceEntity> referencesChildren = _getObjectInstanceReferenceEntitiesByParentIDQuery(context, objectInstanceID, null, null, null);
-                        foreach (ObjectInstanceReferenceEntity reference in referencesChildren)
+                        foreach (ObjectInstanceReferenceEntity reference in referencesChildren.ToList())
                         {
                             context.ObjectInstanceReferenceEntities.DeleteObject(reference);
                             context.SaveChanges(SaveOptions.AcceptAllChangesAfterSave);
@@ -358,14 +358,14 @@ namespace Welrevio.DAL.EntityFramework
                 }
                 else
                 {
-                    foreach (ObjectInstanceReferenceEntity reference in references)
+                    foreach (ObjectInstanceReferenceEntity reference in references.ToList())
                     {
                         context.ObjectInstanceReferenceEntities.DeleteObject(reference);
                         context.SaveChanges(SaveOptions.AcceptAllChangesAfterSave);
                     }
 
                     IQueryable<ObjectInstanceReferenceEntity> referencesChildren = _getObjectInstanceReferenceEntitiesByParentIDQuery(context, objectInstanceID, null, null, null);
-                    foreach (ObjectInstanceReferenceEntity reference in referencesChildren)
+                    foreach (ObjectInstanceReferenceEntity reference in referencesChildren.ToList())
                     {
                         context.ObjectInstanceReferenceEntities.DeleteObject(reference);
                         context.SaveChanges(SaveOptions.AcceptAllChangesAfterSave);
