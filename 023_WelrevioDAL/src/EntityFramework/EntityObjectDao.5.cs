@@ -152,8 +152,9 @@ namespace Welrevio.DAL.EntityFramework
                     return instances.ToArray();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger.ErrorException("GetObjectInstancesTreeNode failed for application " + applicationID + ", object type " + objectTypeID + " and parent " + parentObjectInstanceID + " : " + ex.Message, ex);
             }
             finally
             {
