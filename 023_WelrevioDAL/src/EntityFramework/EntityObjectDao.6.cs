@@ -523,9 +523,11 @@ namespace Welrevio.DAL.EntityFramework
                                                                                         objectTypeReferenceID,
                                                                                         applicationID);
 
-                SetHasChildrenProperty(context, objectInstanceReferencesQuery);
+                ObjectInstanceReference[] objectInstanceReferences = objectInstanceReferencesQuery.ToArray();
 
-                return objectInstanceReferencesQuery.ToArray();
+                SetHasChildrenProperty(context, objectInstanceReferences.AsQueryable());
+
+                return objectInstanceReferences;
             }
             catch (Exception ex)
             {
@@ -572,9 +574,11 @@ namespace Welrevio.DAL.EntityFramework
 
                 var objectInstanceRefQuery = _getObjectInstanceReferencesByIDQuery(context, objectInstanceID, null, null, applicationID);
 
-                SetHasChildrenProperty(context, objectInstanceRefQuery);
+                ObjectInstanceReference[] objectInstanceRefs = objectInstanceRefQuery.ToArray();
 
-                return objectInstanceRefQuery.ToArray();
+                SetHasChildrenProperty(context, objectInstanceRefs.AsQueryable());
+
+                return objectInstanceRefs;
             }
             catch (Exception ex)
             {
@@ -607,12 +611,14 @@ namespace Welrevio.DAL.EntityFramework
 
                 var objectInstanceRefQuery = _getObjectInstanceReferencesByIDQuery(context, parentObjectInstanceId, null, null, applicationID);
 
+                ObjectInstanceReference[] objectInstanceRefs = objectInstanceRefQuery.ToArray();
+
                 if (setHasChildren)
                 {
-                    SetHasChildrenProperty(context, objectInstanceRefQuery);
+                    SetHasChildrenProperty(context, objectInstanceRefs.AsQueryable());
                 }
 
-                return objectInstanceRefQuery.ToArray();
+                return objectInstanceRefs;
             }
             catch (Exception ex)
             {
@@ -643,9 +649,11 @@ namespace Welrevio.DAL.EntityFramework
 
                 var objectInstanceRefQuery = _getObjectInstanceReferencesByIDQuery(context, null, childObjectInstanceId, null, applicationID);
 
-                SetHasChildrenProperty(context, objectInstanceRefQuery);
+                ObjectInstanceReference[] objectInstanceRefs = objectInstanceRefQuery.ToArray();
 
-                return objectInstanceRefQuery.ToArray();
+                SetHasChildrenProperty(context, objectInstanceRefs.AsQueryable());
+
+                return objectInstanceRefs;
             }
             catch (Exception ex)
             {
@@ -758,7 +766,7 @@ namespace Welrevio.DAL.EntityFramework
 
                         #region Set order
                         objectInstanceRefQuery = _getObjectInstanceReferenceEntitiesByParentIDQuery(context, parentObjectInstanceID, null, objectTypeReferenceID, -1);
-                        if (objectInstanceRefQuery.Count() > 1)
+                        if (objectInstanceRefQuery.Count() > 1 || (objectInstanceRefQuery.Count() == 1 && objectTypeReference.IsCollection))
                         {
                             if (objectTypeReference.IsCollection == false)
                             {
