@@ -15,7 +15,7 @@ namespace Welrevio.DAL.EntityFramework
 	public ResultInfo RemoveObjectInstanceReferences(int parentObjectInstanceID, int objectTypeReferenceID, int? applicationID, bool invertedRelation = false)
         {
             ObjectsEntities context = null;
-			ResultInfo removeResult = null;
+			ResultInfo removeResult = Results.SUCCESS;
 
 			try
             {
@@ -324,7 +324,7 @@ namespace Welrevio.DAL.EntityFramework
                                             var timedValue = objectPropertyValue.Values.Where(e => e.Index == oneObjectPropertyValueEntity.Index).First();
                                             if (objectPropertyValue.IsNumerical())
                                             {
-                                                if (String.IsNullOrEmpty((timedValue.Value).ToString())) oneObjectPropertyValueEntity.Value = null;
+                                                if (String.IsNullOrEmpty(Convert.ToString(timedValue.Value))) oneObjectPropertyValueEntity.Value = null;
                                                 else oneObjectPropertyValueEntity.Value = Convert.ToDouble(timedValue.Value);
                                                 oneObjectPropertyValueEntity.StringValue = null;
                                             }
@@ -370,7 +370,7 @@ namespace Welrevio.DAL.EntityFramework
                                         newObjectPropertyValueEntity.LastChange = objectPropertyValue.LastChange.Value;
                                         if (objectPropertyValue.IsNumerical())
                                         {
-                                            if (String.IsNullOrEmpty((timedValue.Value).ToString())) newObjectPropertyValueEntity.Value = null;
+                                            if (String.IsNullOrEmpty(Convert.ToString(timedValue.Value))) newObjectPropertyValueEntity.Value = null;
                                             else newObjectPropertyValueEntity.Value = Convert.ToDouble(timedValue.Value);
                                             newObjectPropertyValueEntity.StringValue = null;
                                         }
