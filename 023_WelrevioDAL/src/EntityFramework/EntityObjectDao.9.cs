@@ -516,6 +516,7 @@ namespace Welrevio.DAL.EntityFramework
                         objApplication.LastChange = DateTime.UtcNow;
                         localContext.ApplicationEntities.ApplyCurrentValues(objApplication);
                         localContext.SaveChanges(System.Data.Objects.SaveOptions.AcceptAllChangesAfterSave);
+                        this.SetSystemTypeSettings(localContext, application.GetType(), application, CommonSystemTypesID.Application, application.ID != 1 ? (int?)application.ID : null, null);
                         result = Results.SUCCESS;
                     }
                     else
@@ -571,7 +572,7 @@ namespace Welrevio.DAL.EntityFramework
                             ApplicationID = applicationId,
                             Key = attribute.Key == null ? property.Name : attribute.Key,
                             Value = defaultValue,
-                            Type = PropertyType.GetPropertyType(property.GetType()),
+                            Type = PropertyType.GetPropertyType(property.PropertyType),
                             Version = attribute.Version,
                             EntityID = entityId
                         };
