@@ -504,6 +504,7 @@ namespace Welrevio.DAL.EntityFramework
 				catch (Exception exception)
 				{
 					EntityObjectDao.logger.ErrorException(string.Concat("SetCurrentDBVersion failed - ", exception.Message), exception);
+					throw;
 				}
 			}
 			finally
