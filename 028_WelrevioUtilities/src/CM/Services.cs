@@ -81,7 +81,7 @@ namespace Welrevio.Utilities.CM
                     logger.Error("Could not load " + file.Name);
                     foreach (Exception rexSub in rtlex.LoaderExceptions)
                     {
-                        logger.ErrorException(rexSub.Message.ToString(), rtlex);
+                        logger.ErrorException(rexSub.Message.ToString(), rexSub);
                     }
                 }
                 catch (Exception ex)
@@ -127,13 +127,13 @@ namespace Welrevio.Utilities.CM
 
                 if (debugBehavior == null)
                 {
-                    serviceHost.Description.Behaviors.Add(new ServiceDebugBehavior() { IncludeExceptionDetailInFaults = true });
+                    serviceHost.Description.Behaviors.Add(new ServiceDebugBehavior() { IncludeExceptionDetailInFaults = false });
                 }
                 else
                 {
-                    if (!debugBehavior.IncludeExceptionDetailInFaults)
+                    if (debugBehavior.IncludeExceptionDetailInFaults)
                     {
-                        debugBehavior.IncludeExceptionDetailInFaults = true;
+                        debugBehavior.IncludeExceptionDetailInFaults = false;
                     }
                 }
                 
@@ -141,7 +141,16 @@ namespace Welrevio.Utilities.CM
                 serviceHost.AddServiceEndpoint(eServiceAttr.ContractType, communicationBinding, eServiceAttr.GetBaseAddress());
 
 
-                serviceHost.Open();
+                try
+                {
+                    serviceHost.Open();
+                }
+                catch
+                {
+                    serviceHost.Abort();
+                    StopServices();
+                    throw;
+                }
 
                 ServiceHosts.Add(serviceHost);
             }
