@@ -37,8 +37,10 @@ namespace Welrevio.Utilities
                         continue;
                     }
 
-                    sqlCommand = new SqlCommand(sqlQueryElement, connection);
-                    sqlCommand.ExecuteNonQuery();
+                    using (sqlCommand = new SqlCommand(sqlQueryElement, connection))
+                    {
+                        sqlCommand.ExecuteNonQuery();
+                    }
                 }
 
                 return true;
