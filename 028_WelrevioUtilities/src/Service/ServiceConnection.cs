@@ -63,7 +63,8 @@ namespace Welrevio.Utilities.Service
                     factory.Credentials.ClientCertificate.Certificate = certificate;
 
                     factory.Credentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
-                    factory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
+                    factory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.Custom;
+                    factory.Credentials.ServiceCertificate.Authentication.CustomCertificateValidator = new Welrevio.BO.Util.SecurityUtil.MyX509CertificateValidator(certificate);
 
 
                     foreach (OperationDescription op in factory.Endpoint.Contract.Operations)
@@ -96,6 +97,7 @@ namespace Welrevio.Utilities.Service
                         ((ICommunicationObject) sender).Abort();
                         Singleton<T>.SetConnection(myUri, default(T));
                     };
+                    ((ICommunicationObject)newInstancia).Closed += (sender, e) => factory.Abort();
                 }
 
 
@@ -105,6 +107,8 @@ namespace Welrevio.Utilities.Service
 
         public static T Resolve()
         {
+            lock (Singleton<T>.LockInstance)
+            {
             if (Singleton<T>.Instance != null && !Singleton<T>.Instance.Equals(default(T)))
             {
                 // Do nothing
@@ -130,7 +134,8 @@ namespace Welrevio.Utilities.Service
                 factory.Credentials.ClientCertificate.Certificate = certificate;
 
                 factory.Credentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
-                factory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
+                factory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.Custom;
+                factory.Credentials.ServiceCertificate.Authentication.CustomCertificateValidator = new Welrevio.BO.Util.SecurityUtil.MyX509CertificateValidator(certificate);
 
 
                 foreach (OperationDescription op in factory.Endpoint.Contract.Operations)
@@ -150,9 +155,11 @@ namespace Welrevio.Utilities.Service
 
                 ((ICommunicationObject)Singleton<T>.Instance).Faulted += delegate(object sender, EventArgs e)
                 { ((ICommunicationObject)sender).Abort(); Singleton<T>.Instance = default(T); };
+                ((ICommunicationObject)newInstancia).Closed += delegate(object sender, EventArgs e) { factory.Abort(); };
             }
 
             return Singleton<T>.Instance;
+            }
         }
 
         public static void Abort()
