@@ -39,6 +39,8 @@ namespace Welrevio.Utilities.Service
         /// <returns>Ogetto in singleton per la connessione al servizio</returns>
         public static T ResolveWithUri(Uri myUri)
         {
+            lock (Singleton<T>.LockInstance)
+            {
             T retValue = Singleton<T>.GetConnection(myUri);
             if (retValue == null || retValue.Equals(default(T)))
             {
@@ -68,7 +70,8 @@ namespace Welrevio.Utilities.Service
 
 
                 duplexFactory.Credentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
-                duplexFactory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.None;
+                duplexFactory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.Custom;
+                duplexFactory.Credentials.ServiceCertificate.Authentication.CustomCertificateValidator = new Welrevio.BO.Util.SecurityUtil.MyX509CertificateValidator(ce);
 
                 foreach (OperationDescription op in duplexFactory.Endpoint.Contract.Operations)
                 {
@@ -89,9 +92,10 @@ namespace Welrevio.Utilities.Service
                     ((ICommunicationObject)sender).Abort();
                     Singleton<T>.SetConnection(myUri, default(T));
                 });
+                ((ICommunicationObject)channel).Closed += (sender, e) => duplexFactory.Abort();
             }
             return retValue;
-                
+            }
         }
 
         /// <summary>
@@ -100,6 +104,8 @@ namespace Welrevio.Utilities.Service
         /// <returns></returns>
         static private T Resolve()
         {
+            lock (Singleton<T>.LockInstance)
+            {
             if (Singleton<T>.Instance == null)
             {
                 if (Singleton<TCallback>.Instance == null)
@@ -129,7 +135,8 @@ namespace Welrevio.Utilities.Service
 
 
                 duplexFactory.Credentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
-                duplexFactory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.None;
+                duplexFactory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.Custom;
+                duplexFactory.Credentials.ServiceCertificate.Authentication.CustomCertificateValidator = new Welrevio.BO.Util.SecurityUtil.MyX509CertificateValidator(ce);
 
                 foreach (OperationDescription op in duplexFactory.Endpoint.Contract.Operations)
                 {
@@ -153,9 +160,10 @@ namespace Welrevio.Utilities.Service
 
 
                 });
+                ((ICommunicationObject)channel).Closed += (sender, e) => duplexFactory.Abort();
             }
             return Singleton<T>.Instance;
-            
+            }
         }
 
         /// <summary>
@@ -210,6 +218,8 @@ namespace Welrevio.Utilities.Service
             Exception exToRethrow = null;
             var t = new Thread(() =>
             {
+                try
+                {
                 for (int i = 0; i < maxRetryCount; i++)
                 {
                     var channel = (IClientChannel)ResolveWithUri(myUri);
@@ -251,6 +261,11 @@ namespace Welrevio.Utilities.Service
                     }
                     break;
                 }
+                }
+                catch (Exception ex)
+                {
+                    exToRethrow = ex;
+                }
             });
             t.Start();
             t.Join();
@@ -268,6 +283,8 @@ namespace Welrevio.Utilities.Service
 
             var t = new Thread(() =>
             {
+                try
+                {
                 for (int i = 0; i < maxRetryCount; i++)
                 {
                     var channel = (IClientChannel)Resolve();
@@ -306,6 +323,11 @@ namespace Welrevio.Utilities.Service
                     }
                     break;
                 }
+                }
+                catch (Exception ex)
+                {
+                    exToRethrow = ex;
+                }
             });
             t.Start();
             t.Join();
@@ -323,6 +345,8 @@ namespace Welrevio.Utilities.Service
             Exception exToRethrow = null;
             var t = new Thread(() =>
             {
+                try
+                {
                 for (int i = 0; i < maxRetryCount; i++)
                 {
                     var channel = (IClientChannel)ResolveWithUri(myUri);
@@ -364,6 +388,11 @@ namespace Welrevio.Utilities.Service
                     }
                     break;
                 }
+                }
+                catch (Exception ex)
+                {
+                    exToRethrow = ex;
+                }
             });
             t.Start();
             t.Join();
@@ -385,6 +414,8 @@ namespace Welrevio.Utilities.Service
 
             var t = new Thread(() =>
             {
+                try
+                {
                 for (int i = 0; i < maxRetryCount; i++)
                 {
                     var channel = (IClientChannel)Resolve();
@@ -426,6 +457,11 @@ namespace Welrevio.Utilities.Service
                     }
                     break;
                     
+                }
+                }
+                catch (Exception ex)
+                {
+                    exToRethrow = ex;
                 }
                 
             });
