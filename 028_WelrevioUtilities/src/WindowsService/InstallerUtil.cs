@@ -38,9 +38,9 @@ namespace Welrevio.Utilities.WindowsService
                         new string[] { "/u", Assembly.GetEntryAssembly().Location }
                     );
                 }
-                catch
+                catch (Exception uex)
                 {
-                    logger.Error("Failed to uninstall '{0}', error is '{1}'", serviceName, ioe.Message);
+                    logger.Error("Failed to uninstall '{0}', error is '{1}'", serviceName, uex.Message);
                     return;
                 }
 
@@ -55,9 +55,9 @@ namespace Welrevio.Utilities.WindowsService
                         new string[] { "/i", Assembly.GetEntryAssembly().Location }
                     );
                 }
-                catch
+                catch (Exception rex)
                 {
-                    logger.Error("Failed to install '{0}', error is '{1}'", serviceName, ioe.Message);
+                    logger.Error("Failed to install '{0}', error is '{1}'", serviceName, rex.Message);
                     return;
                 }
             } // assume service doesnt exist
