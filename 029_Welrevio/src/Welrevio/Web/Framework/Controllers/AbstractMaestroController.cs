@@ -105,9 +105,9 @@ namespace Welrevio.Web.Framework.Controllers
                 IsSuccessful = false,
                 Status = -1,
                 Message = Localize.GetStringWithDefault(Results.UNEXPECTED_ERROR.TextKey, Results.UNEXPECTED_ERROR.Message),
-                ExMessage = ex.Message,
-                ExStackTrace = ex.StackTrace,
-                ExInnerExceptionMessage = ex.InnerException != null ? ex.InnerException.Message : "",
+                ExMessage = "",
+                ExStackTrace = "",
+                ExInnerExceptionMessage = "",
                 CurrentRecordIndex = 0,
                 TotalRecordCount = 0,
                 SuccessfulOperationsCount = 0
@@ -124,9 +124,9 @@ namespace Welrevio.Web.Framework.Controllers
                 IsSuccessful = false,
                 Status = -1,
                 Message = Localize.GetStringWithDefault(Results.UNEXPECTED_ERROR.TextKey, Results.UNEXPECTED_ERROR.Message),
-                ExMessage = ex.Message,
-                ExStackTrace = ex.StackTrace,
-                ExInnerExceptionMessage = ex.InnerException != null ? ex.InnerException.Message : "",
+                ExMessage = "",
+                ExStackTrace = "",
+                ExInnerExceptionMessage = "",
                 CurrentRecordIndex = 0,
                 TotalRecordCount = 0,
                 SuccessfulOperationsCount = 0
@@ -219,7 +219,7 @@ namespace Welrevio.Web.Framework.Controllers
         private static List<SelectListItem> BuildSelectListItemFromObjects(IEnumerable<EntityBase> objects, bool addNone = false, bool addAll = false)
         {
             var output = new List<SelectListItem>();
-            bool isFirst = addNone ? false : true;
+            bool isFirst = (addNone || addAll) ? false : true;
 
             if (addNone || addAll)
             {
@@ -235,10 +235,11 @@ namespace Welrevio.Web.Framework.Controllers
                 SelectListItem item = new SelectListItem();
                 item.Value = obj.ID.ToString();
                 item.Text = obj.Name;
-                if (!isFirst)
+                if (isFirst)
                     item.Selected = true;
                 else
                     item.Selected = false;
+                isFirst = false;
                 output.Add(item);
             }
 
