@@ -89,7 +89,7 @@ namespace Welrevio.Web.Framework.Controllers
                 foreach (PropertyInfo propInfo in properties)
                 {
                     WriteValue(streamWriter,
-                        propInfo.GetValue(dataRow, null) as string);
+                        Convert.ToString(propInfo.GetValue(dataRow, null)));
                 }
                 streamWriter.WriteLine();
             }
