@@ -363,13 +363,13 @@ namespace Welrevio.Web.Framework.Helpers
             // caller's filter is changed in place and ends past the last page.
             GridResultInfo<EntityBase> grid = BLLServiceConnection.Client.GetByFilters(userGuid, filter);
 
-            List<EntityBase> listEntitys = grid.ResultArray.ToList();
+            List<EntityBase> listEntitys = grid != null && grid.ResultArray != null ? grid.ResultArray.ToList() : new List<EntityBase>();
 
             while (grid != null && (grid.ResultArray != null && grid.ResultArray.Count > 0))
             {
                 filter.GridSettings.PageIndex += 1;
                 grid = BLLServiceConnection.Client.GetByFilters(userGuid, filter);
-                listEntitys.AddRange(grid.ResultArray.ToList());
+                listEntitys.AddRange(grid != null && grid.ResultArray != null ? grid.ResultArray.ToList() : new List<EntityBase>());
             }
 
             var gridReturn = new List<T>();
