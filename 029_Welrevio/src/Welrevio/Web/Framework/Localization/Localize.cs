@@ -120,15 +120,15 @@ namespace Welrevio.Web.Framework.Localization {
         public static string GetStringNoDefault(string key, string languageCode) {
             var culture = System.Globalization.CultureInfo.GetCultureInfoByIetfLanguageTag(languageCode);
             if (culture == null) {
-                return key.Replace("\\n\\r", "\n\r").Replace("\\n", "\\n") + " UNDEFINED";
+                return key.Replace("\\n\\r", "\n\r").Replace("\\n", "\n") + " UNDEFINED";
             }
 
             string result = Easel.ResourceManager.GetString(key, culture);
             if (result != null) {
-                return result.Replace("\\n\\r", "\n\r").Replace("\\n", "\\n");
+                return result.Replace("\\n\\r", "\n\r").Replace("\\n", "\n");
             }
             else {
-                return key.Replace("\\n\\r", "\n\r").Replace("\\n", "\\n") + " UNDEFINED!";
+                return key.Replace("\\n\\r", "\n\r").Replace("\\n", "\n") + " UNDEFINED!";
             }
 
         }
@@ -144,15 +144,15 @@ namespace Welrevio.Web.Framework.Localization {
         public static string GetStringWithDefault(string key, string defaultString, string languageCode) {
             var culture = System.Globalization.CultureInfo.GetCultureInfoByIetfLanguageTag(languageCode);
             if (culture == null) {
-                return defaultString.Replace("\\n\\r", "\n\r").Replace("\\n", "\\n").Replace("_", " ");
+                return defaultString.Replace("\\n\\r", "\n\r").Replace("\\n", "\n").Replace("_", " ");
             }
 
             string result = (string)Easel.ResourceManager.GetString(key, culture);
             if (result != null) {
-                return result.Replace("\\n\\r", "\n\r").Replace("\\n", "\\n");
+                return result.Replace("\\n\\r", "\n\r").Replace("\\n", "\n");
             }
             else {
-                return defaultString.Replace("\\n\\r", "\n\r").Replace("\\n", "\\n").Replace("_", " ");
+                return defaultString.Replace("\\n\\r", "\n\r").Replace("\\n", "\n").Replace("_", " ");
             }
         }
 
