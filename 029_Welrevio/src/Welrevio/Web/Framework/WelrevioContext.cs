@@ -125,7 +125,7 @@ namespace Welrevio.Web.Framework
 				this.PortalId = applicationSettings.ID;
 			}
 
-            this.ApplicationPath = "http://" + HttpContext.Current.Request.ServerVariables["SERVER_NAME"] + HttpContext.Current.Request.ApplicationPath;
+            this.ApplicationPath = (HttpContext.Current.Request.IsSecureConnection ? "https://" : "http://") + HttpContext.Current.Request.ServerVariables["SERVER_NAME"] + HttpContext.Current.Request.ApplicationPath;
 			this.PhysicalPath = HttpContext.Current.Request.MapPath(System.Web.HttpContext.Current.Request.ApplicationPath);
 			this._authenticationService = new FormAuthenticationManager();
 			HttpContext.Current.Session.Timeout = 20;
