@@ -252,6 +252,7 @@ namespace NorsaRen
                 this.LstDistServer.Enabled = true;
                 this.LstLocalServer.Enabled = true;
                 this.AuthMode.Enabled = true;
+                this.ToggleAuthModeSqlAuthenticationType();
             }, true);
         }
         /// <summary>
@@ -418,9 +419,9 @@ namespace NorsaRen
                 document.Save(this._miviRoConfigPath);
             }
             // lecture du noeud add
-            foreach (XmlNode notes in document.SelectNodes("//configuration/connectionStrings"))
+            foreach (XmlNode notes in document.SelectNodes("//configuration/connectionStrings/add"))
             {
-                XmlNode node = notes.SelectSingleNode("add");
+                XmlNode node = notes;
                 if (node == null)
                     continue;
                 XmlAttribute att_name = node.Attributes["name"];
@@ -435,7 +436,8 @@ namespace NorsaRen
         /// <summary>
         /// Builds the Entity Framework connection string from the form and stores it under the
         /// ObjectsEntities entry, creating the connectionStrings section or the add element when
-        /// missing. The file is saved in every case; the return value is true only when an entry
+        /// missing. When the config path is known the file is saved in every case, otherwise
+        /// false is returned; the return value is true only when an entry
         /// was created or the value differs, compared case-insensitively, from the stored one.
         /// </summary>
         protected bool WriteConnectionString()
@@ -443,6 +445,8 @@ namespace NorsaRen
             bool b = false;
             // charge la configuration XDocument
             XmlDocument document = new XmlDocument();
+            if (String.IsNullOrEmpty(this._miviRoConfigPath))
+                return b;
             document.Load(this._miviRoConfigPath);
             string connectionStringValue = "";
             // ecrit la conf à partir des valeurs du formulaire
