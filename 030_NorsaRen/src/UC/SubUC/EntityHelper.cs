@@ -18,6 +18,8 @@ namespace NorsaRen.UC.SubUC
 		// Keep track of each original entity name
 		// ENTITYNAME-KEY HASH = CREATED ENTITY
 		private static readonly Dictionary<string, EntityObject> _tracking = new Dictionary<string, EntityObject>();
+		// Context the tracked copies belong to
+		private static DbContext _trackingContext;
 		
 		public static List<string> ForeignKeys {get; set;}	
 		
@@ -30,6 +32,13 @@ namespace NorsaRen.UC.SubUC
 		public static T CopyEntity<T>(this T entity, DbContext context, bool keepKeys = false) 
                                       where T : EntityObject
 		{
+			//Tracked copies are valid only for the context they were added to
+			if (!ReferenceEquals(_trackingContext, context))
+			{
+				_tracking.Clear();
+				_trackingContext = context;
+			}
+
 			//Get new entity object (if already created)
 			T thisCopy = entity.GetNewEntity();
 
@@ -80,9 +89,9 @@ namespace NorsaRen.UC.SubUC
                             .ToLower();
 				//We build the string for track
 				var thisKey = string.Concat(
-                        entity.EntityKey.EntitySetName.GetHashCode(),
+                        entity.EntityKey.EntitySetName,
                         "-", 
-                        len.GetHashCode());
+                        len);
 			
 				//We add to tracking the created copy under the original entity's key
 				_tracking.Add(thisKey, thisCopy);
@@ -103,7 +112,7 @@ namespace NorsaRen.UC.SubUC
 			var primkeys = entityOld.EntityKey.EntityKeyValues.OrderBy(e => e.Key);
 			var primkeynames = primkeys.Select(k => string.Format("{0}-{1}", k.Key, k.Value.ToString()));
 			var len = primkeynames.Aggregate((i, j) => i + "," + j).ToLower();
-			var thisKey = string.Concat(entityOld.EntityKey.EntitySetName.GetHashCode(), "-", len.GetHashCode());
+			var thisKey = string.Concat(entityOld.EntityKey.EntitySetName, "-", len);
 			
 			if (_tracking.ContainsKey(thisKey))
 			{
