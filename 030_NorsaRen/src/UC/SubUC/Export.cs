@@ -73,8 +73,12 @@ namespace NorsaRen.UC.SubUC
                 while (!keep)
                 {
                     // The service name is matched without regard to case by lowering both sides.
-                    ServiceController ctr = ServiceController.GetServices().Where(s => s.ServiceName.ToLower() == "MiviRo".ToLower()).FirstOrDefault();
-                    if (ctr != null && ctr.Status == ServiceControllerStatus.Running)
+                    ServiceController[] all = ServiceController.GetServices();
+                    ServiceController ctr = all.Where(s => s.ServiceName.ToLower() == "MiviRo".ToLower()).FirstOrDefault();
+                    bool running = ctr != null && ctr.Status == ServiceControllerStatus.Running;
+                    foreach (ServiceController sc in all)
+                        sc.Dispose();
+                    if (running)
                     {
                         var r = ServiceConnection<ICoreService>.Use(s => { return s.Ping(); });
                         if (r.IsSuccessful)
@@ -149,6 +153,10 @@ namespace NorsaRen.UC.SubUC
                     {
                         Thread t = new Thread(() =>
                         {
+                            string exportPath = null;
+                            string error = null;
+                            try
+                            {
                             using (ObjectsEntities context = new ObjectsEntities(Form1.ConnectionString))
                             {
                                 XmlWriterSettings xmlsettings = new XmlWriterSettings();
@@ -163,8 +171,12 @@ namespace NorsaRen.UC.SubUC
                                 string dirNamePath = fi.DirectoryName;
                                 string filenamePath = Path.GetFileNameWithoutExtension(fi.FullName);
                                 // For a chosen C:\out\AppExport.ewp the scratch folder is
-                                // C:\out\AppExport, next to the archive.
-                                string exportPath = System.IO.Path.Combine(dirNamePath, filenamePath);
+                                // C:\out\AppExport, next to the archive; if that folder already
+                                // exists a unique suffix is added to the name.
+                                string scratch = System.IO.Path.Combine(dirNamePath, filenamePath);
+                                while (System.IO.Directory.Exists(scratch))
+                                    scratch = System.IO.Path.Combine(dirNamePath, filenamePath + "_" + Guid.NewGuid().ToString("N"));
+                                exportPath = scratch;
                                 if (!System.IO.Directory.Exists(exportPath))
                                     System.IO.Directory.CreateDirectory(exportPath);
 
@@ -214,6 +226,17 @@ namespace NorsaRen.UC.SubUC
                                     System.IO.Directory.Delete(exportPath, true);
                                 }
                             }
+                            }
+                            catch (Exception ex)
+                            {
+                                error = ex.Message;
+                                try
+                                {
+                                    if (exportPath != null && System.IO.Directory.Exists(exportPath))
+                                        System.IO.Directory.Delete(exportPath, true);
+                                }
+                                catch (Exception) { }
+                            }
                             Tools.SafeInvoke(this, new Action(() =>
                             {
                                 // Clears the checks so the next export starts from an empty
@@ -222,6 +245,8 @@ namespace NorsaRen.UC.SubUC
                                 foreach (TreeNode tn in tvApplications.Nodes.Cast<TreeNode>())
                                     tn.Checked = false;
                                 ExportDialog.Hide();
+                                if (error != null)
+                                    MessageBox.Show(error, "Export Application", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }), true);
                         })
                         { Name = "Export application", Priority = ThreadPriority.BelowNormal };
