@@ -130,6 +130,7 @@ namespace NorsaRen.UC.SubUC
                         // becomes D:\App/Common/CoreService/tempExtract. Path.Combine adds no
                         // separator because the string already ends in one.
                         var svcEndpoint = string.Format("{0}/Common/CoreService/", skey.GetValue("PATH"));
+                        skey.Close();
                         string extractionImportPath = Path.Combine(svcEndpoint, "tempExtract");
 
                         // Cleared on the UI thread before the worker starts, so the list shows
@@ -147,6 +148,10 @@ namespace NorsaRen.UC.SubUC
                                 // CreateDirectory also creates any missing parent folders, so an
                                 // installation without a CoreService folder still gets its
                                 // extraction folder.
+                                if (Directory.Exists(extractionImportPath))
+                                {
+                                    Directory.Delete(extractionImportPath, true);
+                                }
                                 if (!Directory.Exists(extractionImportPath))
                                 {
                                     Directory.CreateDirectory(extractionImportPath);
@@ -853,12 +858,12 @@ namespace NorsaRen.UC.SubUC
 
                                                                         new_property.UnitID = 0;
                                                                         new_property.Unit = EntityHelper.GetNewEntity(objectLocalization.PropertyDefinition.Unit);
+                                                                    }
 
-                                                                        if (objectLocalization.PropertyDefinition.Application != null)
-                                                                        {
-                                                                            new_property.ApplicationID = 0;
-                                                                            new_property.Application = EntityHelper.GetNewEntity(application);
-                                                                        }
+                                                                    if (objectLocalization.PropertyDefinition.Application != null)
+                                                                    {
+                                                                        new_property.ApplicationID = 0;
+                                                                        new_property.Application = EntityHelper.GetNewEntity(application);
                                                                     }
                                                                 }
 
@@ -1090,6 +1095,18 @@ namespace NorsaRen.UC.SubUC
 
                                                                     if (articleProperty.PropertyDefinition.UnitID.HasValue)
                                                                     {
+                                                                        if (EntityHelper.GetNewEntity(articleProperty.PropertyDefinition.Unit) == null)
+                                                                        {
+                                                                            var new_czb = EntityHelper.CopyEntity(
+                                                                                articleProperty.PropertyDefinition.Unit, wrapper);
+
+                                                                            if (articleProperty.PropertyDefinition.Unit.Application != null)
+                                                                            {
+                                                                                new_czb.ApplicationID = 0;
+                                                                                new_czb.Application = EntityHelper.GetNewEntity(application);
+                                                                            }
+                                                                        }
+
                                                                         new_property.UnitID = 0;
                                                                         new_property.Unit = EntityHelper.GetNewEntity(articleProperty.PropertyDefinition.Unit);
                                                                     }
@@ -1362,6 +1379,7 @@ namespace NorsaRen.UC.SubUC
 
                                     lstMessage.Items.Add(msg);
                                 }, true);
+                                Tools.SafeInvoke(this, () => ImportDialog.Hide(), true);
                             }
                         })
                         {
