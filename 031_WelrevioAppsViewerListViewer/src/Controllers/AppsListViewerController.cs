@@ -410,8 +410,8 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
                 string[] arrFilter = filterQuery.Split(new string[] { "&" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string strFilter in arrFilter)
                 {
-                    string[] strCol = strFilter.Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
-                    predicates.Add(strCol[0], strCol[1]);
+                    string[] strCol = strFilter.Split(new string[] { "=" }, StringSplitOptions.None);
+                    predicates[strCol[0]] = strCol[1];
                     lstFilter.Add(new GridColumn() { Name = strCol[0], Filter = strCol[1], SortDirection = "" });
                 }
             }
@@ -432,7 +432,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
                         lstFilter.Add(new GridColumn() { Name = sidx, Filter = "", SortDirection = sord });
                     }
                 }
-                var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+                using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
                 using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
                 {
                     ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -467,7 +467,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
                             FilterExcludeBoolStandard(predicates, sourceRow, "colOvr") ||
                             FilterExcludeBoolStandard(predicates, sourceRow, "colOOS") ||
                             FilterExcludeBoolStandard(predicates, sourceRow, "colTrend") ||
-                            FilterExcludeBoolStandard(predicates, sourceRow, "colSchedule") ||
+                            FilterExcludeBoolBACnet(predicates, sourceRow, "colSchedule") ||
                             FilterExcludeBoolStandard(predicates, sourceRow, "colOffline")
                         )
                     )
@@ -582,7 +582,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
 
             ModulePath = AbstractAppController.ModuleTypes.PlcObjects;
 
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -626,6 +626,15 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         #endregion
 
         #region Export
+        private static string CsvEscape(string cell)
+        {
+            if (cell != null && (cell.Contains(",") || cell.Contains("\"") || cell.Contains("\n") || cell.Contains("\r")))
+            {
+                return "\"" + cell.Replace("\"", "\"\"") + "\"";
+            }
+            return cell;
+        }
+
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         [Authorize]
         private FileStreamResult ReturnAsCsv(Export exportData)
@@ -655,7 +664,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
                 for (int i = 1; i < (row.Cells.Count() - 1); i++) // start from one to skip the environment
                 {
                     var cell = row.Cells[i];
-                    writer.Write(comma + cell);
+                    writer.Write(comma + CsvEscape(cell));
                     comma = ",";
                 }
                 writer.WriteLine();
@@ -670,7 +679,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [Authorize]
         public FileStreamResult Export(int tabId, string exportDataEncoded)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -694,7 +703,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult GetEventList()
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -709,13 +718,13 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult ShowImage(string name)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
                 _CMService.DemandPermission(Permission.ShowImage);
                 
-                var userIp = this.HttpContext.Request.ServerVariables["HTTP_HOST"]; // localhost:8081
+                var userIp = this.HttpContext.Request.Url.Host; // localhost
                 if (userIp == "127.0.0.1" || userIp == "localhost")
                 {
                     // the service can launch a window
@@ -737,7 +746,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult ShowAnnunciator(int tabId)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -748,7 +757,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
                     return new JsonResult() { Data = new ResultInfo(CommonResultCode.None, Localize.GetString("NO_EVENT_SUMMARY_DEFINED"), "NO_EVENT_SUMMARY_DEFINED"), JsonRequestBehavior = JsonRequestBehavior.AllowGet };
                 }
 
-                var userIp = this.HttpContext.Request.ServerVariables["HTTP_HOST"]; // localhost:8081
+                var userIp = this.HttpContext.Request.Url.Host; // localhost
                 if (userIp == "127.0.0.1" || userIp == "localhost")
                 {
                     // the service can launch a window
@@ -771,7 +780,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [Authorize]
         public JsonResult GetAvailableFilters(int tabId, bool bIncludeFilter, bool bIncludeContext, bool bIncludeTag, bool bIncludeFavorite)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -809,7 +818,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [Authorize]
         public JsonResult GetFavoritesFilters(string favoriteName)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -824,7 +833,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult GetConfiguration(int tabId)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -839,7 +848,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         {
             Print info = new Print();
 
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -944,7 +953,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult GetTabMetaData(int tabId)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -963,7 +972,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult SaveConfiguration(PlcObjectConfiguration config)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -982,7 +991,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult SaveFavoriteConfiguration(PlcObjectFavorite favorite)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -999,7 +1008,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult SetUserSettings(UserSetting userSetting)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -1012,7 +1021,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult CheckFavoriteName(string favoritename)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -1027,7 +1036,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult GetTagValueAsString(int tagId)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -1052,8 +1061,8 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         private JQGrid GetCachedRows(int tabId, uint batchStart = 0, uint batchSizeReq = 1000, bool print = false, bool refresh = false)
         {
             var tagFilterDef = ServiceListViewer.GetManager().GetTagFilterDef(tabId);
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
             JQGrid cachedRows;
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -1104,7 +1113,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult GetObjectsList(int tabId, uint batchStart = 0, uint batchSizeReq = 1000, string filterQuery = "", bool includeMetadata = false, bool print = false, string sidx = "", string sord = "desc", int page = 1, int npage = 1, int rows = int.MaxValue)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -1136,7 +1145,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
             {
                 return new JsonResult() {JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             }
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -1165,7 +1174,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult GetImageListForTag(uint tagId)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
@@ -1184,7 +1193,7 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
 
         private JsonResult UpdateBACnetProperties(int tabId, List<uint> tagIdList, JQGrid newD, bool print = false)
         {
-            var _CMService = new CMServiceClient("BasicHttpBinding_ICMService");
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
             using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
             {
                 ServiceListViewer.GetManager().SetCredentials(_CMService);
