@@ -97,6 +97,10 @@ namespace Welrevio.Apps.Viewer.ListViewer.Services
                     resInfo = ServiceConnection<ILantaRelTagService>.Use(fn =>
                         fn.CMGetGateStr((ushort)IndustrialSuite.NETGate.API.Definitions.ConnectorType.GATE_UACMON_CONNECTOR, tagId, out prevStr, out seconds, out milli)
                         );
+                    if (resInfo.IsFailure)
+                    {
+                        throw new Exception("CMGetGateStr");
+                    }
 
                     // String values are written exactly as given, with no format or range check.
                     resInfo = ServiceConnection<ILantaRelTagService>.Use(fn => fn.CMPutGateStr(
@@ -129,6 +133,10 @@ namespace Welrevio.Apps.Viewer.ListViewer.Services
                     resInfo = ServiceConnection<ILantaRelTagService>.Use(fn =>
                         fn.CMGetGateVal((ushort)IndustrialSuite.NETGate.API.Definitions.ConnectorType.GATE_UACMON_CONNECTOR, tagId, out prevVal, out secs, out milliSecs)
                         );
+                    if (resInfo.IsFailure)
+                    {
+                        throw new Exception("CMGetGateVal");
+                    }
                     double val = Convert.ToDouble(value);
                     // Validation runs before the put, so a rejected value leaves the tag unchanged
                     // and adds no audit entry.
@@ -221,10 +229,19 @@ namespace Welrevio.Apps.Viewer.ListViewer.Services
             // The scope makes the client's channel the current operation context, so the header
             // added by SetCredentials travels with GetConfiguration. The header applies only
             // inside this block.
-            using (OperationContextScope scope = new OperationContextScope(cm_service.InnerChannel))
+            try
             {
-                GetManager().SetCredentials(cm_service);
-                plc_object_config = cm_service.GetConfiguration(tabId);
+                using (OperationContextScope scope = new OperationContextScope(cm_service.InnerChannel))
+                {
+                    GetManager().SetCredentials(cm_service);
+                    plc_object_config = cm_service.GetConfiguration(tabId);
+                }
+                cm_service.Close();
+            }
+            catch
+            {
+                cm_service.Abort();
+                throw;
             }
             List<CMService.TagFilterDefinition> results = new List<CMService.TagFilterDefinition>();
 
