@@ -8,7 +8,7 @@ namespace Welrevio.Views.Module.ListViewer {
     public class Index {
         public static MvcHtmlString CMTodButton {
             get {
-                string serverIp = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_HOST"];
+                string serverIp = System.Web.HttpContext.Current.Request.Url.Host;
 
                 if (serverIp == "127.0.0.1" || serverIp == "localhost") {
                     return MvcHtmlString.Create(string.Format("<button id='cmdShowCMTod2'><span class='ui-icon ui-icon-image' style='float: left'></span><span id='idTrends1'>{0}</span></button>", Localize.GetString("CMTOD")));
@@ -20,7 +20,7 @@ namespace Welrevio.Views.Module.ListViewer {
 
         public static MvcHtmlString CMTodContextMenu {
             get {
-                string serverIp = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_HOST"];
+                string serverIp = System.Web.HttpContext.Current.Request.Url.Host;
 
                 if (serverIp == "127.0.0.1" || serverIp == "localhost") {
                     return MvcHtmlString.Create(string.Format("<li id='cmdShowCMTod'><span class='ui-icon ui-icon-image' style='float: left'></span><span id='idTrends2'>{0}</span> </li> ", Localize.GetString("CMTOD")));
