@@ -432,7 +432,7 @@ namespace Welrevio.DAL.EntityFramework
                 Welrevio.BO.Objects.TimedValue tv = objectPropertyValue.Values[i];
 
                 objectPropertyValueEntity.Index = tv.Index;
-                objectPropertyValueEntity.Value = string.IsNullOrWhiteSpace(((object)tv.Value).ToString()) ? (double?)null : System.Convert.ToDouble(tv.Value);
+                objectPropertyValueEntity.Value = string.IsNullOrWhiteSpace(System.Convert.ToString(tv.Value)) ? (double?)null : System.Convert.ToDouble(tv.Value);
                 objectPropertyValueEntity.TimestampGMT = tv.TimeStampGMT;
                 objectPropertyValueEntity.StringValue = null;
             }
