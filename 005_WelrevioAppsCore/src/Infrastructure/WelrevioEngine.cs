@@ -87,7 +87,7 @@ namespace Welrevio.Apps.Core.Infrastructure
                 // Each loader exception is logged separately because the outer exception's message
                 // does not name the types that failed to load.
                 foreach (var loaderEx in ex.LoaderExceptions) {
-                    Logger.ErrorException(loaderEx.Message.ToString(), ex);
+                    Logger.ErrorException(loaderEx.Message.ToString(), loaderEx);
                 }
                 throw ex;
             }
