@@ -191,7 +191,7 @@ namespace Welrevio.BO.Property
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ID.GetHashCode();
         }
 
         /// <summary>
