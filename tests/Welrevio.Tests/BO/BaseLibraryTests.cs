@@ -4,6 +4,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading;
 using Welrevio.BO;
+using Welrevio.BO.Apps.EventSummary;
 using Welrevio.BO.UI.Grid;
 using Welrevio.BO.Util;
 using Welrevio.BO.Utilities;
@@ -105,6 +106,19 @@ namespace Welrevio.Tests.BaseLibraries
             Assert.IsType<NetNamedPipeBinding>(ServiceUtil.GetCommunicationBinding("NET.PIPE"));
             Assert.IsType<NetTcpBinding>(ServiceUtil.GetCommunicationBinding("https"));
             Assert.IsType<NetTcpBinding>(ServiceUtil.GetCommunicationBinding(null));
+        }
+    }
+
+    public class EventSummaryAlarmFilterTests
+    {
+        [Fact]
+        public void DisabledPeriodsLeaveTheHistoricalQueryOpen()
+        {
+            // the default filter has the end and acknowledge periods disabled
+            EventSummaryAlarmFilter filter = EventSummaryAlarmFilter.CreateNewWithDefaultValues(1);
+
+            Assert.Equal(0u, filter.ExtractLower(new FilterCustomGrid()).ulEndTime);
+            Assert.Equal(uint.MaxValue, filter.ExtractHigher(new FilterCustomGrid()).ulAckTime);
         }
     }
 

@@ -103,5 +103,18 @@ namespace Welrevio.Tests.DAL
             Mapper.Map(entity, ref back);
             Assert.Equal(new object[] { 8, 3, 2, "Pump", 5 }, new object[] { back.ID, back.ObjectTypeID, back.ApplicationID, back.Name, back.TimezoneID });
         }
+
+        [Fact]
+        public void ClearedNumericalValueMapsToNoValue()
+        {
+            DateTime now = DateTime.UtcNow;
+            ObjectPropertyValue cleared = new ObjectPropertyValue(1, 10, now, now, 1.5);
+            cleared.Values[0].Value = null;
+
+            ObjectPropertyValueEntity row = Mapper.Map(new ObjectPropertyValueEntity(), cleared, 0);
+
+            Assert.Null(row.Value);
+            Assert.Null(row.StringValue);
+        }
     }
 }

@@ -69,12 +69,18 @@ namespace Welrevio.Tests.Services
                 Instance(9201, CommonSystemTypesID.CMZone, "Burners"), Instance(9202, CommonSystemTypesID.CMZone, "Pumps"),
                 Instance(9301, CommonSystemTypesID.CMImage, "Boiler room"), Instance(9302, CommonSystemTypesID.CMImage, "Pump room"),
                 Instance(9401, CommonSystemTypesID.CMAlarmZone, "a1"), Instance(9402, CommonSystemTypesID.CMAlarmZone, "a2"),
+                // one alarm in two zones of one image
+                Instance(9103, CommonSystemTypesID.CMAlarm, "AHU.1_%"), Instance(9203, CommonSystemTypesID.CMZone, "Fans"), Instance(9204, CommonSystemTypesID.CMZone, "Filters"),
+                Instance(9303, CommonSystemTypesID.CMImage, "AHU"), Instance(9403, CommonSystemTypesID.CMAlarmZone, "a3"), Instance(9404, CommonSystemTypesID.CMAlarmZone, "a4"),
             };
             var values = new[]
             {
                 Value(9201, CMSystemPropertyDefinitionsID.Image, 9301), Value(9202, CMSystemPropertyDefinitionsID.Image, 9302),
                 Value(9401, CMSystemPropertyDefinitionsID.AlarmId, 9101), Value(9401, CMSystemPropertyDefinitionsID.Zone, 9201),
                 Value(9402, CMSystemPropertyDefinitionsID.AlarmId, 9102), Value(9402, CMSystemPropertyDefinitionsID.Zone, 9202),
+                Value(9203, CMSystemPropertyDefinitionsID.Image, 9303), Value(9204, CMSystemPropertyDefinitionsID.Image, 9303),
+                Value(9403, CMSystemPropertyDefinitionsID.AlarmId, 9103), Value(9403, CMSystemPropertyDefinitionsID.Zone, 9203),
+                Value(9404, CMSystemPropertyDefinitionsID.AlarmId, 9103), Value(9404, CMSystemPropertyDefinitionsID.Zone, 9204),
             };
             var dao = new FakeDao<IObjectDao>()
                 .On("GetObjectInstanceIDFromObjectTypeIDAndStringPropertyValue", a => new List<int> { 1 })
@@ -87,6 +93,8 @@ namespace Welrevio.Tests.Services
             Assert.Equal(new Dictionary<string, string> { { "Boiler room", "Burners" } }, service.GetImageZoneForAlarm("BOILER_12"));
             Assert.Equal(new Dictionary<string, string> { { "Pump room", "Pumps" } }, service.GetImageZoneForAlarm("PUMP_1"));
             Assert.Empty(service.GetImageZoneForAlarm("PUMPX1"));
+            Assert.Equal(new Dictionary<string, string> { { "AHU", "Fans" } }, service.GetImageZoneForAlarm("AHU.1_2"));
+            Assert.Empty(service.GetImageZoneForAlarm("AHUX1_2"));
         }
     }
 
