@@ -6,6 +6,7 @@ using Welrevio.BO;
 using Welrevio.BO.DataManipulators;
 using Welrevio.BO.Objects;
 using Welrevio.DALArchive;
+using System.Runtime.CompilerServices;
 
 namespace Welrevio.BLLArchive
 {
@@ -452,6 +453,7 @@ namespace Welrevio.BLLArchive
 
         #region " Public Methods "
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static BLLArchiveManager GetManager(BO.ArchiveDatabaseConfig.ArchiveDatabaseConfig[] myConfigs, bool toUpdate = false)
         {
             if (_instance == null)

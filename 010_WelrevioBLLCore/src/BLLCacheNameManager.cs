@@ -6,6 +6,7 @@
  */
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 
 namespace Welrevio.BLLCore
 {
@@ -14,6 +15,7 @@ namespace Welrevio.BLLCore
         private static BLLCacheNameManager _instance = null;
         public static BLLCacheNameManager Instance
         {
+            [MethodImpl(MethodImplOptions.Synchronized)]
             get
             {
                 // The single instance is created lazily on the first read of Instance.

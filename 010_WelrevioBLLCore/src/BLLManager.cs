@@ -1,6 +1,7 @@
 using System;
 using Welrevio.DAL;
 using Welrevio.BO.Util;
+using System.Runtime.CompilerServices;
 
 namespace Welrevio.BLLCore {
     public sealed partial class BLLManager {
@@ -29,6 +30,7 @@ namespace Welrevio.BLLCore {
 
         #region Public
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static BLLManager GetManager() {
             if (_instance == null) {
                 _instance = new BLLManager();

@@ -6,6 +6,7 @@ using Welrevio.BLLCore;
 using Welrevio.BO.Property;
 using Welrevio.Utilities;
 using Welrevio.BO;
+using System.Runtime.CompilerServices;
 
 namespace BLLPublishSubscribe
 {
@@ -18,6 +19,7 @@ namespace BLLPublishSubscribe
 
         private PublishSubscribeManager() { }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static PublishSubscribeManager GetManager()
         {
             if (_instance == null)

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Welrevio.BO;
+using System.Runtime.CompilerServices;
 
 namespace Welrevio.Apps.Viewer.BACnet.Models
 {
@@ -31,6 +32,7 @@ namespace Welrevio.Apps.Viewer.BACnet.Models
         /// <summary>
         /// Creates the instance on the first call and returns that same one afterwards.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static ModifiedJsonPropertyConverter GetInstance()
         {
             if (_instance == null)

@@ -24,6 +24,7 @@ using Welrevio.BLLCustomGrid;
 using Welrevio.BO.Security.Maestro;
 using Welrevio.BO.Security;
 using Welrevio.BO.CustomPeriods;
+using System.Runtime.CompilerServices;
 
 namespace Welrevio.BLLBilling
 {
@@ -52,6 +53,7 @@ namespace Welrevio.BLLBilling
 		/// Do NOT use the constructor!
 		/// </summary>
 		/// <returns>Manager</returns>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public static BillingManager GetManager()
 		{
 			if (BillingManager._instance == null)

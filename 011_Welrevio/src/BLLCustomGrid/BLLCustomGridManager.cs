@@ -33,6 +33,7 @@ using Welrevio.BO.WebControls.CheckedListBoxColumn;
 using Ionic.Zip;
 using Welrevio.BO.UI.Grid;
 using Welrevio.BO.CMDefinitions;
+using System.Runtime.CompilerServices;
 
 namespace Welrevio.BLLCustomGrid
 {
@@ -90,6 +91,7 @@ namespace Welrevio.BLLCustomGrid
 
         private static BLLCustomGridManager _instance = null;
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static BLLCustomGridManager GetManager()
         {
             if (_instance == null)

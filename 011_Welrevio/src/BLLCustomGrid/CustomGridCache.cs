@@ -9,6 +9,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Runtime.Caching;
 using System;
+using System.Runtime.CompilerServices;
 
 namespace Welrevio.BLLCustomGrid
 {
@@ -36,6 +37,7 @@ namespace Welrevio.BLLCustomGrid
 
         public static CustomGridCache Current
         {
+            [MethodImpl(MethodImplOptions.Synchronized)]
             get
             {
                 if (_instance == null)
