@@ -144,7 +144,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Controllers {
 				Data = new ConfigureData {
 					ID = id,
 					ConfigureOptions = eventSummaryConfigure,
-					OnloadExecution = customGridCustomizedInstance.CustomGridCustomizableParameters.OnloadExecution	// ProdIssue1201
+					OnloadExecution = customGridCustomizedInstance.CustomGridCustomizableParameters.OnloadExecution
 				},
 				JsonRequestBehavior = JsonRequestBehavior.AllowGet
 			};
