@@ -87,7 +87,10 @@ namespace NorsaRen
             {
                 RENSANIXFinder = localMachine.OpenSubKey(@"Software\" + company.ToString() + @"\EWP");
                 if (RENSANIXFinder != null)
+                {
                     PATH = String.Format("{0}/CoreService/", (string)RENSANIXFinder.GetValue("PATH"));
+                    RENSANIXFinder.Close();
+                }
             }
             // The folder has to exist because InitConnectionString creates the .config file in it
             // when the file is missing.

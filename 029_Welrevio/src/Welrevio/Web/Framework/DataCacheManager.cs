@@ -857,12 +857,13 @@ namespace Welrevio.Web.Framework
                 PageSize = 1000
             };
             var zones = BLLServiceConnection.Client.GetTimeZones(gridSettings);
-            var lst = zones.ResultArray.ToList();
+            var lst = zones != null && zones.ResultArray != null ? zones.ResultArray.ToList() : new List<TimeZone>();
             while (zones != null && zones.ResultArray != null && zones.ResultArray.Count > 0)
             {
                 gridSettings.PageIndex += 1;
                 zones = BLLServiceConnection.Client.GetTimeZones(gridSettings);
-                lst.AddRange(zones.ResultArray);
+                if (zones != null && zones.ResultArray != null)
+                    lst.AddRange(zones.ResultArray);
             }
             return lst.ToArray();
         }
