@@ -111,6 +111,20 @@ namespace Welrevio.Tests.NorsaRenTool
         }
 
         [Fact]
+        public void DataBasePageFindsTheStoredConnectionBehindAnotherEntry()
+        {
+            var configFile = Path.Combine(Install("configdb-two"), "CoreService", "MiviRo.exe.config");
+            var stored = "metadata=" + Metadata + ";provider=System.Data.SqlClient;provider connection string=\"Initial Catalog=PlantDB;User ID=operator;Password=secret\"";
+            File.WriteAllText(configFile, "<configuration><connectionStrings><add name=\"Archive\" connectionString=\"Initial Catalog=Arch\" /><add name=\"ObjectsEntities\" connectionString=\"" + SecurityElement.Escape(stored) + "\" /></connectionStrings></configuration>");
+
+            using (var form = new Form1())
+            {
+                var page = (ConfigDB)Tabs(form).TabPages[0].Controls[0];
+                Assert.Equal("PlantDB", page.Controls["txbDatabasename"].Text);
+            }
+        }
+
+        [Fact]
         public void DataBasePageWithoutStoredConnectionSavesANewEntryForWindowsAuthentication()
         {
             var configFile = Path.Combine(Install("configdb-new"), "CoreService", "MiviRo.exe.config");
