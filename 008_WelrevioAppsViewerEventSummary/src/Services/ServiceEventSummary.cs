@@ -136,7 +136,9 @@ namespace Welrevio.Apps.Viewer.EventSummary.Services
             if(rc.IsFailure)
                 throw new MaestroException("PASSWORD_CHECK_FAILED");
 
-            return "validated-session";
+            string signInToken = Guid.NewGuid().ToString();
+            HttpContext.Current.Items["signInToken"] = signInToken;
+            return signInToken;
         }
 
         public List<VfiLrmFlat> GetAlarms(IEnumerable<UInt32> alarmsIds)
@@ -217,7 +219,7 @@ namespace Welrevio.Apps.Viewer.EventSummary.Services
             var alarmsToAcknowledge = new List<Tuple<UInt32, CmAlertShort>>();
             var alarmAckWithClass = new List<Tuple<UInt32, CmAlertShort, UInt32>>();
 
-            bool validateSignInToken = !string.IsNullOrEmpty(signInToken);
+            bool validateSignInToken = !string.IsNullOrEmpty(signInToken) && signInToken == HttpContext.Current.Items["signInToken"] as string;
             bool anyFails = false;
 
             foreach (var alarm in alarmsIds)

@@ -82,19 +82,25 @@ namespace Welrevio.Tests.Web
                 return new[] { ServiceEventSummary.GetManager().CommentPersist(alarm, comment), ServiceEventSummary.GetManager().CommentGet(alarm) };
             }
 
-            public string[] ReValidateUser(Uri[] runtime, string wrongPassword, string password)
+            /// <summary>Re-signs in with each password, then acknowledges the row with the given token and with the last token issued.</summary>
+            public string[] ReValidateUserAndAcknowledge(Uri[] runtime, string wrongPassword, string password, string row, string token)
             {
                 SignIn(runtime);
-                string refusal = "accepted";
-                try
+                Func<Func<string>, string> refusal = job =>
                 {
-                    ServiceEventSummary.GetManager().ReValidateUser(User, Encrypted(wrongPassword));
-                }
-                catch (MaestroException e)
-                {
-                    refusal = e.MessageKey;
-                }
-                return new[] { refusal, ServiceEventSummary.GetManager().ReValidateUser(User, Encrypted(password)) };
+                    try { return job(); }
+                    catch (TargetInvocationException e) { return ((MaestroException)e.InnerException).MessageKey; }
+                    catch (MaestroException e) { return e.MessageKey; }
+                };
+                var configure = EventSummaryConfigure.CreateNewWithDefaultValues(5);
+                MethodInfo acknowledge = typeof(ServiceEventSummary).GetMethod("Acknowledge", BindingFlags.NonPublic | BindingFlags.Instance);
+                Func<string, string> acknowledgeWith = t => ((ResultInfo)acknowledge.Invoke(ServiceEventSummary.GetManager(),
+                    new object[] { configure, AcknowledgeType.CM_ACK_ALERT, new[] { VfiLrmFlatMetaColumns.Parse(row) }, t, string.Empty })).IsSuccessful ? "acknowledged" : "failed";
+                return new[] {
+                    refusal(() => ServiceEventSummary.GetManager().ReValidateUser(User, Encrypted(wrongPassword))),
+                    refusal(() => acknowledgeWith(token)),
+                    refusal(() => acknowledgeWith(ServiceEventSummary.GetManager().ReValidateUser(User, Encrypted(password)))),
+                };
             }
 
             public string[] PutTagValueFromString(Uri[] runtime, uint tag, string[] values)
@@ -204,15 +210,18 @@ namespace Welrevio.Tests.Web
         }
 
         [Fact]
-        public void EventSummary_ReValidateUser_RefusesAWrongPasswordAndAcceptsTheUsersOwn()
+        public void EventSummary_ReValidateUser_RefusesAWrongPassword_AndOnlyTheTokenOfTheUsersOwnAcknowledgesAnAlarmRequiringSignIn()
         {
             lock (native_functions.SyncRoot)
                 native_functions.Users[User] = new CmRuntimeUser { Name = User, Password = "s3cret" };
+            uint alarm;
+            new LantaRelAlarmService().CMStartAlarm(new CmStartAlarm { Family = "WebApps", Text = "Door forced", AlertEx = new CmAlert2 { AttrEx = new CmAlertAtt2 { ForceSignIn = true } } }, out alarm);
             try
             {
-                string[] result = OverCMRuntime((r, runtime) => r.ReValidateUser(runtime, "wrong", "s3cret"));
+                string[] result = OverCMRuntime((r, runtime) => r.ReValidateUserAndAcknowledge(runtime, "wrong", "s3cret", Row(alarm), "validated-session"));
 
-                Assert.Equal(new[] { "PASSWORD_CHECK_FAILED", "validated-session" }, result);
+                Assert.Equal(new[] { "PASSWORD_CHECK_FAILED", "YOU_ARE_REQUIRED_TO_SIGN_IN", "acknowledged" }, result);
+                Assert.Equal("Door forced: acked by web_operator", AlarmState(alarm));
             }
             finally
             {
