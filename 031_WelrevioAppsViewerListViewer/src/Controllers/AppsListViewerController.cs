@@ -1046,9 +1046,16 @@ namespace Welrevio.Apps.Viewer.ListViewer.Controllers
         }
 
         [Authorize]
+        [AcceptVerbs(HttpVerbs.Post)]
         [OutputCache(Location = System.Web.UI.OutputCacheLocation.None)]
         public JsonResult PutTagValueFromString(uint tagId, string value)
         {
+            using (var _CMService = new CMServiceClient("BasicHttpBinding_ICMService"))
+            using (var scop = new OperationContextScope((IContextChannel)_CMService.InnerChannel))
+            {
+                ServiceListViewer.GetManager().SetCredentials(_CMService);
+                _CMService.DemandPermission(Permission.TagValueUpdate);
+            }
             ServiceListViewer.GetManager().PutTagValueFromString(tagId, value);
             return new JsonResult() { Data = new ResultInfo(CommonResultCode.Ok) };
         }

@@ -9,9 +9,12 @@ using System.Security.Principal;
 using System.ServiceModel;
 using System.Text;
 using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
 using Welrevio.Apps.Viewer.EventSummary.Models;
 using Welrevio.Apps.Viewer.EventSummary.Services;
 using Welrevio.Apps.Viewer.ListViewer.Controllers;
+using Welrevio.Apps.Viewer.ListViewer.Services;
 using Welrevio.BO;
 using Welrevio.BO.Apps.EventSummary;
 using Welrevio.BO.CMDefinitions;
@@ -103,21 +106,24 @@ namespace Welrevio.Tests.Web
                 };
             }
 
+            /// <summary>Asks the controller for a write by GET, then writes each value through the List Viewer's service.</summary>
             public string[] PutTagValueFromString(Uri[] runtime, uint tag, string[] values)
             {
                 SignIn(runtime);
-                var viewer = new AppsListViewerController();
-                return values.Select(value =>
+                var byGet = new HttpContextWrapper(new HttpContext(new HttpRequest(string.Empty, "http://localhost/", "tagId=" + tag + "&value=7"), new HttpResponse(TextWriter.Null)) { User = HttpContext.Current.User });
+                string get = new ControllerActionInvoker().InvokeAction(new ControllerContext(byGet, new RouteData { Values = { { "controller", "AppsListViewer" } } }, new AppsListViewerController()), "PutTagValueFromString") ? "written by GET" : "no action for GET";
+                return new[] { get }.Concat(values.Select(value =>
                 {
                     try
                     {
-                        return ((ResultInfo)viewer.PutTagValueFromString(tag, value).Data).IsSuccessful ? "written" : "not written";
+                        ServiceListViewer.GetManager().PutTagValueFromString(tag, value);
+                        return "written";
                     }
                     catch (MaestroException e)
                     {
                         return e.MessageKey + " " + string.Join(" ", e.Params);
                     }
-                }).ToArray();
+                })).ToArray();
             }
         }
 
@@ -231,14 +237,14 @@ namespace Welrevio.Tests.Web
         }
 
         [Fact]
-        public void ListViewer_PutTagValueFromString_WritesTheValueWithAnAuditEntry_AndRefusesOneOutsideTheLimits()
+        public void ListViewer_PutTagValueFromString_IsNoActionForGet_AndWritesTheValueWithAnAuditEntry_AndRefusesOneOutsideTheLimits()
         {
             CmRuntimeTag tag = native_functions.DefineTag("ListViewer.Boiler.Setpoint", native_functions.LocalStation.Id, 1, 0, 100);
             string[] result = null;
 
             string[] audit = Audited(() => result = OverCMRuntime((r, runtime) => r.PutTagValueFromString(runtime, tag.Id, new[] { "42.5", "150" })));
 
-            Assert.Equal(new[] { "written", "NUMERIC_VALUE_BETWEEN_X_AND_Y 0 100" }, result);
+            Assert.Equal(new[] { "no action for GET", "written", "NUMERIC_VALUE_BETWEEN_X_AND_Y 0 100" }, result);
             double value; uint seconds; ushort mili;
             new LantaRelTagService().CMGetGateVal(0, tag.Id, out value, out seconds, out mili);
             Assert.Equal(42.5, value);
