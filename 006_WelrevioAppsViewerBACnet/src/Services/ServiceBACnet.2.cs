@@ -36,6 +36,9 @@ namespace Welrevio.Apps.Viewer.BACnet.Services
 
         public void DemandPermission(Permission perm)
         {
+            var context = System.Web.HttpContext.Current;
+            if (context == null || context.User == null || !context.User.Identity.IsAuthenticated)
+                throw new Welrevio.BO.Security.NotLoggedOnException();
         }
 
 

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -56,7 +57,8 @@ namespace Welrevio.Tests.Web
                     .Concat(EngineContext.Current.IncompatibleApps).ToArray();
             }
 
-            public string BACnetObjectAsJson(string devicesFile, int tagId)
+            /// <summary>The object as the signed-in user (none: an anonymous request) reads it, or the refusal.</summary>
+            public string BACnetObjectAsJson(string devicesFile, int tagId, string user)
             {
                 // BACnetWS reads its address setting on first use, before the controller starts System.Web.
                 Welrevio.Apps.Viewer.BACnet.Services.BACnetWS.GetManager();
@@ -65,10 +67,16 @@ namespace Welrevio.Tests.Web
                 api.Start();
                 try
                 {
+                    HttpContext.Current = new HttpContext(new HttpRequest(string.Empty, "http://localhost/", string.Empty), new HttpResponse(TextWriter.Null))
+                        { User = new GenericPrincipal(new GenericIdentity(user ?? string.Empty), null) };
                     var controller = new AppsBACnetController();
                     controller.ControllerContext = new ControllerContext(new Context(new Request("~/App/BACnet/Object/" + tagId, "application/json")), new RouteData(), controller);
                     var result = (JsonResult)controller.Object(tagId);
                     return new JavaScriptSerializer().Serialize(result.Data);
+                }
+                catch (Welrevio.BO.Security.NotLoggedOnException e)
+                {
+                    return e.Message;
                 }
                 finally
                 {
@@ -105,9 +113,12 @@ namespace Welrevio.Tests.Web
         }
 
         [Fact]
-        public void BACnetObjectAsJson_ReadsTheTagsObjectFromTheStationsBACnetApi()
+        public void BACnetObjectAsJson_ReadsTheTagsObjectFromTheStationsBACnetApi_ForASignedInUserOnly()
         {
-            string json = InOwnDomain(r => r.BACnetObjectAsJson(Path.Combine(RepositoryRoot(), "stubs", "BACnetAPI", "devices.json"), 1));
+            string devices = Path.Combine(RepositoryRoot(), "stubs", "BACnetAPI", "devices.json");
+            string json = InOwnDomain(r => r.BACnetObjectAsJson(devices, 1, "engineer"));
+
+            Assert.Equal("Not logged on", InOwnDomain(r => r.BACnetObjectAsJson(devices, 1, null)));
 
             dynamic data = new JavaScriptSerializer().DeserializeObject(json);
             Assert.Equal(1001, data["objectForTag"]["device"]["instance"]);
