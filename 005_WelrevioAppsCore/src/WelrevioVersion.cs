@@ -12,7 +12,7 @@ namespace Welrevio.Apps.Core
         {
             get
             {
-                return "1";
+                return "3.7";
             }
         }
     }

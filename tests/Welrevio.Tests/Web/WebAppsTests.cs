@@ -109,7 +109,7 @@ namespace Welrevio.Tests.Web
             string[] route = InOwnDomain(r => r.RouteOf("~/App/BACnet/Object/65537"));
 
             Assert.Equal(new[] { "AppsBACnet", "Object", "65537" }, route.Take(3));
-            Assert.Contains("Welrevio.Apps.Viewer.BACnet", route.Skip(3));
+            Assert.Empty(route.Skip(3));
         }
 
         [Fact]
