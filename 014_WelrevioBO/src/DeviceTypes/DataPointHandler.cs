@@ -30,7 +30,7 @@ namespace Welrevio.BO.DeviceTypes
 
         [DataMember]
         [SystemPropertyMapping(CommonSystemPropertyDefinitionsID.Description, nameof(CommonSystemPropertyDefinitionsID.Description), true)]
-        public int Description { get; set; }
+        public string Description { get; set; }
 
         [DataMember]
         public int HandlerTypeID { get; set; }

@@ -83,6 +83,21 @@ namespace Welrevio.Tests.BLL
         }
 
         [Fact]
+        public void Load_TakesTheHandlersTextDescription()
+        {
+            var dao = new FakeDao<IObjectDao>()
+                .On("GetObjectPropertiesValues", a => new[]
+                {
+                    new ObjectPropertyValue((int)a[1], (int)CommonSystemPropertyDefinitionsID.Description, DateTime.UtcNow, DateTime.UtcNow, "Modbus registers")
+                });
+            var handler = new BO.DeviceTypes.DataPointHandler();
+
+            ManagerOver(dao).CastObjectInstanceToBusinessClass(null, new ObjectInstanceBase { ID = 4 }, ref handler);
+
+            Assert.Equal<object>("Modbus registers", handler.Description);
+        }
+
+        [Fact]
         public void Filter_OnANumericSystemPropertyQueriesTheNumber()
         {
             object queried = null;
