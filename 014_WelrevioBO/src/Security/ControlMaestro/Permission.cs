@@ -14,6 +14,6 @@ namespace Welrevio.BO.Security.ControlMaestro
         ShowBACnetUI = 40008,
         ShowEventViewer = 40009,
         ShowImage = 40010,
-        BACnetView = 40011
+        BACnetView = ShowBACnetUI
     }
 }
