@@ -17,10 +17,10 @@ namespace Welrevio.BO.Property
     public class PropertyDefinitionRule : IEquatable<PropertyDefinitionRule>
     {
         /// <summary>
-        /// The default rule has no range, a length of 0 and an empty pattern, so it differs from
-        /// new PropertyDefinitionRule(null, null, null, null), whose Length and Pattern are null.
+        /// The default rule has no range, no length and an empty pattern, so it differs from
+        /// new PropertyDefinitionRule(null, null, null, null), whose Pattern is null.
         /// </summary>
-        public PropertyDefinitionRule() : this(null, null, 0, String.Empty) { }
+        public PropertyDefinitionRule() : this(null, null, null, String.Empty) { }
 
         /// <summary>
         /// Values are stored as given, with no check that Min is at most Max or that Pattern is a

@@ -5,6 +5,7 @@ using System.ServiceModel;
 using System.Threading;
 using Welrevio.BO;
 using Welrevio.BO.Apps.EventSummary;
+using Welrevio.BO.Property;
 using Welrevio.BO.UI.Grid;
 using Welrevio.BO.Util;
 using Welrevio.BO.Utilities;
@@ -119,6 +120,19 @@ namespace Welrevio.Tests.BaseLibraries
 
             Assert.Equal(0u, filter.ExtractLower(new FilterCustomGrid()).ulEndTime);
             Assert.Equal(uint.MaxValue, filter.ExtractHigher(new FilterCustomGrid()).ulAckTime);
+        }
+    }
+
+    public class PropertyTypeTests
+    {
+        [Fact]
+        public void ArrayValueWithoutALengthRuleIsValid()
+        {
+            PropertyType int32Array = PropertyType.GetPropertyType(PropertyTypeID.Int32_Array);
+
+            Assert.True(int32Array.IsValidValue(new[] { 1, 2 }, null).IsSuccessful);
+            Assert.True(int32Array.IsValidValue(new[] { 1, 2 }, new PropertyDefinitionRule()).IsSuccessful);
+            Assert.True(int32Array.IsValidValue(new[] { 1, 2 }, new PropertyDefinitionRule(null, null, 1, "")).IsFailure);
         }
     }
 
