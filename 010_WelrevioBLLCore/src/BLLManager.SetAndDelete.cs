@@ -183,8 +183,7 @@ namespace Welrevio.BLLCore
             if (!string.IsNullOrWhiteSpace(entity.Name))
             {
                 if (entity != null && 
-                    (IsAuthorized((CommonSystemTypesID)entity.ObjectTypeID, userGuid, TaskTypes.CreateTask) || 
-                     IsAuthorized((CommonSystemTypesID)entity.ObjectTypeID, userGuid, TaskTypes.WriteTask)))
+                    IsAuthorized((CommonSystemTypesID)entity.ObjectTypeID, userGuid, entity.ID != -1 ? TaskTypes.WriteTask : TaskTypes.CreateTask))
                 {
                     TransactionScope transactionScope = null;
                     IDisposable daoContext = null;

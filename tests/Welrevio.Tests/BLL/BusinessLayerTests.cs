@@ -228,5 +228,25 @@ namespace Welrevio.Tests.BLL
 
             Assert.Equal(new double?[] { 9, 21 }, series.Single().ArchivedValues.Values.Select(v => v.Value[0]).ToArray());
         }
+
+        [Theory]
+        [InlineData(12, true)]
+        [InlineData(-1, false)]
+        public void Set_WithOnlyTheCreateRightAnExistingEntityIsNotUpdated(int id, bool refused)
+        {
+            const string creationTask = "a848042f-5d23-4030-974d-87f3079866be"; // ObjectGroup's creation task
+            var dao = new FakeDao<IObjectDao>()
+                .On("GetObjectInstanceIDFromObjectTypeIDAndStringPropertyValue", a => new List<int> { (int)a[0] == (int)CommonSystemTypesID.User ? 7 : (string)a[3] == creationTask ? 1 : 2 })
+                .On("GetObjectPropertyValue", a => new ObjectPropertyValue(7, (int)a[1], DateTime.UtcNow, DateTime.UtcNow, 0.0))
+                .On("IsTaskAuthorizedForUserQuery", a => (int)a[1] == 1);
+            var manager = ManagerOver(dao);
+
+            ResultInfo result = null;
+            var setting = new Thread(() => result = manager.Set(new BO.Security.ObjectGroup { ID = id, Name = "Boiler room" }, User));
+            setting.Start();
+            setting.Join();
+
+            Assert.Equal(refused, ReferenceEquals(Results.NOT_AUTHORIZED, result));
+        }
     }
 }
