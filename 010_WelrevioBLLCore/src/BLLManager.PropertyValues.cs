@@ -536,10 +536,10 @@ namespace Welrevio.BLLCore
     /// </summary>
     /// <param name="objectInstanceID">the unique id of the object instance</param>
     /// <param name="propertyDefinitionID">the id of the <see cref="T:BO.Property.PropertyDefinition"/></param>
-    /// <param name="values">the value array</param>
-    /// <param name="datetime">the optional timestamp</param>
+    /// <param name="values">the returned value array by reference</param>
+    /// <param name="datetime">the returned timestamp by reference</param>
     /// <returns>The negotiated <see cref="ResultInfo"/> with the value array.</returns>
-    public ResultInfo GetNumericalArrayValues(int objectInstanceID, int propertyDefinitionID, Double[] values, DateTime? datetime = null)
+    public ResultInfo GetNumericalArrayValues(int objectInstanceID, int propertyDefinitionID, ref Double[] values, ref DateTime? datetime)
     {
       IDisposable context = null;
 

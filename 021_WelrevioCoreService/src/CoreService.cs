@@ -885,11 +885,11 @@ namespace Welrevio.CoreService
             }
             return result;
         }
-        public ResultInfo GetNumericalArrayValues(int objectInstanceId, int propertyDefinitionId, double[] values, DateTime? datetime = null)
+        public ResultInfo GetNumericalArrayValues(int objectInstanceId, int propertyDefinitionId, ref double[] values, ref DateTime? datetime)
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            return BLLManager.GetNumericalArrayValues(objectInstanceId, propertyDefinitionId, values, datetime);
+            return BLLManager.GetNumericalArrayValues(objectInstanceId, propertyDefinitionId, ref values, ref datetime);
         }
         public ResultInfo SetNumericalArrayValues(int objectInstanceId, int propertyDefinitionId, double[] values, DateTime? datetime = null)
         {

@@ -941,10 +941,10 @@ namespace Welrevio.BO.Interfaces
         /// <param name="objectInstanceId">The object instance id.</param>
         /// <param name="propertyDefinitionId">The property definition id.</param>
         /// <param name="values">The values.</param>
-        /// <param name="datetime">The date time (if null returns the last update).</param>
+        /// <param name="datetime">The date time of the last update.</param>
         /// <returns></returns>
         [OperationContract]
-        ResultInfo GetNumericalArrayValues(int objectInstanceId, int propertyDefinitionId, double[] values, DateTime? datetime = null);
+        ResultInfo GetNumericalArrayValues(int objectInstanceId, int propertyDefinitionId, ref double[] values, ref DateTime? datetime);
 
         /// <summary>
         /// Sets the numerical array values.

@@ -248,5 +248,20 @@ namespace Welrevio.Tests.BLL
 
             Assert.Equal(refused, ReferenceEquals(Results.NOT_AUTHORIZED, result));
         }
+        [Fact]
+        public void ArrayValues_AreHandedBackWithTheirTimestamp()
+        {
+            var changed = new DateTime(2024, 3, 1, 8, 0, 0);
+            var dao = new FakeDao<IObjectDao>()
+                .On("GetObjectPropertyValue", a => new ObjectPropertyValue(3, (int)a[1], changed, new List<TimedValue> { new TimedValue(0, 1.5, changed), new TimedValue(1, 2.5, changed) }))
+                .On("GetPropertyDefinition", a => new PropertyDefinition { ID = (int)a[1], TypeID = PropertyTypeID.Float_Array });
+            var manager = ManagerOver(dao);
+
+            double[] numbers = null;
+            DateTime? at = null;
+            Assert.True(manager.GetNumericalArrayValues(3, 100, ref numbers, ref at).IsSuccessful);
+            Assert.Equal(new[] { 1.5, 2.5 }, numbers);
+            Assert.Equal(changed, at);
+        }
     }
 }
