@@ -664,10 +664,10 @@ namespace Welrevio.BLLCore
     /// </summary>
     /// <param name="objectInstanceID">the unique id of the object instance</param>
     /// <param name="propertyDefinitionID">the id of the <see cref="T:BO.Property.PropertyDefinition"/></param>
-    /// <param name="values">the value array</param>
-    /// <param name="datetime">the optional datetime argument.</param>
+    /// <param name="values">the returned value array by reference</param>
+    /// <param name="datetime">the returned datetime by reference</param>
     /// <returns>The negotiated <see cref="ResultInfo"/> with the last array of values.</returns>
-    public ResultInfo GetStringArrayValues(int objectInstanceID, int propertyDefinitionID, string[] values, DateTime? datetime = null)
+    public ResultInfo GetStringArrayValues(int objectInstanceID, int propertyDefinitionID, ref string[] values, ref DateTime? datetime)
     {
       IDisposable context = null;
 

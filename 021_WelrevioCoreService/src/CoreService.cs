@@ -933,11 +933,11 @@ namespace Welrevio.CoreService
             }
             return result;
         }
-        public ResultInfo GetStringArrayValues(int objectInstanceId, int propertyDefinitionId, string[] values, DateTime? datetime = null)
+        public ResultInfo GetStringArrayValues(int objectInstanceId, int propertyDefinitionId, ref string[] values, ref DateTime? datetime)
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
-            return BLLManager.GetStringArrayValues(objectInstanceId, propertyDefinitionId, values, datetime);
+            return BLLManager.GetStringArrayValues(objectInstanceId, propertyDefinitionId, ref values, ref datetime);
         }
         public ResultInfo SetStringArrayValues(int objectInstanceId, int propertyDefinitionId, string[] values, DateTime? datetime = null)
         {

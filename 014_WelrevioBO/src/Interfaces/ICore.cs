@@ -983,10 +983,10 @@ namespace Welrevio.BO.Interfaces
         /// <param name="objectInstanceId">The object instance id.</param>
         /// <param name="propertyDefinitionId">The property definition id.</param>
         /// <param name="values">The values.</param>
-        /// <param name="datetime">The date time (if null returns the last update).</param>
+        /// <param name="datetime">The date time of the last update.</param>
         /// <returns></returns>
         [OperationContract]
-        ResultInfo GetStringArrayValues(int objectInstanceId, int propertyDefinitionId, string[] values, DateTime? datetime = null);
+        ResultInfo GetStringArrayValues(int objectInstanceId, int propertyDefinitionId, ref string[] values, ref DateTime? datetime);
 
         /// <summary>
         /// Sets the string array values.

@@ -253,14 +253,20 @@ namespace Welrevio.Tests.BLL
         {
             var changed = new DateTime(2024, 3, 1, 8, 0, 0);
             var dao = new FakeDao<IObjectDao>()
-                .On("GetObjectPropertyValue", a => new ObjectPropertyValue(3, (int)a[1], changed, new List<TimedValue> { new TimedValue(0, 1.5, changed), new TimedValue(1, 2.5, changed) }))
-                .On("GetPropertyDefinition", a => new PropertyDefinition { ID = (int)a[1], TypeID = PropertyTypeID.Float_Array });
+                .On("GetObjectPropertyValue", a => new ObjectPropertyValue(3, (int)a[1], changed, new List<TimedValue> { new TimedValue(0, 1.0, changed), new TimedValue(1, 2.0, changed) }))
+                .On("GetPropertyDefinition", a => new PropertyDefinition { ID = (int)a[1], TypeID = (int)a[1] == 100 ? PropertyTypeID.Float_Array : PropertyTypeID.String_Array });
             var manager = ManagerOver(dao);
 
             double[] numbers = null;
             DateTime? at = null;
             Assert.True(manager.GetNumericalArrayValues(3, 100, ref numbers, ref at).IsSuccessful);
-            Assert.Equal(new[] { 1.5, 2.5 }, numbers);
+            Assert.Equal(new[] { 1.0, 2.0 }, numbers);
+            Assert.Equal(changed, at);
+
+            string[] texts = null;
+            at = null;
+            Assert.True(manager.GetStringArrayValues(3, 101, ref texts, ref at).IsSuccessful);
+            Assert.Equal(new[] { "1", "2" }, texts);
             Assert.Equal(changed, at);
         }
     }
