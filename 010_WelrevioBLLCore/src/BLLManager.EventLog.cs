@@ -99,6 +99,9 @@ namespace Welrevio.BLLCore {
 
                 ArchivedValues retVal = null;
                 ObjectHistoryValue[] values = BLLData.GetArchivedValues(ObjectPropertyId, timezoneID, startDate, endDate, statusID, lowThreshold, highThreshold);
+                if (values != null && dayFilter != null && dayFilter.TimeMax > dayFilter.TimeMin) {
+                    values = values.Where(v => v.Timestamp.TimeOfDay.TotalMinutes >= dayFilter.TimeMin && v.Timestamp.TimeOfDay.TotalMinutes <= dayFilter.TimeMax).ToArray();
+                }
                 retVal = GetArchivedValues(dao, objectID, propertyID, ObjectPropertyId, unitID, values);
                 return retVal;
             } finally {

@@ -269,5 +269,24 @@ namespace Welrevio.Tests.BLL
             Assert.Equal(new[] { "1", "2" }, texts);
             Assert.Equal(changed, at);
         }
+        [Fact]
+        public void ArchivedValues_KeepOnlyTheHoursOfTheDayFilter()
+        {
+            var day = new DateTime(2024, 3, 1);
+            ManagerOver(new FakeDao<IObjectDao>().On("GetPropertyDefinition", a => new PropertyDefinition { ID = (int)a[a.Length - 1] }));
+            var archive = new FakeDao<IObjectHistoryDao>()
+                .On("GetArchivedValues", a => new[]
+                {
+                    new ObjectHistoryValue { Timestamp = day.AddHours(8), Value = new double?[] { 4 } },
+                    new ObjectHistoryValue { Timestamp = day.AddHours(20), Value = new double?[] { 10 } }
+                });
+            Managers.InstallSingleton<BLLArchiveManager>(archive.Instance, "ObjectDAO", "_instance");
+            typeof(BLLManager).GetField("_bLLDataHistory", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, typeof(BLLArchiveManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+            var officeHours = new Period { TimeMin = 7 * 60, TimeMax = 18 * 60 };
+
+            var archived = BLLManager.GetManager().GetArchivedValues(User, 8, 100, 1, -1, day, day.AddDays(1), officeHours, 0, true);
+
+            Assert.Equal(new[] { day.AddHours(8) }, archived.Values.Select(v => v.Timestamp).ToArray());
+        }
     }
 }
