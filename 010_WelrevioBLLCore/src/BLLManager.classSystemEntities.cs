@@ -260,6 +260,7 @@ namespace Welrevio.BLLCore
                 catch (Exception e1)
                 {
                     LOGGER.ErrorException("Error unexpected: " + e1.Message, e1);
+                    throw;
                 }
                 finally
                 {

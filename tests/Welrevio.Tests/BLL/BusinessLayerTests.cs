@@ -54,14 +54,23 @@ namespace Welrevio.Tests.BLL
             Assert.Equal(new[] { 11, 12 }, found["1"]);
         }
 
-        [Fact]
-        public void Seeding_SetsTheSystemPropertiesWithTheTypesOfTheirMappedProperties()
+        /// <summary>The data access of a seeding whose writes all succeed.</summary>
+        private static FakeDao<IObjectDao> SeedingDao(Dictionary<int, PropertyDefinition> created)
         {
-            var created = new Dictionary<int, PropertyDefinition>();
-            var dao = new FakeDao<IObjectDao>()
+            var dao = new FakeDao<IObjectDao>();
+            foreach (var write in typeof(IObjectDao).GetMethods().Where(m => m.ReturnType == typeof(ResultInfo)))
+                dao.On(write.Name, a => new ResultInfo(1));
+            int lastID = 0;
+            return dao
                 .On("CreateObjectType", a => Results.SUCCESS)
-                .On("CreatePropertyDefinition", a => { var definition = (PropertyDefinition)a[1]; created[definition.ID] = definition; return Results.SUCCESS; });
+                .On("CreatePropertyDefinition", a => { var definition = (PropertyDefinition)a[1]; created[definition.ID] = definition; return Results.SUCCESS; })
+                .On("CreateObjectInstance", a => { ((ObjectInstanceBase)a[1]).ID = ++lastID; return new ResultInfo(lastID); })
+                .On("GetPropertyDefinitionByName", a => new PropertyDefinition())
+                .On("GetLanguages", a => new[] { new BO.Localization.Language { ID = 1, Name = "English" } });
+        }
 
+        private static Exception Seed(FakeDao<IObjectDao> dao)
+        {
             // On a thread of its own: Mono's WCF leaves a completed TransactionScope ambient on a thread
             // that opened a transaction-flow channel, and the seeding opens a scope of its own.
             Exception failure = null;
@@ -72,7 +81,15 @@ namespace Welrevio.Tests.BLL
             });
             seeding.Start();
             seeding.Join();
-            Assert.Null(failure);
+            return failure;
+        }
+
+        [Fact]
+        public void Seeding_SetsTheSystemPropertiesWithTheTypesOfTheirMappedProperties()
+        {
+            var created = new Dictionary<int, PropertyDefinition>();
+
+            Assert.Null(Seed(SeedingDao(created)));
 
             PropertyDefinition description = created[(int)CommonSystemPropertyDefinitionsID.Description];
             PropertyDefinition currentState = created[(int)WFSystemPropertyDefinitionsID.CurrentStateID];
@@ -95,6 +112,14 @@ namespace Welrevio.Tests.BLL
             ManagerOver(dao).CastObjectInstanceToBusinessClass(null, new ObjectInstanceBase { ID = 4 }, ref handler);
 
             Assert.Equal<object>("Modbus registers", handler.Description);
+        }
+
+        [Fact]
+        public void Seeding_AFailingStepReachesTheCaller()
+        {
+            var dao = SeedingDao(new Dictionary<int, PropertyDefinition>()).On("SetLanguage", a => new ResultInfo(-1, "no language table", "", false));
+
+            Assert.IsType<ApplicationException>(Seed(dao));
         }
 
         [Fact]
