@@ -154,8 +154,8 @@ namespace Welrevio.BLLCore
 
           // [ColumnModelName1, [groupName, boolColumnName]; [ColumnModelName2, [groupName, boolColumnName]] then,
           //                                                 [ColumnModelName1ID, [groupName, boolColumnName]; [ColumnModelName2ID, [groupName, boolColumnName]]
-          customGrid.CustomGridCustomizableParameters.CheckedListBoxColumns.ForEach(columnModelName =>
-            checkedListBoxColumns.Add(new CheckedListBoxColumn { Name = columnModelName }));
+          customGrid.CustomGridCustomizableParameters.CheckedListBoxColumns.ForEach(column =>
+            checkedListBoxColumns.Add(BOUtil.Deserialize<CheckedListBoxColumn>(column)));
 
           // select from each CheckedListBoxColumn in each CustomGrid
           foreach (var checkedListBoxColumn in checkedListBoxColumns)
@@ -166,6 +166,8 @@ namespace Welrevio.BLLCore
               columns.Where(x => x.Name == checkedListBoxColumn.Name).Select(
                 x => x.ID).FirstOrDefault();
           }
+
+          customGrid.CustomGridCustomizableParameters.CheckedListBoxColumns = checkedListBoxColumns.Select(x => x.Serialize()).ToList();
 
           #endregion
 

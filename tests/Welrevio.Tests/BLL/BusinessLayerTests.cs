@@ -313,5 +313,18 @@ namespace Welrevio.Tests.BLL
 
             Assert.Equal(new[] { day.AddHours(8) }, archived.Values.Select(v => v.Timestamp).ToArray());
         }
+        [Fact]
+        public void ImportedGrid_ColumnChooserEntriesTakeTheIDsOfTheImportedColumns()
+        {
+            var grid = new CustomGrid { Name = "Meters", CustomGridCustomizableParameters = new CustomGridCustomizableParameters() };
+            grid.CustomGridColumns.Add(new CustomGridColumn { ID = 42, Name = "Energy" });
+            grid.CustomGridCustomizableParameters.CheckedListBoxColumns.Add("{\"Name\":\"Energy\",\"Value\":7,\"IsChecked\":true,\"Width\":80}");
+            var finalize = typeof(BLLManager).GetMethod("FinalizeObjectInstanceImport", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            finalize.Invoke(ManagerOver(new FakeDao<IObjectDao>()), new object[] { grid });
+
+            var column = BO.Util.BOUtil.Deserialize<BO.WebControls.CheckedListBoxColumn.CheckedListBoxColumn>(grid.CustomGridCustomizableParameters.CheckedListBoxColumns.Single());
+            Assert.Equal(new object[] { "Energy", 42, true, 80 }, new object[] { column.Name, column.Value, column.IsChecked, column.Width });
+        }
     }
 }
