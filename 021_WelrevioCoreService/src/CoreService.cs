@@ -725,10 +725,15 @@ namespace Welrevio.CoreService
             }
         }
 
-        public ResultInfo SetObjectTypeReference(ObjectTypeReference objectTypeReference)
+        public ResultInfo SetObjectTypeReference(Guid userGuid, ObjectTypeReference objectTypeReference)
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
+            if (!BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.Update))
+            {
+                logger.Warn("Attempt to edit object type by not authorized user: " + userGuid);
+                return Results.NOT_AUTHORIZED;
+            }
             ResultInfo result = BLLManager.SetObjectTypeReference(objectTypeReference);
             if (result.IsSuccessful)
             {
@@ -742,10 +747,15 @@ namespace Welrevio.CoreService
             return result;
         }
 
-        public ResultInfo RemoveObjectTypeReference(ObjectTypeReference objectTypeReference)
+        public ResultInfo RemoveObjectTypeReference(Guid userGuid, ObjectTypeReference objectTypeReference)
         {
             if (!EntitiesCreated)
                 return Results.ENTITIES_NOT_CREATED;
+            if (!BLLManager.IsAuthorized(CommonSystemTypesID.ObjectType, userGuid, TaskTypes.Update))
+            {
+                logger.Warn("Attempt to edit object type by not authorized user: " + userGuid);
+                return Results.NOT_AUTHORIZED;
+            }
             ResultInfo result = BLLManager.RemoveObjectTypeReference(objectTypeReference);
             if (result.IsSuccessful && objectTypeReference != null)
             {

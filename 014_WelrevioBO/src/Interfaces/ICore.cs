@@ -863,17 +863,19 @@ namespace Welrevio.BO.Interfaces
         /// <summary>
         /// Sets the type of the ObjectType reference.
         /// </summary>
+        /// <param name="userGuid">The user GUID.</param>
         /// <param name="objectTypeReference">The ObjectType reference.</param>
         /// <returns></returns>
         [OperationContract]
-        ResultInfo SetObjectTypeReference(ObjectTypeReference objectTypeReference);
+        ResultInfo SetObjectTypeReference(Guid userGuid, ObjectTypeReference objectTypeReference);
         /// <summary>
         /// Removes the type of the ObjectType reference.
         /// </summary>
+        /// <param name="userGuid">The user GUID.</param>
         /// <param name="objectTypeReference">The ObjectType reference.</param>
         /// <returns></returns>
         [OperationContract]
-        ResultInfo RemoveObjectTypeReference(ObjectTypeReference objectTypeReference);
+        ResultInfo RemoveObjectTypeReference(Guid userGuid, ObjectTypeReference objectTypeReference);
         /// <summary>
         /// Updates the ObjectInstance References
         /// </summary>

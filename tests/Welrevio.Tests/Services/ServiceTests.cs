@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -43,6 +44,32 @@ namespace Welrevio.Tests.Services
             Assert.Same(Results.ENTITIES_NOT_CREATED, core.SetNumericalValue(1, -6, 2.5));
             Assert.Null(core.Get(1, CommonSystemTypesID.ObjectType, Guid.NewGuid(), 9));
             Assert.Null(text);
+        }
+
+        [Fact]
+        public void ObjectTypeReferencesAreChangedOnlyByAnAuthorizedUser()
+        {
+            var changes = new List<string>();
+            var dao = new FakeDao<IObjectDao>()
+                .On("SetObjectTypeReference", a => { changes.Add("set"); return Results.SUCCESS; })
+                .On("RemoveObjectTypeReference", a => { changes.Add("remove"); return Results.SUCCESS; });
+            Managers.InstallSingleton<BLLManager>(dao.Instance, "ObjectDAO");
+            var core = (ICoreService)FormatterServices.GetUninitializedObject(typeof(CoreService.CoreService));
+            var entitiesCreated = typeof(CoreService.CoreService).GetField("_entitiescreated", BindingFlags.Static | BindingFlags.NonPublic);
+            entitiesCreated.SetValue(null, true);
+            try
+            {
+                var reference = new ObjectTypeReference { ParentObjectTypeID = 5, ReferenceObjectTypeID = 6 };
+
+                // no user has this GUID
+                Assert.Same(Results.NOT_AUTHORIZED, core.SetObjectTypeReference(Guid.NewGuid(), reference));
+                Assert.Same(Results.NOT_AUTHORIZED, core.RemoveObjectTypeReference(Guid.NewGuid(), reference));
+                Assert.Empty(changes);
+            }
+            finally
+            {
+                entitiesCreated.SetValue(null, false);
+            }
         }
     }
 
