@@ -111,7 +111,7 @@ namespace Welrevio.BLL
                 catch (Exception ex)
                 {
                     Log.GetInstance().LogException(session, MODULE, ex);
-                    return new Dictionary<long, DeviceObject>();
+                    continue;
                 }
             }
 

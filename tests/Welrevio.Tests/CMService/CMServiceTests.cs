@@ -1,12 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Text;
 using System.Threading;
 using CMServices;
+using Welrevio.BLL;
+using Welrevio.BO.Network;
 using Welrevio.BO.Security;
 using Welrevio.BO.Session;
 using Welrevio.CMAbstractionLayer;
@@ -201,6 +205,37 @@ namespace Welrevio.Tests.CMService
 
             WithHeader(client, header, () => { client.Shutdown(); return 0; });
             Assert.True(evt.WaitOne(TimeSpan.FromSeconds(5)));
+        }
+
+        [Fact]
+        public void TagStatusOfTheAnsweringStationsIsKeptWhenAnotherStationFails()
+        {
+            int port = HttpHost.FreePort();
+            var api = new HttpListener();
+            api.Prefixes.Add("http://localhost:" + port + "/");
+            api.Start();
+            api.BeginGetContext(ar =>
+            {
+                var context = api.EndGetContext(ar);
+                byte[] reply = Encoding.UTF8.GetBytes("{\"Status\":\"OK\",\"tagStatus\":[{\"TagId\":7,\"StatusFlags\":[false,false,false,false]}]}");
+                context.Response.ContentType = "application/json";
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            }, null);
+            try
+            {
+                // station 1 is not in the station list; station 2 answers for its tag 7
+                var stations = new List<Station> { new Station { Number = 2, IPAddress = "localhost:" + port } };
+                var tags = new List<KeyValuePair<int, int>> { new KeyValuePair<int, int>(1, 5), new KeyValuePair<int, int>(2, 7) };
+
+                var status = DriverManager.GetManager().ReadTagStatus(null, stations, tags);
+
+                Assert.Equal(new[] { (2L << 16) | 7 }, status.Keys);
+            }
+            finally
+            {
+                api.Close();
+            }
         }
     }
 }
