@@ -560,7 +560,7 @@ namespace Welrevio.CGPlugins.EventViewer
                         h.CommentId = e.m_CommentId;
                         h.IsOnlineOrOffline = EventSummaryAlarmFilterOnline.Offline;
                         h.State = alertShort.StateIcon();
-                        h.InternalIdentifier = i.ToString();
+                        h.InternalIdentifier = "Offline_" + i;
                         h.Station = stationName;
                         h.AckStation = ackStationName;
                         h.RequiresSignIn = false;
