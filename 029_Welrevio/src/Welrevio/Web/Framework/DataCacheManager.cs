@@ -818,7 +818,7 @@ namespace Welrevio.Web.Framework
                                         BO.SystemTypes.CommonSystemTypesID.PropertyDefinition);
                     }
 
-                    break;
+                    goto default;
                 default:
 
                     List<Guid> cloneUsers = ((List<Guid>)cache[ACTIVE_USERS_KEY]).DeepClone();
