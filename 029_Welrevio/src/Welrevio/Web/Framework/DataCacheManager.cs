@@ -829,7 +829,6 @@ namespace Welrevio.Web.Framework
                         cache.Remove(ACTIVE_USERS_PREFIX + userGuid + "_" + enumObjectTypeID + "SystemObjectTypes");
                         cache.Remove(ACTIVE_USERS_PREFIX + userGuid + "_" + enumObjectTypeID + "SelectOptions");
                         cache.Remove(ACTIVE_USERS_PREFIX + userGuid + "_" + enumObjectTypeID);
-                        ((List<Guid>)cache[ACTIVE_USERS_KEY]).Remove(userGuid);
 
                         if (enumObjectTypeID == BO.SystemTypes.CommonSystemTypesID.ObjectInstance)
                         {
