@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Runtime.Serialization;
@@ -10,9 +11,10 @@ namespace Welrevio.Tests.BLL
 {
     /// <summary>
     /// Answers the calls a business manager makes on its data-access interface (no SQL Server here):
-    /// a handler per method name, otherwise an empty collection, default value or null.
+    /// a handler per method name, otherwise an empty collection, default value or null. It stands in for a
+    /// service client the same way.
     /// </summary>
-    internal class FakeDao<T> : RealProxy where T : class
+    internal class FakeDao<T> : RealProxy, IRemotingTypeInfo where T : class
     {
         private readonly Dictionary<string, Func<object[], object>> _handlers = new Dictionary<string, Func<object[], object>>();
 
@@ -25,6 +27,15 @@ namespace Welrevio.Tests.BLL
         }
 
         public T Instance { get { return (T)GetTransparentProxy(); } }
+
+        // A service client stands in as its channel too (ServiceConnection casts it to IClientChannel),
+        // whose members get the same empty answers.
+        public string TypeName { get; set; }
+
+        public bool CanCastTo(Type fromType, object o)
+        {
+            return fromType.IsAssignableFrom(typeof(T)) || fromType.IsAssignableFrom(typeof(System.ServiceModel.IClientChannel));
+        }
 
         public override IMessage Invoke(IMessage msg)
         {

@@ -1,16 +1,26 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Security.Principal;
 using System.Web;
+using System.Web.Caching;
 using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.Script.Serialization;
 using Welrevio.Apps.Core.Infrastructure;
 using Welrevio.Apps.Viewer.BACnet.Controllers;
+using Welrevio.BO;
+using Welrevio.BO.Interfaces;
+using Welrevio.BO.SystemTypes;
+using Welrevio.BO.UI.Grid;
+using Welrevio.BO.Util;
+using Welrevio.Tests.BLL;
+using Welrevio.Web.Framework;
 using Xunit;
 
 namespace Welrevio.Tests.Web
@@ -85,6 +95,41 @@ namespace Welrevio.Tests.Web
             }
         }
 
+        public partial class WebAppsRunner
+        {
+            /// <summary>How often the web framework asked the core service for each type's list.</summary>
+            public int[] ReadsOfCachedListsAfterTheirTypesChange()
+            {
+                var reads = new Dictionary<CommonSystemTypesID, int>();
+                Singleton<ICoreService>.Instance = new FakeDao<ICoreService>()
+                    .On("GetByFilters", a =>
+                    {
+                        var type = ((FilterBase)a[1]).CommonSystemTypesID.Value;
+                        reads[type] = (reads.ContainsKey(type) ? reads[type] : 0) + 1;
+                        return new GridResultInfo<EntityBase> { ResultArray = new List<EntityBase>() };
+                    }).Instance;
+                try
+                {
+                    Cache cache = HttpRuntime.Cache;
+                    var lists = new DataCacheManager(cache, new EnvironmentMaestro { Culture = new CultureInfo("en-US"), UserGuid = Guid.NewGuid(), LanguageId = 1 });
+                    Action readAll = () => { var d = lists.PropertyDefinitions; var i = lists.Icons; var l = lists.Languages; var o = lists.GetObjectInstances(42); };
+                    readAll();
+
+                    // as the pub/sub messages of changed definitions, icons, languages and instances clear them
+                    foreach (var type in new[] { CommonSystemTypesID.PropertyDefinition, CommonSystemTypesID.Icon, CommonSystemTypesID.Language, CommonSystemTypesID.ObjectInstance })
+                        DataCacheManager.Clear(cache, (int)type);
+                    readAll();
+
+                    return new[] { CommonSystemTypesID.PropertyDefinition, CommonSystemTypesID.Icon, CommonSystemTypesID.Language, CommonSystemTypesID.ObjectInstance }
+                        .Select(t => reads[t]).ToArray();
+                }
+                finally
+                {
+                    Singleton<ICoreService>.Instance = null;
+                }
+            }
+        }
+
         internal static T InOwnDomain<T>(Func<WebAppsRunner, T> run)
         {
             var domain = AppDomain.CreateDomain("WebApps", null, AppDomain.CurrentDomain.SetupInformation);
@@ -125,6 +170,13 @@ namespace Welrevio.Tests.Web
             Assert.Equal("Supply air setpoint", data["objectForTag"]["object"]["name"]);
             var presentValue = ((object[])data["properties"]).Cast<dynamic>().Single(p => p["name"] == "PRESENT_VALUE");
             Assert.Equal(21.5m, Convert.ToDecimal(presentValue["value"]));
+        }
+
+        [Fact]
+        public void CachedListsAreReadAgainAfterTheirTypesChange()
+        {
+            // each of the four lists read once before the changes and once after
+            Assert.Equal(new[] { 2, 2, 2, 2 }, InOwnDomain(r => r.ReadsOfCachedListsAfterTheirTypesChange()));
         }
 
         [Fact]

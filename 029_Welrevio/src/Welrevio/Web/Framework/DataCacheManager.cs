@@ -541,6 +541,14 @@ namespace Welrevio.Web.Framework
                                 System.Web.Caching.Cache.NoAbsoluteExpiration,
                                 TimeSpan.FromSeconds(86400),
                                 CacheItemPriority.Normal, null);
+
+                List<int> objectTypes = (List<int>)_cache[ACTIVE_OBJECT_TYPES_KEY + "_" + _environment.UserGuid];
+
+                if (!objectTypes.Contains(objectTypeId))
+                {
+                    objectTypes.Add(objectTypeId);
+                }
+
                 return items;
             }
 
