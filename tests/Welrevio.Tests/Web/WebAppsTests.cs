@@ -180,6 +180,19 @@ namespace Welrevio.Tests.Web
         }
 
         [Fact]
+        public void DashboardLayout_ContainersAreDrawnAtEightyPercentOfTheirPosition_OneWithoutAttributesAtZero()
+        {
+            var layout = new Welrevio.BO.Dashboards.DashboardLayout();
+            layout.Containers.Add(new Welrevio.BO.Dashboards.DashboardLayoutContainer { ID = 1, Attributes = "top:10%;left:20%;width:50%;height:25%" });
+            layout.Containers.Add(new Welrevio.BO.Dashboards.DashboardLayoutContainer { ID = 2, Attributes = "" });
+
+            string html = Welrevio.Web.Framework.Helpers.MaestroHelpers.CustomLayoutBuilder(null, layout);
+
+            Assert.Contains("width:40px; height:20px; background-color:#CECECE; border: 1px solid #5A5E6B; margin-top:8px; margin-left:16px;", html);
+            Assert.Contains("width:0px; height:0px; background-color:#CECECE; border: 1px solid #5A5E6B; margin-top:0px; margin-left:0px;", html);
+        }
+
+        [Fact]
         public void ProtectionModule_WithoutALicence_RefusesTheWebClient()
         {
             string root = RepositoryRoot();

@@ -561,7 +561,7 @@ namespace Welrevio.Web.Framework.Helpers
         /// <summary>
         /// Returns the text after the first colon of the first segment that contains the key
         /// anywhere in its text, so segment order decides which one wins. A key found in no segment
-        /// gives "".
+        /// gives "0", so a container without that attribute is drawn at 0.
         /// </summary>
         private static string getAttributValue(string[] attributs, string key)
         {
@@ -574,7 +574,7 @@ namespace Welrevio.Web.Framework.Helpers
                     return t[1];
                 }
             }
-            return "";
+            return "0";
         }
             
     }
