@@ -130,6 +130,39 @@ namespace Welrevio.Tests.Web
             }
         }
 
+        public partial class WebAppsRunner
+        {
+            /// <summary>How many users, whose first requests came while other changes cleared the lists, a later change did not reach.</summary>
+            public int UsersMissedByAChangeAfterConcurrentFirstRequests(int users)
+            {
+                int reads = 0;
+                Singleton<ICoreService>.Instance = new FakeDao<ICoreService>()
+                    .On("GetByFilters", a => { System.Threading.Interlocked.Increment(ref reads); return new GridResultInfo<EntityBase> { ResultArray = new List<EntityBase>() }; }).Instance;
+                try
+                {
+                    Cache cache = HttpRuntime.Cache;
+                    Func<DataCacheManager> firstRequest = () => new DataCacheManager(cache, new EnvironmentMaestro { Culture = new CultureInfo("en-US"), UserGuid = Guid.NewGuid(), LanguageId = 1 });
+                    var lists = new DataCacheManager[users];
+                    lists[0] = firstRequest();
+                    // a change of languages comes after every tenth first request
+                    System.Threading.Tasks.Parallel.For(1, users, i =>
+                    {
+                        lists[i] = firstRequest();
+                        if (i % 10 == 0) DataCacheManager.Clear(cache, (int)CommonSystemTypesID.Language);
+                    });
+
+                    foreach (var l in lists) { var i = l.Icons; }
+                    DataCacheManager.Clear(cache, (int)CommonSystemTypesID.Icon);
+                    foreach (var l in lists) { var i = l.Icons; }
+                    return 2 * users - reads;
+                }
+                finally
+                {
+                    Singleton<ICoreService>.Instance = null;
+                }
+            }
+        }
+
         internal static T InOwnDomain<T>(Func<WebAppsRunner, T> run)
         {
             var domain = AppDomain.CreateDomain("WebApps", null, AppDomain.CurrentDomain.SetupInformation);
@@ -177,6 +210,8 @@ namespace Welrevio.Tests.Web
         {
             // each of the four lists read once before the changes and once after
             Assert.Equal(new[] { 2, 2, 2, 2 }, InOwnDomain(r => r.ReadsOfCachedListsAfterTheirTypesChange()));
+            // and reach every user, also those whose first requests came while lists were cleared
+            Assert.Equal(0, InOwnDomain(r => r.UsersMissedByAChangeAfterConcurrentFirstRequests(2000)));
         }
 
         [Fact]

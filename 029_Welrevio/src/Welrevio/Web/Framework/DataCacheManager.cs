@@ -46,45 +46,50 @@ namespace Welrevio.Web.Framework
             _cachePrefixByCulture = ACTIVE_CULTURES_PREFIX + environment.Culture.Name + "_";
             _cachePrefixByUser = ACTIVE_USERS_PREFIX + environment.UserGuid + "_";
 
-            if (_cache[ACTIVE_CULTURES_KEY] == null)
+            // Requests and the pub/sub callback share these lists: they are read and changed under
+            // the lock that Clear, which is synchronized, holds.
+            lock (typeof(DataCacheManager))
             {
-                _cache.Insert(ACTIVE_CULTURES_KEY,
-                                            new List<string>(),
-                                            null,
-                                            System.Web.Caching.Cache.NoAbsoluteExpiration,
-                                            System.Web.Caching.Cache.NoSlidingExpiration);
-            }
+                if (_cache[ACTIVE_CULTURES_KEY] == null)
+                {
+                    _cache.Insert(ACTIVE_CULTURES_KEY,
+                                                new List<string>(),
+                                                null,
+                                                System.Web.Caching.Cache.NoAbsoluteExpiration,
+                                                System.Web.Caching.Cache.NoSlidingExpiration);
+                }
 
-            List<string> cultures = (List<string>)_cache[ACTIVE_CULTURES_KEY];
+                List<string> cultures = (List<string>)_cache[ACTIVE_CULTURES_KEY];
 
-            if (!cultures.Contains(environment.Culture.Name))
-            {
-                cultures.Add(environment.Culture.Name);
-            }
+                if (!cultures.Contains(environment.Culture.Name))
+                {
+                    cultures.Add(environment.Culture.Name);
+                }
 
-            if (_cache[ACTIVE_USERS_KEY] == null)
-            {
-                _cache.Insert(ACTIVE_USERS_KEY,
-                                            new List<Guid>(),
-                                            null,
-                                            System.Web.Caching.Cache.NoAbsoluteExpiration,
-                                            System.Web.Caching.Cache.NoSlidingExpiration);
-            }
+                if (_cache[ACTIVE_USERS_KEY] == null)
+                {
+                    _cache.Insert(ACTIVE_USERS_KEY,
+                                                new List<Guid>(),
+                                                null,
+                                                System.Web.Caching.Cache.NoAbsoluteExpiration,
+                                                System.Web.Caching.Cache.NoSlidingExpiration);
+                }
 
-            List<Guid> users = (List<Guid>)_cache[ACTIVE_USERS_KEY];
+                List<Guid> users = (List<Guid>)_cache[ACTIVE_USERS_KEY];
 
-            if (!users.Contains(environment.UserGuid))
-            {
-                users.Add(environment.UserGuid);
-            }
+                if (!users.Contains(environment.UserGuid))
+                {
+                    users.Add(environment.UserGuid);
+                }
 
-            if (_cache[ACTIVE_OBJECT_TYPES_KEY + "_" + environment.UserGuid] == null)
-            {
-                _cache.Insert(ACTIVE_OBJECT_TYPES_KEY + "_" + environment.UserGuid,
-                                            new List<int>(),
-                                            null,
-                                            System.Web.Caching.Cache.NoAbsoluteExpiration,
-                                            System.Web.Caching.Cache.NoSlidingExpiration);
+                if (_cache[ACTIVE_OBJECT_TYPES_KEY + "_" + environment.UserGuid] == null)
+                {
+                    _cache.Insert(ACTIVE_OBJECT_TYPES_KEY + "_" + environment.UserGuid,
+                                                new List<int>(),
+                                                null,
+                                                System.Web.Caching.Cache.NoAbsoluteExpiration,
+                                                System.Web.Caching.Cache.NoSlidingExpiration);
+                }
             }
         }
 
@@ -542,11 +547,14 @@ namespace Welrevio.Web.Framework
                                 TimeSpan.FromSeconds(86400),
                                 CacheItemPriority.Normal, null);
 
-                List<int> objectTypes = (List<int>)_cache[ACTIVE_OBJECT_TYPES_KEY + "_" + _environment.UserGuid];
-
-                if (!objectTypes.Contains(objectTypeId))
+                lock (typeof(DataCacheManager))
                 {
-                    objectTypes.Add(objectTypeId);
+                    List<int> objectTypes = (List<int>)_cache[ACTIVE_OBJECT_TYPES_KEY + "_" + _environment.UserGuid];
+
+                    if (!objectTypes.Contains(objectTypeId))
+                    {
+                        objectTypes.Add(objectTypeId);
+                    }
                 }
 
                 return items;
@@ -805,6 +813,7 @@ namespace Welrevio.Web.Framework
             }
         }
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static void Clear(System.Web.Caching.Cache cache, int objectTypeID)
         {
             if (!Enum.IsDefined(typeof(BO.SystemTypes.CommonSystemTypesID), objectTypeID))
