@@ -111,6 +111,8 @@ namespace Welrevio.Tests.Web
                 try
                 {
                     Cache cache = HttpRuntime.Cache;
+                    // a change before any request has built the lists
+                    DataCacheManager.Clear(cache, (int)CommonSystemTypesID.PropertyDefinition);
                     var lists = new DataCacheManager(cache, new EnvironmentMaestro { Culture = new CultureInfo("en-US"), UserGuid = Guid.NewGuid(), LanguageId = 1 });
                     Action readAll = () => { var d = lists.PropertyDefinitions; var i = lists.Icons; var l = lists.Languages; var o = lists.GetObjectInstances(42); };
                     readAll();

@@ -821,6 +821,12 @@ namespace Welrevio.Web.Framework
                 return;
             }
 
+            // Before the first request has built the lists, nothing is cached that a change could make stale.
+            if (cache[ACTIVE_USERS_KEY] == null)
+            {
+                return;
+            }
+
             BO.SystemTypes.CommonSystemTypesID enumObjectTypeID = (BO.SystemTypes.CommonSystemTypesID)objectTypeID;
 
             switch (enumObjectTypeID)
